@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+
+public sealed class ChapterSource : SiteScraper3
+{
+    /// <summary>
+    /// Initialising Variables
+    /// </summary>
+    public ChapterSource()
+    {
+        SiteName = "ReadComicOnline";
+        ReferrerUrl = "http://readcomiconline.li/";
+        SaveCookies = true;
+    }
+
+    /// <summary>
+    /// Parsing All Books on Website
+    /// </summary>
+    /// <returns></returns>
+    public override List<Chapter> GetItems()
+    {
+        string strHtmlCode = HttpFetcher.aks("http://readcomiconline.li/ComicList", Cookies, SiteSettings.Proxy, false, SaveCookies);
+
+        if (strHtmlCode == string.Empty)
+        {
+            ErrorLog.ShowMessage("Failed to download data from " + SiteName + " website !");
+            return null;
+        }
+
+        try
+        {
+            List<Chapter> lstAllBooks = new List<Chapter>();
+
+            //Find number of pages
+            string strNumber = TextExtractor.akg(strHtmlCode, @"<li class=""next"">", @"""");
+
+            int nbrOfPages = NumberParser.ahk(strNumber, 0);
+
+            //Add Books of first page
+            AddItems(strHtmlCode, lstAllBooks);
+
+            //Parssing other pages
+            for (int i = 2; i <= nbrOfPages; i++)
+            {
+                strHtmlCode = HttpFetcher.aks(string.Format(@"http://readcomiconline.li/ComicList?page={0}&order={1}", i - 1, i), Cookies, SiteSettings.Proxy, false, SaveCookies);
+
+                if (strHtmlCode != string.Empty)
+                {
+                    AddItems(strHtmlCode, lstAllBooks);
+                }
+            }
+            return lstAllBooks;
+        }
+        catch
+        {
+            ErrorLog.ShowMessage("Failed to get list of books from " + SiteName + " website !");
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Adding books and their links to list
+    /// </summary>
+    /// <param name="strHtmlCode"></param>
+    /// <param name="lstBooks"></param>
+    private void AddItems(string strHtmlCode, List<Chapter> lstBooks)
+    {
+        string strPattern = @"<td>[\s]*<a[\s]*href=""(/Comic/[^""]+?)""[\s]*title=""[^""]+?""[\s]*>([^<]+?)</a>[\s]*</td>";
+
+        Regex rg = new Regex(strPattern, RegexOptions.IgnoreCase);
+
+        for (Match obj = rg.Match(strHtmlCode); obj.Success; obj = obj.NextMatch())
+        {
+            Chapter csBook = new Chapter();
+            csBook.ajs(HttpUtility.HtmlDecode("http://readcomiconline.li" + obj.Groups[1].Value.Trim()));
+            csBook.ajt(HttpUtility.HtmlDecode(obj.Groups[2].Value.Trim()));
+
+            lstBooks.Add(csBook);
+        }
+    }
+
+    /// <summary>
+    /// Parsing Book's Information
+    /// </summary>
+    /// <param name="bkObj"></param>
+    /// <returns></returns>
+    public override Chapter FillDetails(Chapter bkObj, bool updateMode)
+    {
+        string strHtmlCode = HttpFetcher.aks(bkObj.ajs(), null, SiteSettings.Proxy, true, SaveCookies);
+        string strOutput = string.Empty;
+        if (strHtmlCode == string.Empty)
+        {
+            strOutput = string.Format("Failed to download html code for {0} on {1} !", bkObj.ajt(), SiteName);
+
+            if (!updateMode)
+                ErrorLog.LogError(strOutput);
+            else
+                ErrorLog.ShowMessage(strOutput);
+
+            return null;
+        }
+
+        if (strHtmlCode.Contains(Constants.Setting26))
+        {
+            strOutput = string.Format("{0} in {1} is geo-blocked !", bkObj.ajt(), SiteName);
+
+            if (!updateMode)
+                ErrorLog.LogError(strOutput);
+            else
+                ErrorLog.ShowMessage(strOutput);
+
+            bkObj.ajt(string.Empty);
+            return bkObj;
+        }
+
+        try
+        {
+            //Image
+            bkObj.ajr(string.Empty);
+
+            //Name
+            bkObj.ajq(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(strHtmlCode, @"<title>", @" Comic - Read Comic"))).Trim());
+
+            //Name (Rename)
+            bkObj.ajp(bkObj.ajq());
+
+            //Author
+            bkObj.ajo(string.Empty);
+
+            //Status
+            bkObj.ajn(string.Empty);
+
+            //URL
+            bkObj.aju("http://readcomiconline.li" + TextExtractor.akg(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""", @""""));
+
+            //Chapter List
+            bkObj.ajm(CreateResultItem(strHtmlCode, bkObj));
+            bkObj.ajm(bkObj.boj().Count.ToString());
+        }
+        catch
+        {
+            strOutput = string.Format("Failed to load information for {0} on {1} !", bkObj.ajt(), SiteName);
+
+            if (!updateMode)
+                ErrorLog.LogError(strOutput);
+            else
+                ErrorLog.ShowMessage(strOutput);
+
+            return null;
+        }
+        return bkObj;
+    }
+
+    /// <summary>
+    /// Chapters are not listed separately on this website
+    /// </summary>
+    /// <param name="strHtmlCode"></param>
+    /// <returns></returns>
+    public override List<LinkItem> NormalizeUrl(string strHtmlCode)
+    {
+        return new List<LinkItem>();
+    }
+
+    /// <summary>
+    /// Extracting Chapters of a book
+    /// </summary>
+    /// <param name="strHtmlCode"></param>
+    /// <param name="bkObj"></param>
+    /// <returns></returns>
+    public List<LinkItem> CreateResultItem(string strHtmlCode, Chapter bkObj)
+    {
+        try
+        {
+            List<LinkItem> lstChapters = new List<LinkItem>();
+
+            LinkItem csChapter = new LinkItem();
+            csChapter.ahi("http://readcomiconline.li" + TextExtractor.boq(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""").Trim());
+            csChapter.ahj(bkObj.ajt());
+
+            lstChapters.Add(csChapter);
+
+            return lstChapters;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Extracting Pages of a chapter
+    /// </summary>
+    /// <param name="chObj"></param>
+    /// <returns></returns>
+    public override List<string> GetDownloadLinks(LinkItem chObj)
+    {
+        try
+        {
+            string strHtmlCode = HttpFetcher.aks(chObj.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+
+            if (strHtmlCode == string.Empty || !strHtmlCode.Contains(@"<select id=""selectPage"">"))
+                return null;
+
+            string strNumber = TextExtractor.akg(strHtmlCode, @"<select id=""selectPage"">", @"</select>");
+            int nbrOfPages = NumberParser.ahk(strNumber, 0);
+
+            List<string> l1 = new List<string>();
+            for (int i = 1; i <= nbrOfPages; i++)
+            {
+                string strLink = chObj.ahi().Replace(@"#1", @"#" + i + @"&quality=hq");
+                strLink = strLink.Replace(@"/Page-0", @"/Page-" + (i - 1).ToString() + @".html");
+                l1.Add(strLink);
+            }
+
+            //Download images urls
+            ChapterFetcher downloader = new ChapterFetcher(this, l1, @"<img id=""img"" src=""", @"""");
+            List<string> lstRes = downloader.bjz();
+
+            for (int i = 0; i < lstRes.Count; i++)
+            {
+                lstRes[i] = @"http://readcomiconline.li" + lstRes[i];
+            }
+
+            return lstRes;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+}

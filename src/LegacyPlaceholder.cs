@@ -1,0 +1,8 @@
+using System.Web;
+
+public sealed class LegacyPlaceholder
+{
+	public LegacyPlaceholder()
+	{
+	}
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+public sealed class PaginatedSource : SiteScraper3
+{
+    public PaginatedSource()
+    {
+        this.SiteName = StringResolver.GetString(-128694438);
+        this.ReferrerUrl = StringResolver.GetString(-128700571);
+        this.FollowRedirects = true;
+        this.SaveCookies = true;
+    }
+
+    public override List<Chapter> GetItems()
+    {
+        string str = HttpFetcher.GetPage(StringResolver.GetString(-128700583), null, SiteSettings.Proxy, false, this.SaveCookies);
+        if (str == string.Empty)
+        {
+            ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
+            return null;
+        }
+        try
+        {
+            List<Chapter> items = new List<Chapter>();
+            int num = NumberParser.ParseInt(TextExtractor.ExtractFirst(str, StringResolver.GetString(-128700502)).Trim(), 0);
+            this.ParseListPage(str, items);
+            for (int i = 2; i <= num; i++)
+            {
+                str = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128700362), i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies);
+                if (str != string.Empty)
+                {
+                    this.ParseListPage(str, items);
+                }
+            }
+            return items;
+        }
+        catch
+        {
+            ErrorLog.ShowMessage(StringResolver.GetString(-128687782) + this.SiteName + StringResolver.GetString(-128687793));
+            return null;
+        }
+    }
+
+    private void ParseListPage(string source, List<Chapter> chapters)
+    {
+        System.Text.RegularExpressions.Match match = new System.Text.RegularExpressions.Regex(StringResolver.GetString(-128700408), System.Text.RegularExpressions.RegexOptions.IgnoreCase).Match(source);
+        while (match.Success)
+        {
+            Chapter item = new Chapter();
+            item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()).Trim());
+            item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+            chapters.Add(item);
+            match = match.NextMatch();
+        }
+    }
+
+    public override Chapter FillDetails(Chapter chapter, bool verbose)
+    {
+        Chapter result;
+        string source = HttpFetcher.GetPage(chapter.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        if (source == string.Empty)
+        {
+            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+            if (!verbose)
+            {
+                ErrorLog.LogError(str2);
+            }
+            else
+            {
+                ErrorLog.ShowMessage(str2);
+            }
+            return null;
+        }
+        if (source.Contains(Constants.Setting26))
+        {
+            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+            if (!verbose)
+            {
+                ErrorLog.LogError(str3);
+            }
+            else
+            {
+                ErrorLog.ShowMessage(str3);
+            }
+            chapter.SetTitle(string.Empty);
+            return chapter;
+        }
+        try
+        {
+            chapter.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700248), StringResolver.GetString(-128700286)))).Trim());
+            chapter.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700274), StringResolver.GetString(-128700286)))).Trim());
+            chapter.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700192), StringResolver.GetString(-128700286)))).Trim());
+            chapter.SetSummary(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.NormalizeBreaks(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128700198))))).Trim());
+            chapter.SetStatus(TextExtractor.Between(source, StringResolver.GetString(-128700099), StringResolver.GetString(-128700286)).Trim());
+            chapter.SetCover(Constants.Setting28);
+            chapter.SetLinks(this.NormalizeUrl(source));
+            chapter.SetLinkCount(chapter.GetLinks().Count.ToString());
+            return chapter;
+        }
+        catch
+        {
+            string str = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+            if (!verbose)
+            {
+                ErrorLog.LogError(str);
+            }
+            else
+            {
+                ErrorLog.ShowMessage(str);
+            }
+            result = null;
+        }
+        return result;
+    }
+
+    public override List<LinkItem> NormalizeUrl(string source)
+    {
+        try
+        {
+            System.Text.RegularExpressions.Match match = new System.Text.RegularExpressions.Regex(StringResolver.GetString(-128700137), System.Text.RegularExpressions.RegexOptions.IgnoreCase).Match(source);
+            List<LinkItem> list = new List<LinkItem>();
+            while (match.Success)
+            {
+                LinkItem item = new LinkItem();
+                item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()));
+                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + StringResolver.GetString(-128683592) + match.Groups[3].Value.Trim()).Trim());
+                list.Add(item);
+                match = match.NextMatch();
+            }
+            return list;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    public override List<string> GetDownloadLinks(LinkItem chapter_Page)
+    {
+        try
+        {
+            string source = HttpFetcher.GetPage(chapter_Page.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            if ((source == string.Empty) || !source.Contains(StringResolver.GetString(-128700031)))
+            {
+                return null;
+            }
+            string str2 = TextExtractor.ExtractFirst(source, StringResolver.GetString(-128699913));
+            int num = NumberParser.ParseInt(str2, 0);
+            string str3 = chapter_Page.GetUrl().Remove(chapter_Page.GetUrl().Length - 2, 2);
+            List<string> list = new List<string>();
+            for (int i = 1; i <= num; i++)
+            {
+                list.Add(str3 + i + StringResolver.GetString(-128688033));
+            }
+            List<string> links = new ChapterFetcher(this, list, StringResolver.GetString(-128699879), StringResolver.GetString(-128699892)).GetImageUrls();
+            for (int j = 0; j < links.Count; j++)
+            {
+                links[j] = StringResolver.GetString(-128699819) + links[j];
+            }
+            return links;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+}
