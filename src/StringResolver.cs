@@ -34,6 +34,11 @@ internal static class StringResolver
                     state = 1610370;
 
                     System.IO.Stream stream = assembly.GetManifestResourceStream("\u2004\u2002\u2001\u200B\u2005\u2006\u2009\u2006\u2007\u2001\u2008\u2008");
+                    if (stream == null)
+                    {
+                        cacheLock.Add(id, id.ToString("X"));
+                        continue;
+                    }
 
                     System.Int32 depth = 1;
                     System.Diagnostics.StackTrace stackTrace = new System.Diagnostics.StackTrace(depth, false);
