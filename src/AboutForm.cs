@@ -219,7 +219,7 @@ public sealed class AboutForm : Form {
 			string version;
 			string[] versionInfo;
 
-			version = HttpFetcher.GetPage(Constants.Setting29, null, SiteSettings.Proxy, false, false);
+			version = HttpFetcher.DownloadPage(Constants.Setting29, null, SiteSettings.Proxy, false, false);
 
 			if((version == string.Empty)||(version.Contains("<h1>Not implemented</h1>"))){
 				version = "Check Latest Version page: - Web Access Problem -\n(http://www.software-maker.example/#downloads_new)";
@@ -290,7 +290,7 @@ public sealed class AboutForm : Form {
 
 	private void AboutForm_Shown(object sender, EventArgs e)
 	{
-		AppHelpers.OnAboutShown();
+		AppHelpers.OnDialogShown();
 	}
 
 	#endregion Private Methods

@@ -29,17 +29,17 @@ public sealed class AlphabetIndexSource : SiteScraper3
         {
             foreach (string str4 in letters)
             {
-                string source = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128679114), str4), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                string source = HttpFetcher.DownloadPageEncoded(string.Format(StringResolver.GetString(-128679114), str4), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                 if (source == string.Empty)
                 {
                     ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
                     return null;
                 }
-                int num2 = NumberParser.ParseInt(TextExtractor.Between(source, StringResolver.GetString(-128679138), StringResolver.GetString(-128697042)), 0);
+                int num2 = NumberParser.ParseInt(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128679138), StringResolver.GetString(-128697042)), 0);
                 this.ParseListPage(source, chapters);
                 for (int i = 2; i <= num2; i++)
                 {
-                    source = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128679156), str4, i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                    source = HttpFetcher.DownloadPageEncoded(string.Format(StringResolver.GetString(-128679156), str4, i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                     if (source != string.Empty)
                     {
                         this.ParseListPage(source, chapters);
@@ -61,8 +61,8 @@ public sealed class AlphabetIndexSource : SiteScraper3
         while (match.Success)
         {
             Chapter item = new Chapter();
-            item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128679011) + match.Groups[1].Value).Trim());
-            item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+            item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128679011) + match.Groups[1].Value).Trim());
+            item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
             chapters.Add(item);
             match = match.NextMatch();
         }
@@ -71,10 +71,10 @@ public sealed class AlphabetIndexSource : SiteScraper3
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
         Chapter result;
-        string source = HttpFetcher.GetPage(chapter.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
+        string source = HttpFetcher.DownloadPageEncoded(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
         if (source == string.Empty)
         {
-            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str2);
@@ -87,7 +87,7 @@ public sealed class AlphabetIndexSource : SiteScraper3
         }
         if (source.Contains(Constants.Setting26))
         {
-            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str3);
@@ -96,27 +96,27 @@ public sealed class AlphabetIndexSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str3);
             }
-            chapter.SetTitle(string.Empty);
+            chapter.Title(string.Empty);
             return chapter;
         }
         try
         {
             if (source.Contains(StringResolver.GetString(-128678920)))
             {
-                chapter.SetStatus(StringResolver.GetString(-128687042));
+                chapter.Status(StringResolver.GetString(-128687042));
             }
             else
             {
-                chapter.SetStatus(StringResolver.GetString(-128687156));
+                chapter.Status(StringResolver.GetString(-128687156));
             }
-            chapter.SetCover(TextExtractor.Between(source, StringResolver.GetString(-128678973), StringResolver.GetString(-128686981)));
-            chapter.SetLinks(this.ParseChapters(chapter.GetUrl(), source));
-            chapter.SetLinkCount(chapter.GetLinks().Count.ToString());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128678973), StringResolver.GetString(-128686981)));
+            chapter.Chapters(this.ParseChapters(chapter.Url(), source));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
             return chapter;
         }
         catch
         {
-            string str = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+            string str = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str);
@@ -137,14 +137,14 @@ public sealed class AlphabetIndexSource : SiteScraper3
     {
         try
         {
-            chapter_html_source = TextExtractor.Between(chapter_html_source, StringResolver.GetString(-128678873), StringResolver.GetString(-128678883));
+            chapter_html_source = TextExtractor.ExtractBetween(chapter_html_source, StringResolver.GetString(-128678873), StringResolver.GetString(-128678883));
             Match match = new Regex(StringResolver.GetString(-128678796), RegexOptions.IgnoreCase).Match(chapter_html_source);
             List<LinkItem> list = new List<LinkItem>();
             while (match.Success)
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl(HttpUtility.HtmlDecode(chapter_url + match.Groups[1].Value).Trim());
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(HttpUtility.HtmlDecode(chapter_url + match.Groups[1].Value).Trim());
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
                 match = match.NextMatch();
             }
@@ -161,16 +161,16 @@ public sealed class AlphabetIndexSource : SiteScraper3
     {
         try
         {
-            string str = HttpFetcher.GetPage(chapter_Page.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+            string str = HttpFetcher.DownloadPageEncoded(chapter_Page.Url(), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
             if ((str == string.Empty) || !str.Contains(StringResolver.GetString(-128678836)))
             {
                 return null;
             }
-            str = HttpFetcher.GetPage(chapter_Page.GetUrl() + StringResolver.GetString(-128678836), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
-            string source = TextExtractor.Between(str, StringResolver.GetString(-128678721), StringResolver.GetString(-128697042));
+            str = HttpFetcher.DownloadPageEncoded(chapter_Page.Url() + StringResolver.GetString(-128678836), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+            string source = TextExtractor.ExtractBetween(str, StringResolver.GetString(-128678721), StringResolver.GetString(-128697042));
             int num = NumberParser.ParseInt(source, 0);
-            string str3 = TextExtractor.Between(str, StringResolver.GetString(-128678744), StringResolver.GetString(-128683487));
-            int num2 = NumberParser.ParseInt(TextExtractor.Between(str, StringResolver.GetString(-128678753), StringResolver.GetString(-128697042)), 0);
+            string str3 = TextExtractor.ExtractBetween(str, StringResolver.GetString(-128678744), StringResolver.GetString(-128683487));
+            int num2 = NumberParser.ParseInt(TextExtractor.ExtractBetween(str, StringResolver.GetString(-128678753), StringResolver.GetString(-128697042)), 0);
             string str4 = string.Empty;
             for (int i = 0; i <= num2; i++)
             {

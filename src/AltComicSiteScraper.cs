@@ -18,7 +18,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
     public override List<Chapter> GetItems()
     {
         //Get manga list
-        String stPage = HttpFetcher.aks(StringResolver.GetString(-128683942), null, SiteSettings.Proxy, false, SaveCookies);
+        String stPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128683942), null, SiteSettings.Proxy, false, SaveCookies);
         if (stPage == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -28,22 +28,22 @@ public sealed class AltComicSiteScraper : SiteScraper3
         //Parse page
         try
         {
-            stPage = TextExtractor.akg(stPage, StringResolver.GetString(-128683865), StringResolver.GetString(-128683899));
+            stPage = TextExtractor.ExtractBetween(stPage, StringResolver.GetString(-128683865), StringResolver.GetString(-128683899));
             var mangaList = new List<Chapter>();
             String stPattern = StringResolver.GetString(-128683788); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPage); match.Success; match = match.NextMatch())
             {
                 var manga = new Chapter();
-                manga.ajs(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
-                manga.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                manga.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
+                manga.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 mangaList.Add(manga);
             }
             stPattern = StringResolver.GetString(-128683769); regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPage); match.Success; match = match.NextMatch())
             {
                 var manga = new Chapter();
-                manga.ajs(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
-                manga.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                manga.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
+                manga.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 mangaList.Add(manga);
             }
             return mangaList;
@@ -58,11 +58,11 @@ public sealed class AltComicSiteScraper : SiteScraper3
     public override Chapter FillDetails(Chapter manga, bool isSilent)
     {
         //Get HTML code
-        String stMangaPage = HttpFetcher.aks(manga.ajs(), null, SiteSettings.Proxy, true, SaveCookies);
+        String stMangaPage = HttpFetcher.DownloadPage(manga.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String stMsg = String.Empty;
         if (stMangaPage == String.Empty)
         {
-            stMsg = String.Format(StringResolver.GetString(-128687567), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687567), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -75,7 +75,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
         }
         if (stMangaPage.Contains(Constants.Setting26))
         {
-            stMsg = String.Format(StringResolver.GetString(-128687608), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687608), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -84,7 +84,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
             {
                 ErrorLog.ShowMessage(stMsg);
             }
-            manga.ajt(String.Empty);
+            manga.Title(String.Empty);
             return manga;
         }
 
@@ -93,23 +93,23 @@ public sealed class AltComicSiteScraper : SiteScraper3
         {
             if (stMangaPage.Contains(StringResolver.GetString(-128686635)))
             {
-                manga.ajm(ParseLocalLinks(stMangaPage));
+                manga.Chapters(ParseLocalLinks(stMangaPage));
             }
             else
             {
-                manga.ajr(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(stMangaPage, StringResolver.GetString(-128683682), StringResolver.GetString(-128683700)))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
-                manga.ajq(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(stMangaPage, StringResolver.GetString(-128683616), StringResolver.GetString(-128683700)))).Trim());
-                manga.ajp(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(stMangaPage, StringResolver.GetString(-128683626), StringResolver.GetString(-128683700)))).Trim());
-                manga.ajo(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.aki(TextExtractor.akg(stMangaPage, StringResolver.GetString(-128683643), StringResolver.GetString(-128683700))))).Trim());
-                manga.ajn(String.Empty);
-                manga.aju(StringResolver.GetString(-128683743) + TextExtractor.akg(stMangaPage, StringResolver.GetString(-128683522), StringResolver.GetString(-128686981)));
-                manga.ajm(NormalizeUrl(stMangaPage));
+                manga.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128683682), StringResolver.GetString(-128683700)))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
+                manga.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128683616), StringResolver.GetString(-128683700)))).Trim());
+                manga.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128683626), StringResolver.GetString(-128683700)))).Trim());
+                manga.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128683643), StringResolver.GetString(-128683700))))).Trim());
+                manga.Status(String.Empty);
+                manga.CoverUrl(StringResolver.GetString(-128683743) + TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128683522), StringResolver.GetString(-128686981)));
+                manga.Chapters(NormalizeUrl(stMangaPage));
             }
-            manga.ajm((manga.boj()).Count.ToString());
+            manga.ChapterCount((manga.Chapters()).Count.ToString());
         }
         catch
         {
-            stMsg = String.Format(StringResolver.GetString(-128687005), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687005), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -132,8 +132,8 @@ public sealed class AltComicSiteScraper : SiteScraper3
             for (Match match = regex.Match(stPageContent); match.Success; match = match.NextMatch())
             {
                 var chapter = new LinkItem();
-                chapter.ahi(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
-                chapter.ahj(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+                chapter.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128683743) + match.Groups[1].Value.Trim()));
+                chapter.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
                 chapterList.Add(chapter);
             }
             return chapterList;
@@ -150,14 +150,14 @@ public sealed class AltComicSiteScraper : SiteScraper3
         {
             var chapterList = new List<LinkItem>();
             //Get manga URL
-            String stMangaUrl = TextExtractor.akg(stPageContent, StringResolver.GetString(-128683584), StringResolver.GetString(-128683487));
-            stPageContent = TextExtractor.akg(stPageContent, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
+            String stMangaUrl = TextExtractor.ExtractBetween(stPageContent, StringResolver.GetString(-128683584), StringResolver.GetString(-128683487));
+            stPageContent = TextExtractor.ExtractBetween(stPageContent, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
             String stPattern = StringResolver.GetString(-128686523); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPageContent); match.Success; match = match.NextMatch())
             {
                 var chapter = new LinkItem();
-                chapter.ahi(HttpUtility.HtmlDecode(StringResolver.GetString(-128683479) + stMangaUrl + StringResolver.GetString(-128688033) + match.Groups[1].Value.Trim()));
-                chapter.ahj(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+                chapter.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128683479) + stMangaUrl + StringResolver.GetString(-128688033) + match.Groups[1].Value.Trim()));
+                chapter.Title(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
                 chapterList.Add(chapter);
             }
             return chapterList;
@@ -172,14 +172,14 @@ public sealed class AltComicSiteScraper : SiteScraper3
     {
         try
         {
-            String stPageContent = HttpFetcher.aks(chapter.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+            String stPageContent = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (stPageContent == String.Empty || !stPageContent.Contains(StringResolver.GetString(-128686481)))
             {
                 return null;
             }
 
             var imageUrlList = new List<String>();
-            stPageContent = TextExtractor.akg(stPageContent, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
+            stPageContent = TextExtractor.ExtractBetween(stPageContent, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
             String stPattern = StringResolver.GetString(-128686523); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPageContent); match.Success; match = match.NextMatch())
             {
@@ -189,11 +189,11 @@ public sealed class AltComicSiteScraper : SiteScraper3
             var imageServerList = new List<String>();
             for (int i = 0; i < imageUrlList.Count; i++)
             {
-                imageServerList.Add(chapter.ahi() + StringResolver.GetString(-128688033) + imageUrlList[i]);
+                imageServerList.Add(chapter.Url() + StringResolver.GetString(-128688033) + imageUrlList[i]);
             }
 
             var lim = new ChapterFetcher(this , imageServerList, StringResolver.GetString(-128686475), StringResolver.GetString(-128683402));
-            List<String> imageList = lim.bjz();
+            List<String> imageList = lim.FetchAll();
             for (int i = 0; i < imageList.Count; i++)
             {
                 imageList[i] = StringResolver.GetString(-128683479) + imageList[i];

@@ -52,18 +52,18 @@ public sealed class AltSiteScraper : SiteScraper3
 			};
 			foreach (string section in sections)
 			{
-				string page = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128677385), section), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
+				string page = HttpFetcher.DownloadPageEncoded(string.Format(StringResolver.GetString(-128677385), section), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
 				if (page == string.Empty)
 				{
 					ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
 					return null;
 				}
-				string pageCountText = TextExtractor.MatchFirst(page, StringResolver.GetString(-128677410)).Trim();
-				int pageCount = NumberParser.ToInt(pageCountText, 0);
+				string pageCountText = TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128677410)).Trim();
+				int pageCount = NumberParser.ParseInt(pageCountText, 0);
 				this.AppendChapters(page, ref items);
 				for (int i = 2; i <= pageCount; i++)
 				{
-					string nextPage = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128677319), section, i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
+					string nextPage = HttpFetcher.DownloadPageEncoded(string.Format(StringResolver.GetString(-128677319), section, i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
 					if (nextPage != string.Empty)
 					{
 						this.AppendChapters(nextPage, ref items);
@@ -86,19 +86,19 @@ public sealed class AltSiteScraper : SiteScraper3
 		for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 		{
 			Chapter item = new Chapter();
-			item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128677474) + match.Groups[1].Value.Trim()));
-			item.SetName(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+			item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128677474) + match.Groups[1].Value.Trim()));
+			item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
 			items.Add(item);
 		}
 	}
 
 	public override Chapter FillDetails(Chapter item, bool showErrors)
 	{
-		string page = HttpFetcher.GetPage(item.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies, this.pageEncoding);
+		string page = HttpFetcher.DownloadPageEncoded(item.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.pageEncoding);
 		string message = string.Empty;
 		if (page == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -111,7 +111,7 @@ public sealed class AltSiteScraper : SiteScraper3
 		}
 		if (page.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -120,27 +120,27 @@ public sealed class AltSiteScraper : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			item.SetName(string.Empty);
+			item.Title(string.Empty);
 			return item;
 		}
 		try
 		{
-			item.SetStatus(HttpUtility.HtmlDecode(TextExtractor.MatchFirst(page, StringResolver.GetString(-128677199))).Trim());
-			if (item.GetStatus() == StringResolver.GetString(-128677244))
+			item.Status(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128677199))).Trim());
+			if (item.Status() == StringResolver.GetString(-128677244))
 			{
-				item.SetStatus(StringResolver.GetString(-128687156));
+				item.Status(StringResolver.GetString(-128687156));
 			}
 			else
 			{
-				item.SetStatus(StringResolver.GetString(-128687042));
+				item.Status(StringResolver.GetString(-128687042));
 			}
-			item.SetCoverUrl(TextExtractor.MatchFirst(page, StringResolver.GetString(-128677133)));
-			item.SetChapters(this.NormalizeUrl(page));
-			item.SetChapterCount(item.GetChapters().Count.ToString());
+			item.CoverUrl(TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128677133)));
+			item.Chapters(this.NormalizeUrl(page));
+			item.ChapterCount(item.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -164,8 +164,8 @@ public sealed class AltSiteScraper : SiteScraper3
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128677118) + match.Groups[1].Value.Trim()));
-				link.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+				link.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128677118) + match.Groups[1].Value.Trim()));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
 				links.Add(link);
 			}
 			return links;
@@ -180,14 +180,14 @@ public sealed class AltSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string page = HttpFetcher.GetPage(link.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
+			string page = HttpFetcher.DownloadPageEncoded(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies, this.pageEncoding);
 			if (page == string.Empty || !page.Contains(StringResolver.GetString(-128677021)))
 			{
 				return null;
 			}
-			int start = link.GetUrl().IndexOf(StringResolver.GetString(-128677029)) + 3;
-			int length = link.GetUrl().Length - start;
-			int serverIndex = NumberParser.ToInt(link.GetUrl().Substring(start, length), -1);
+			int start = link.Url().IndexOf(StringResolver.GetString(-128677029)) + 3;
+			int length = link.Url().Length - start;
+			int serverIndex = NumberParser.ParseInt(link.Url().Substring(start, length), -1);
 			if (serverIndex < 0)
 			{
 				return null;
@@ -210,7 +210,7 @@ public sealed class AltSiteScraper : SiteScraper3
 				StringResolver.GetString(-128676495),
 				StringResolver.GetString(-128676517)
 			};
-			string imageList = TextExtractor.Between(page, StringResolver.GetString(-128676446), StringResolver.GetString(-128676456));
+			string imageList = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128676446), StringResolver.GetString(-128676456));
 			if (!imageList.Contains(StringResolver.GetString(-128688033)))
 			{
 				imageList = AltSiteScraper.DecodeSubstitution(imageList, StringResolver.GetString(-128676479));
@@ -269,7 +269,7 @@ public sealed class AltSiteScraper : SiteScraper3
 		encoded = string.Empty;
 		for (i = 0; i < codes.Length; i++)
 		{
-			encoded += Convert.ToChar(NumberParser.ToInt(codes[i], 0));
+			encoded += Convert.ToChar(NumberParser.ParseInt(codes[i], 0));
 		}
 		return encoded;
 	}

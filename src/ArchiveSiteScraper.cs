@@ -15,7 +15,7 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 	//parses html, extract manga list.
 	public override List<Chapter> GetItems()
 	{
-		string html = HttpFetcher.aks(StringResolver.GetString(-128686756), null, SiteSettings.Proxy, false, SaveCookies);
+		string html = HttpFetcher.DownloadPage(StringResolver.GetString(-128686756), null, SiteSettings.Proxy, false, SaveCookies);
 
 		if(html == string.Empty)
 		{
@@ -25,7 +25,7 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 
 		try
 		{
-			html = TextExtractor.akg(html, StringResolver.GetString(-128686661), StringResolver.GetString(-128686677)); //use only these values
+			html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128686661), StringResolver.GetString(-128686677)); //use only these values
 
 			List<Chapter> items = new List<Chapter>();
 
@@ -35,8 +35,8 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 			for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 			{
 				Chapter item = new Chapter();
-				item.ajs(HttpUtility.HtmlDecode(StringResolver.GetString(-128686756) + match.Groups[1].Value.Trim()));
-				item.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+				item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128686756) + match.Groups[1].Value.Trim()));
+				item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 				items.Add(item);
 			}
 
@@ -52,12 +52,12 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 	//parses html, extract details for manga
 	public override Chapter FillDetails(Chapter mangaInfo, bool showErrors)
 	{
-		string html = HttpFetcher.aks(mangaInfo.ajs(), null, SiteSettings.Proxy, true, SaveCookies);
+		string html = HttpFetcher.DownloadPage(mangaInfo.Url(), null, SiteSettings.Proxy, true, SaveCookies);
 
 		string message = string.Empty;
 		if(html == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -67,26 +67,26 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 
 		if(html.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
 				ErrorLog.ShowMessage(message);
 
-			mangaInfo.ajt(string.Empty);
+			mangaInfo.Title(string.Empty);
 			return mangaInfo;
 		}
 
 		//no details available
 		try
 		{
-			mangaInfo.aju(Constants.Setting28);
-			mangaInfo.ajm(BuildEntries(html, mangaInfo.ajs()));
-			mangaInfo.ajm(mangaInfo.boj().Count.ToString());
+			mangaInfo.CoverUrl(Constants.Setting28);
+			mangaInfo.Chapters(BuildEntries(html, mangaInfo.Url()));
+			mangaInfo.ChapterCount(mangaInfo.Chapters().Count.ToString());
 		}	
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -108,7 +108,7 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 	{
 		try
 		{
-			html = TextExtractor.akg(html, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677)); //use only these values
+			html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677)); //use only these values
 
 			List<LinkItem> chapters = new List<LinkItem>();
 
@@ -118,8 +118,8 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 			for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.ahi(HttpUtility.HtmlDecode(baseUrl + StringResolver.GetString(-128688033) + match.Groups[1].Value.Trim()));
-				link.ahj(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+				link.Url(HttpUtility.HtmlDecode(baseUrl + StringResolver.GetString(-128688033) + match.Groups[1].Value.Trim()));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 				chapters.Add(link);
 			}
 
@@ -136,13 +136,13 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string html = HttpFetcher.aks(chapter.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+			string html = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, false, SaveCookies);
 			if(html == string.Empty || !html.Contains(StringResolver.GetString(-128686475)))
 					return null;
 
 			List<string> relativeUrls = new List<string>();
 
-			html = TextExtractor.akg(html, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677)); //use only these values
+			html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677)); //use only these values
 
 			string pattern = StringResolver.GetString(-128686523);
 
@@ -156,11 +156,11 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 			List<string> pageUrls = new List<string>();
 			for(int index = 0; index < relativeUrls.Count; index++)
 			{
-				pageUrls.Add(chapter.ahi() + StringResolver.GetString(-128688033) + relativeUrls[index]);
+				pageUrls.Add(chapter.Url() + StringResolver.GetString(-128688033) + relativeUrls[index]);
 			}
 
 			ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128686475), StringResolver.GetString(-128686464));
-			List<string> imageUrls = fetcher.bjz();
+			List<string> imageUrls = fetcher.FetchAll();
 
 			int count;
 			int position;

@@ -21,7 +21,7 @@ public sealed class BoardScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String webPage = HttpFetcher.DownloadString(StringResolver.GetString(-128701773), Cookies, SiteSettings.Proxy, false, SaveCookies);
+        String webPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128701773), Cookies, SiteSettings.Proxy, false, SaveCookies);
         if (webPage == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -38,7 +38,7 @@ public sealed class BoardScraper : SiteScraper3
                 Chapter item = new Chapter();
 
                 item.Url(HttpUtility.HtmlDecode(ma.Groups[1].Value.Trim()));
-                item.Name(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+                item.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
                 itemList.Add(item);
             }
@@ -53,19 +53,19 @@ public sealed class BoardScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
     {
-        String webPage = HttpFetcher.DownloadString(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        String webPage = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String loginUrl;
         if (webPage.Contains(StringResolver.GetString(-128701638)))
         {
             loginUrl = StringResolver.GetString(-128701665);
-            webPage = HttpFetcher.DownloadString(loginUrl, StringResolver.GetString(-128701516), Cookies, SiteSettings.Proxy, true, SaveCookies);
-            webPage = HttpFetcher.DownloadString(item.Url(), Cookies, SiteSettings.Proxy, true, SaveCookies);
+            webPage = HttpFetcher.PostPage(loginUrl, StringResolver.GetString(-128701516), Cookies, SiteSettings.Proxy, true, SaveCookies);
+            webPage = HttpFetcher.DownloadPage(item.Url(), Cookies, SiteSettings.Proxy, true, SaveCookies);
         }
 
         String error = String.Empty;
         if (webPage == String.Empty)
         {
-            error = String.Format(StringResolver.GetString(-128687567), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
@@ -76,25 +76,25 @@ public sealed class BoardScraper : SiteScraper3
 
         if (webPage.Contains(Constants.Setting26))
         {
-            error = String.Format(StringResolver.GetString(-128687608), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
 
-            item.Name(String.Empty);
+            item.Title(String.Empty);
             return item;
         }
 
         try
         {
-            String infoBlock = TextExtractor.GetValue(webPage, StringResolver.GetString(-128701526), StringResolver.GetString(-128685595));
-            item.Author(GetAuthor(infoBlock));
-            item.Artist(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetValue(webPage, StringResolver.GetString(-128701541), StringResolver.GetString(-128683700)))).Trim());
-            item.Genre(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetValue(webPage, StringResolver.GetString(-128701555), StringResolver.GetString(-128685595)))).Trim());
-            item.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.RemoveLineBreaks(TextExtractor.GetValue(webPage, StringResolver.GetString(-128701471), StringResolver.GetString(-128701389))))).Trim());
-            item.Status(HttpUtility.HtmlDecode(TextExtractor.GetRegexValue(infoBlock, StringResolver.GetString(-128701383))).Trim());
+            String infoBlock = TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128701526), StringResolver.GetString(-128685595));
+            item.Author(GetGenres(infoBlock));
+            item.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128701541), StringResolver.GetString(-128683700)))).Trim());
+            item.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128701555), StringResolver.GetString(-128685595)))).Trim());
+            item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128701471), StringResolver.GetString(-128701389))))).Trim());
+            item.Status(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(infoBlock, StringResolver.GetString(-128701383))).Trim());
             if (item.Status() == StringResolver.GetString(-128701435))
             {
                 item.Status(StringResolver.GetString(-128701344));
@@ -103,13 +103,13 @@ public sealed class BoardScraper : SiteScraper3
             {
                 item.Status(StringResolver.GetString(-128687156));
             }
-            item.ImageUrl(TextExtractor.GetRegexValue(webPage, StringResolver.GetString(-128701360)).Trim());
+            item.CoverUrl(TextExtractor.MatchFirstGroup(webPage, StringResolver.GetString(-128701360)).Trim());
             item.Chapters(NormalizeUrl(webPage));
             item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch
         {
-            error = String.Format(StringResolver.GetString(-128687005), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
@@ -119,7 +119,7 @@ public sealed class BoardScraper : SiteScraper3
         return item;
     }
 
-    public override String GetAuthor(String mangaString)
+    public override String GetGenres(String mangaString)
     {
         try
         {
@@ -166,13 +166,13 @@ public sealed class BoardScraper : SiteScraper3
     {
         try
         {
-            String webPage = HttpFetcher.DownloadString(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
+            String webPage = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             String loginUrl;
             if (webPage.Contains(StringResolver.GetString(-128701638)))
             {
                 loginUrl = StringResolver.GetString(-128701665);
-                webPage = HttpFetcher.DownloadString(loginUrl, StringResolver.GetString(-128701516), Cookies, SiteSettings.Proxy, true, SaveCookies);
-                webPage = HttpFetcher.DownloadString(link.Url(), Cookies, SiteSettings.Proxy, true, SaveCookies);
+                webPage = HttpFetcher.PostPage(loginUrl, StringResolver.GetString(-128701516), Cookies, SiteSettings.Proxy, true, SaveCookies);
+                webPage = HttpFetcher.DownloadPage(link.Url(), Cookies, SiteSettings.Proxy, true, SaveCookies);
             }
             List<String> imageLinkList = new List<string>();
             String regex = StringResolver.GetString(-128701122);

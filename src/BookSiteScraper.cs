@@ -14,7 +14,7 @@ public sealed class BookSiteScraper : SiteScraper3
 
 	public override List<Chapter> GetItems()
 	{
-		string page = HttpFetcher.GetPage(StringResolver.GetString(-128656202), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128656202), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 		if (page == string.Empty)
 		{
 			ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -28,8 +28,8 @@ public sealed class BookSiteScraper : SiteScraper3
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 			{
 				Chapter item = new Chapter();
-				item.SetUrl(HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
-				item.SetName(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+				item.Url(HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
+				item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 				items.Add(item);
 			}
 			return items;
@@ -43,11 +43,11 @@ public sealed class BookSiteScraper : SiteScraper3
 
 	public override Chapter FillDetails(Chapter item, bool showErrors)
 	{
-		string page = HttpFetcher.GetPage(item.GetUrl() + StringResolver.GetString(-128656066), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(item.Url() + StringResolver.GetString(-128656066), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
 		string message = string.Empty;
 		if (page == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -60,7 +60,7 @@ public sealed class BookSiteScraper : SiteScraper3
 		}
 		if (page.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -69,27 +69,27 @@ public sealed class BookSiteScraper : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			item.SetName(string.Empty);
+			item.Title(string.Empty);
 			return item;
 		}
 		try
 		{
-			item.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(page, StringResolver.GetString(-128656110), StringResolver.GetString(-128684990)))).Trim());
-			item.SetAuthor(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(page, StringResolver.GetString(-128656015), StringResolver.GetString(-128684990))).Trim()));
-			item.SetArtist(item.GetAuthor());
-			item.SetDescription(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.LineBreaksToText(TextExtractor.Between(page, StringResolver.GetString(-128656043), StringResolver.GetString(-128655965))))).Trim());
-			item.SetStatus(HttpUtility.HtmlDecode(TextExtractor.Between(page, StringResolver.GetString(-128655982), StringResolver.GetString(-128700923))).Trim());
-			if (item.GetStatus() == string.Empty)
+			item.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128656110), StringResolver.GetString(-128684990)))).Trim());
+			item.Author(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128656015), StringResolver.GetString(-128684990))).Trim()));
+			item.Artist(item.Author());
+			item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128656043), StringResolver.GetString(-128655965))))).Trim());
+			item.Status(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128655982), StringResolver.GetString(-128700923))).Trim());
+			if (item.Status() == string.Empty)
 			{
-				item.SetStatus(StringResolver.GetString(-128701344));
+				item.Status(StringResolver.GetString(-128701344));
 			}
-			item.SetCoverUrl(TextExtractor.MatchFirst(page, StringResolver.GetString(-128655885)));
-			item.SetChapters(this.NormalizeUrl(page));
-			item.SetChapterCount(item.GetChapters().Count.ToString());
+			item.CoverUrl(TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128655885)));
+			item.Chapters(this.NormalizeUrl(page));
+			item.ChapterCount(item.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -113,13 +113,13 @@ public sealed class BookSiteScraper : SiteScraper3
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.SetUrl(HttpUtility.HtmlDecode(match.Groups[1].Value));
-				link.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+				link.Url(HttpUtility.HtmlDecode(match.Groups[1].Value));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
 				string suffix = StringResolver.GetString(-128709956) + HttpUtility.HtmlDecode(match.Groups[3].Value).Trim();
 				suffix = suffix + StringResolver.GetString(-128683592) + HttpUtility.HtmlDecode(match.Groups[4].Value).Trim();
 				if (suffix.Trim() != StringResolver.GetString(-128698937))
 				{
-					link.SetTitle(link.GetTitle() + suffix);
+					link.Title(link.Title() + suffix);
 				}
 				links.Add(link);
 			}
@@ -135,14 +135,14 @@ public sealed class BookSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string page = HttpFetcher.GetPage(link.GetUrl(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+			string page = HttpFetcher.DownloadPage(link.Url(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 			if (page == string.Empty || !page.Contains(StringResolver.GetString(-128655727)))
 			{
 				return null;
 			}
 			List<string> imageUrls = new List<string>();
 			List<string> pageUrls = new List<string>();
-			page = TextExtractor.Between(page, StringResolver.GetString(-128655727), StringResolver.GetString(-128686677));
+			page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128655727), StringResolver.GetString(-128686677));
 			string pattern = StringResolver.GetString(-128697951);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())

@@ -21,7 +21,7 @@ public sealed class CatalogScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String webPage = HttpFetcher.DownloadString(StringResolver.GetString(-128701079), Cookies, SiteSettings.Proxy, false, SaveCookies);
+        String webPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128701079), Cookies, SiteSettings.Proxy, false, SaveCookies);
         if (webPage == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -31,12 +31,12 @@ public sealed class CatalogScraper : SiteScraper3
         try
         {
             List<Chapter> itemList = new List<Chapter>();
-            String pageCountText = TextExtractor.GetRegexValue(webPage, StringResolver.GetString(-128700998));
+            String pageCountText = TextExtractor.MatchFirstGroup(webPage, StringResolver.GetString(-128700998));
             int pageCount = NumberParser.ParseInt(pageCountText, 0);
             ParseItems(webPage, itemList);
             for (int page = 2; page <= pageCount; page++)
             {
-                webPage = HttpFetcher.DownloadString(StringResolver.GetString(-128701025) + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                webPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128701025) + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
                 if (webPage != String.Empty)
                 {
                     ParseItems(webPage, itemList);
@@ -60,7 +60,7 @@ public sealed class CatalogScraper : SiteScraper3
             Chapter item = new Chapter();
 
             item.Url(HttpUtility.HtmlDecode(ma.Groups[1].Value.Trim()));
-            item.Name(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
+            item.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
 
             itemList.Add(item);
         }
@@ -68,11 +68,11 @@ public sealed class CatalogScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
     {
-        String webPage = HttpFetcher.DownloadString(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        String webPage = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String error = String.Empty;
         if (webPage == String.Empty)
         {
-            error = String.Format(StringResolver.GetString(-128687567), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
@@ -83,14 +83,14 @@ public sealed class CatalogScraper : SiteScraper3
 
         if (webPage.Contains(Constants.Setting26))
         {
-            error = String.Format(StringResolver.GetString(-128687608), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
 
-            item.Name(String.Empty);
+            item.Title(String.Empty);
             return item;
         }
 
@@ -98,16 +98,16 @@ public sealed class CatalogScraper : SiteScraper3
         {
             item.Author(String.Empty);
             item.Artist(String.Empty);
-            item.Genre(String.Empty);
+            item.Genres(String.Empty);
             item.Summary(String.Empty);
-            item.Status(TextExtractor.GetValue(webPage, StringResolver.GetString(-128700912), StringResolver.GetString(-128700923)).Trim());
-            item.ImageUrl(TextExtractor.GetRegexValue(webPage, StringResolver.GetString(-128700915)));
+            item.Status(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128700912), StringResolver.GetString(-128700923)).Trim());
+            item.CoverUrl(TextExtractor.MatchFirstGroup(webPage, StringResolver.GetString(-128700915)));
             item.Chapters(NormalizeUrl(webPage));
             item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch
         {
-            error = String.Format(StringResolver.GetString(-128687005), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
@@ -145,13 +145,13 @@ public sealed class CatalogScraper : SiteScraper3
     {
         try
         {
-            String webPage = HttpFetcher.DownloadString(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
+            String webPage = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (webPage == String.Empty || !webPage.Contains(StringResolver.GetString(-128700849)))
             {
                 return null;
             }
             List<String> pageList = new List<string>();
-            webPage = TextExtractor.GetValue(webPage, StringResolver.GetString(-128700849), StringResolver.GetString(-128686677));
+            webPage = TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128700849), StringResolver.GetString(-128686677));
             String regex = StringResolver.GetString(-128686523);
             Regex rx = new Regex(regex, RegexOptions.IgnoreCase);
             for (Match ma = rx.Match(webPage); ma.Success; ma = ma.NextMatch())

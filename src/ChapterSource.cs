@@ -21,7 +21,7 @@ public sealed class ChapterSource : SiteScraper3
     /// <returns></returns>
     public override List<Chapter> GetItems()
     {
-        string strHtmlCode = HttpFetcher.aks("http://readcomiconline.li/ComicList", Cookies, SiteSettings.Proxy, false, SaveCookies);
+        string strHtmlCode = HttpFetcher.DownloadPage("http://readcomiconline.li/ComicList", Cookies, SiteSettings.Proxy, false, SaveCookies);
 
         if (strHtmlCode == string.Empty)
         {
@@ -34,9 +34,9 @@ public sealed class ChapterSource : SiteScraper3
             List<Chapter> lstAllBooks = new List<Chapter>();
 
             //Find number of pages
-            string strNumber = TextExtractor.akg(strHtmlCode, @"<li class=""next"">", @"""");
+            string strNumber = TextExtractor.ExtractBetween(strHtmlCode, @"<li class=""next"">", @"""");
 
-            int nbrOfPages = NumberParser.ahk(strNumber, 0);
+            int nbrOfPages = NumberParser.ParseInt(strNumber, 0);
 
             //Add Books of first page
             AddItems(strHtmlCode, lstAllBooks);
@@ -44,7 +44,7 @@ public sealed class ChapterSource : SiteScraper3
             //Parssing other pages
             for (int i = 2; i <= nbrOfPages; i++)
             {
-                strHtmlCode = HttpFetcher.aks(string.Format(@"http://readcomiconline.li/ComicList?page={0}&order={1}", i - 1, i), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                strHtmlCode = HttpFetcher.DownloadPage(string.Format(@"http://readcomiconline.li/ComicList?page={0}&order={1}", i - 1, i), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
                 if (strHtmlCode != string.Empty)
                 {
@@ -74,8 +74,8 @@ public sealed class ChapterSource : SiteScraper3
         for (Match obj = rg.Match(strHtmlCode); obj.Success; obj = obj.NextMatch())
         {
             Chapter csBook = new Chapter();
-            csBook.ajs(HttpUtility.HtmlDecode("http://readcomiconline.li" + obj.Groups[1].Value.Trim()));
-            csBook.ajt(HttpUtility.HtmlDecode(obj.Groups[2].Value.Trim()));
+            csBook.Url(HttpUtility.HtmlDecode("http://readcomiconline.li" + obj.Groups[1].Value.Trim()));
+            csBook.Title(HttpUtility.HtmlDecode(obj.Groups[2].Value.Trim()));
 
             lstBooks.Add(csBook);
         }
@@ -88,11 +88,11 @@ public sealed class ChapterSource : SiteScraper3
     /// <returns></returns>
     public override Chapter FillDetails(Chapter bkObj, bool updateMode)
     {
-        string strHtmlCode = HttpFetcher.aks(bkObj.ajs(), null, SiteSettings.Proxy, true, SaveCookies);
+        string strHtmlCode = HttpFetcher.DownloadPage(bkObj.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string strOutput = string.Empty;
         if (strHtmlCode == string.Empty)
         {
-            strOutput = string.Format("Failed to download html code for {0} on {1} !", bkObj.ajt(), SiteName);
+            strOutput = string.Format("Failed to download html code for {0} on {1} !", bkObj.Title(), SiteName);
 
             if (!updateMode)
                 ErrorLog.LogError(strOutput);
@@ -104,44 +104,44 @@ public sealed class ChapterSource : SiteScraper3
 
         if (strHtmlCode.Contains(Constants.Setting26))
         {
-            strOutput = string.Format("{0} in {1} is geo-blocked !", bkObj.ajt(), SiteName);
+            strOutput = string.Format("{0} in {1} is geo-blocked !", bkObj.Title(), SiteName);
 
             if (!updateMode)
                 ErrorLog.LogError(strOutput);
             else
                 ErrorLog.ShowMessage(strOutput);
 
-            bkObj.ajt(string.Empty);
+            bkObj.Title(string.Empty);
             return bkObj;
         }
 
         try
         {
             //Image
-            bkObj.ajr(string.Empty);
+            bkObj.Genres(string.Empty);
 
             //Name
-            bkObj.ajq(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(strHtmlCode, @"<title>", @" Comic - Read Comic"))).Trim());
+            bkObj.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(strHtmlCode, @"<title>", @" Comic - Read Comic"))).Trim());
 
             //Name (Rename)
-            bkObj.ajp(bkObj.ajq());
+            bkObj.Artist(bkObj.Author());
 
             //Author
-            bkObj.ajo(string.Empty);
+            bkObj.Summary(string.Empty);
 
             //Status
-            bkObj.ajn(string.Empty);
+            bkObj.Status(string.Empty);
 
             //URL
-            bkObj.aju("http://readcomiconline.li" + TextExtractor.akg(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""", @""""));
+            bkObj.CoverUrl("http://readcomiconline.li" + TextExtractor.ExtractBetween(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""", @""""));
 
             //Chapter List
-            bkObj.ajm(CreateResultItem(strHtmlCode, bkObj));
-            bkObj.ajm(bkObj.boj().Count.ToString());
+            bkObj.Chapters(CreateResultItem(strHtmlCode, bkObj));
+            bkObj.ChapterCount(bkObj.Chapters().Count.ToString());
         }
         catch
         {
-            strOutput = string.Format("Failed to load information for {0} on {1} !", bkObj.ajt(), SiteName);
+            strOutput = string.Format("Failed to load information for {0} on {1} !", bkObj.Title(), SiteName);
 
             if (!updateMode)
                 ErrorLog.LogError(strOutput);
@@ -176,8 +176,8 @@ public sealed class ChapterSource : SiteScraper3
             List<LinkItem> lstChapters = new List<LinkItem>();
 
             LinkItem csChapter = new LinkItem();
-            csChapter.ahi("http://readcomiconline.li" + TextExtractor.boq(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""").Trim());
-            csChapter.ahj(bkObj.ajt());
+            csChapter.Url("http://readcomiconline.li" + TextExtractor.MatchFirstGroup(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""").Trim());
+            csChapter.Title(bkObj.Title());
 
             lstChapters.Add(csChapter);
 
@@ -198,25 +198,25 @@ public sealed class ChapterSource : SiteScraper3
     {
         try
         {
-            string strHtmlCode = HttpFetcher.aks(chObj.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+            string strHtmlCode = HttpFetcher.DownloadPage(chObj.Url(), null, SiteSettings.Proxy, false, SaveCookies);
 
             if (strHtmlCode == string.Empty || !strHtmlCode.Contains(@"<select id=""selectPage"">"))
                 return null;
 
-            string strNumber = TextExtractor.akg(strHtmlCode, @"<select id=""selectPage"">", @"</select>");
-            int nbrOfPages = NumberParser.ahk(strNumber, 0);
+            string strNumber = TextExtractor.ExtractBetween(strHtmlCode, @"<select id=""selectPage"">", @"</select>");
+            int nbrOfPages = NumberParser.ParseInt(strNumber, 0);
 
             List<string> l1 = new List<string>();
             for (int i = 1; i <= nbrOfPages; i++)
             {
-                string strLink = chObj.ahi().Replace(@"#1", @"#" + i + @"&quality=hq");
+                string strLink = chObj.Url().Replace(@"#1", @"#" + i + @"&quality=hq");
                 strLink = strLink.Replace(@"/Page-0", @"/Page-" + (i - 1).ToString() + @".html");
                 l1.Add(strLink);
             }
 
             //Download images urls
             ChapterFetcher downloader = new ChapterFetcher(this, l1, @"<img id=""img"" src=""", @"""");
-            List<string> lstRes = downloader.bjz();
+            List<string> lstRes = downloader.FetchAll();
 
             for (int i = 0; i < lstRes.Count; i++)
             {

@@ -20,7 +20,7 @@ public sealed class ComicSiteScraper : SiteScraper3
 	//parses html, extract manga list.
 	public override List<Chapter> GetItems()
 	{
-		string html = HttpFetcher.aks(StringResolver.GetString(-128703234), Cookies, SiteSettings.Proxy, false, SaveCookies);
+		string html = HttpFetcher.DownloadPage(StringResolver.GetString(-128703234), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
 		if(html == string.Empty)
 		{
@@ -33,8 +33,8 @@ public sealed class ComicSiteScraper : SiteScraper3
 			List<Chapter> items = new List<Chapter>();
 
 			//find total pages
-			string pagesText = TextExtractor.boq(html, StringResolver.GetString(-128703267));
-			int pageCount = NumberParser.ahk(pagesText , 0);
+			string pagesText = TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128703267));
+			int pageCount = NumberParser.ParseInt(pagesText , 0);
 
 			//exract manga from first page
 			AddItemsFromHtml(html, items);
@@ -42,7 +42,7 @@ public sealed class ComicSiteScraper : SiteScraper3
 			//extract rest of manga (remaining pages if any)
 			for(int page = 2; page <= pageCount; page++)
 			{
-				html = HttpFetcher.aks(string.Format(StringResolver.GetString(-128703195), page.ToString()), Cookies, SiteSettings.Proxy, false, SaveCookies);
+				html = HttpFetcher.DownloadPage(string.Format(StringResolver.GetString(-128703195), page.ToString()), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
 				if(html != string.Empty)
 				{
@@ -68,13 +68,13 @@ public sealed class ComicSiteScraper : SiteScraper3
 		for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 		{
 			Chapter item = new Chapter();
-			item.ajs(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-			item.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+			item.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+			item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 
 			bool isNew = true;
 			foreach(Chapter existing in items)
 			{
-				if(existing.ajt() == item.ajt())
+				if(existing.Title() == item.Title())
 				{
 					isNew = false;
 					break;
@@ -89,12 +89,12 @@ public sealed class ComicSiteScraper : SiteScraper3
 	//parses html, extract details for manga
 	public override Chapter FillDetails(Chapter mangaInfo, bool showErrors)
 	{
-		string html = HttpFetcher.aks(mangaInfo.ajs(), Cookies, SiteSettings.Proxy, true, SaveCookies);
+		string html = HttpFetcher.DownloadPage(mangaInfo.Url(), Cookies, SiteSettings.Proxy, true, SaveCookies);
 
 		string message = string.Empty;
 		if(html == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -104,39 +104,39 @@ public sealed class ComicSiteScraper : SiteScraper3
 
 		if(html.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
 				ErrorLog.ShowMessage(message);
 
-			mangaInfo.ajt(string.Empty);
+			mangaInfo.Title(string.Empty);
 			return mangaInfo;
 		}
 
 		try
 		{
-			mangaInfo.ajr(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(html, StringResolver.GetString(-128703050), StringResolver.GetString(-128683700)))).Trim());
-			mangaInfo.ajq(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(html, StringResolver.GetString(-128703077), StringResolver.GetString(-128683700)))).Trim());
-			mangaInfo.ajp(mangaInfo.ajq());
-			mangaInfo.ajo(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.aki(TextExtractor.akg(html, StringResolver.GetString(-128702980), StringResolver.GetString(-128703500))))).Trim());
-			mangaInfo.ajn(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(html, StringResolver.GetString(-128702925), StringResolver.GetString(-128702932))).Trim()));
-			string status = mangaInfo.ajn().ToLower().Trim();
+			mangaInfo.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128703050), StringResolver.GetString(-128683700)))).Trim());
+			mangaInfo.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128703077), StringResolver.GetString(-128683700)))).Trim());
+			mangaInfo.Artist(mangaInfo.Author());
+			mangaInfo.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128702980), StringResolver.GetString(-128703500))))).Trim());
+			mangaInfo.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128702925), StringResolver.GetString(-128702932))).Trim()));
+			string status = mangaInfo.Status().ToLower().Trim();
 			if(status == StringResolver.GetString(-128687156))
-				mangaInfo.ajn(StringResolver.GetString(-128687156));
+				mangaInfo.Status(StringResolver.GetString(-128687156));
 			else
-				mangaInfo.ajn(StringResolver.GetString(-128687042));
+				mangaInfo.Status(StringResolver.GetString(-128687042));
 
-			mangaInfo.aju(TextExtractor.akg(html, StringResolver.GetString(-128702949), StringResolver.GetString(-128686981)));
-			if(!mangaInfo.aju().Contains(StringResolver.GetString(-128685209)))
-				mangaInfo.aju(StringResolver.GetString(-128703316) + mangaInfo.aju());
+			mangaInfo.CoverUrl(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128702949), StringResolver.GetString(-128686981)));
+			if(!mangaInfo.CoverUrl().Contains(StringResolver.GetString(-128685209)))
+				mangaInfo.CoverUrl(StringResolver.GetString(-128703316) + mangaInfo.CoverUrl());
 
-			mangaInfo.ajm(NormalizeUrl(html));
-			mangaInfo.ajm(mangaInfo.boj().Count.ToString());
+			mangaInfo.Chapters(NormalizeUrl(html));
+			mangaInfo.ChapterCount(mangaInfo.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -160,8 +160,8 @@ public sealed class ComicSiteScraper : SiteScraper3
 			for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.ahi(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-				link.ahj(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim().Replace(StringResolver.GetString(-128702816), string.Empty).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128702832), StringResolver.GetString(-128683592))));
+				link.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim().Replace(StringResolver.GetString(-128702816), string.Empty).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128702832), StringResolver.GetString(-128683592))));
 				chapters.Add(link);
 			}
 
@@ -178,12 +178,12 @@ public sealed class ComicSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string html = HttpFetcher.aks(chapter.ahi(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+			string html = HttpFetcher.DownloadPage(chapter.Url(), Cookies, SiteSettings.Proxy, false, SaveCookies);
 			if(html == string.Empty || !html.Contains(StringResolver.GetString(-128702823)))
 					return null;
 
 			List<string> pages = new List<string>();
-			string pageList = TextExtractor.akg(html, StringResolver.GetString(-128702823), StringResolver.GetString(-128702837));
+			string pageList = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128702823), StringResolver.GetString(-128702837));
 			pages.AddRange(pageList.Split(new string[]{StringResolver.GetString(-128689114)}, StringSplitOptions.RemoveEmptyEntries));
 			return pages;
 		}

@@ -21,7 +21,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
     public override List<Chapter> GetItems()
     {
         //Get manga list
-        String stPage = HttpFetcher.aks(StringResolver.GetString(-128684724), null, SiteSettings.Proxy, false, SaveCookies);
+        String stPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128684724), null, SiteSettings.Proxy, false, SaveCookies);
         if (stPage == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128684642));
@@ -32,13 +32,13 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         try
         {
             var mangaList = new List<Chapter>();
-            stPage = TextExtractor.akg(stPage, StringResolver.GetString(-128684568), StringResolver.GetString(-128684601));
+            stPage = TextExtractor.ExtractBetween(stPage, StringResolver.GetString(-128684568), StringResolver.GetString(-128684601));
             String stPattern = StringResolver.GetString(-128684483); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPage); match.Success; match = match.NextMatch())
             {
                 var manga = new Chapter();
-                manga.ajs(StringResolver.GetString(-128684689) + match.Groups[1].Value.Trim());
-                manga.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                manga.Url(StringResolver.GetString(-128684689) + match.Groups[1].Value.Trim());
+                manga.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 mangaList.Add(manga);
             }
             return mangaList;
@@ -52,11 +52,11 @@ public sealed class ComicSiteScraper2 : SiteScraper3
 
     public override Chapter FillDetails(Chapter manga, bool isSilent)
     {
-        String stMangaPage = HttpFetcher.aks(manga.ajs(), null, SiteSettings.Proxy, true, SaveCookies);
+        String stMangaPage = HttpFetcher.DownloadPage(manga.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String stMsg = String.Empty;
         if (stMangaPage == String.Empty)
         {
-            stMsg = String.Format(StringResolver.GetString(-128687567), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687567), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -69,7 +69,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         }
         if (stMangaPage.Contains(Constants.Setting26))
         {
-            stMsg = String.Format(StringResolver.GetString(-128687608), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687608), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -78,23 +78,23 @@ public sealed class ComicSiteScraper2 : SiteScraper3
             {
                 ErrorLog.ShowMessage(stMsg);
             }
-            manga.ajt(String.Empty);
+            manga.Title(String.Empty);
             return manga;
         }
         try
         {
-            manga.ajr(GetTags(stMangaPage));
-            manga.ajq(HttpUtility.HtmlDecode(TextExtractor.boq(stMangaPage, StringResolver.GetString(-128684471))).Trim());
-            manga.ajp(manga.ajq());
-            manga.ajo(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.aki(TextExtractor.akg(stMangaPage, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
-            manga.ajn(HttpUtility.HtmlDecode(TextExtractor.boq(stMangaPage, StringResolver.GetString(-128684300))).Trim());
-            manga.aju(TextExtractor.boq(stMangaPage, StringResolver.GetString(-128684253)).Trim());
-            manga.ajm(NormalizeUrl(stMangaPage));
-            manga.ajm((manga.boj()).Count.ToString());
+            manga.Genres(GetGenres(stMangaPage));
+            manga.Author(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(stMangaPage, StringResolver.GetString(-128684471))).Trim());
+            manga.Artist(manga.Author());
+            manga.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(stMangaPage, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
+            manga.Status(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(stMangaPage, StringResolver.GetString(-128684300))).Trim());
+            manga.CoverUrl(TextExtractor.MatchFirstGroup(stMangaPage, StringResolver.GetString(-128684253)).Trim());
+            manga.Chapters(NormalizeUrl(stMangaPage));
+            manga.ChapterCount((manga.Chapters()).Count.ToString());
         }
         catch
         {
-            stMsg = String.Format(StringResolver.GetString(-128687005), manga.ajt(), SiteName);
+            stMsg = String.Format(StringResolver.GetString(-128687005), manga.Title(), SiteName);
             if (!isSilent)
             {
                 ErrorLog.LogError(stMsg);
@@ -108,7 +108,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         return manga;
     }
 
-    public override String GetTags(String stPageContent)
+    public override String GetGenres(String stPageContent)
     {
         try
         {
@@ -130,14 +130,14 @@ public sealed class ComicSiteScraper2 : SiteScraper3
     {
         try
         {
-            stPageContent = TextExtractor.akg(stPageContent, StringResolver.GetString(-128684212), StringResolver.GetString(-128686936));
+            stPageContent = TextExtractor.ExtractBetween(stPageContent, StringResolver.GetString(-128684212), StringResolver.GetString(-128686936));
             var chapterList = new List<LinkItem>();
             String stPattern = StringResolver.GetString(-128684119); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPageContent); match.Success; match = match.NextMatch())
             {
                 var chapter = new LinkItem();
-                chapter.ahi(HttpUtility.HtmlDecode(StringResolver.GetString(-128684689) + match.Groups[1].Value.Trim()));
-                chapter.ahj(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + match.Groups[3].Value.Trim()));
+                chapter.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128684689) + match.Groups[1].Value.Trim()));
+                chapter.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + match.Groups[3].Value.Trim()));
                 chapterList.Add(chapter);
             }
             chapterList.Reverse();
@@ -153,14 +153,14 @@ public sealed class ComicSiteScraper2 : SiteScraper3
     {
         try
         {
-            String stPageContent = HttpFetcher.aks(chapter.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+            String stPageContent = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (stPageContent == String.Empty || !stPageContent.Contains(StringResolver.GetString(-128684070)))
             {
                 return null;
             }
 
             var imageServerList = new List<String>();
-            stPageContent = TextExtractor.akg(stPageContent, StringResolver.GetString(-128684070), StringResolver.GetString(-128686677));
+            stPageContent = TextExtractor.ExtractBetween(stPageContent, StringResolver.GetString(-128684070), StringResolver.GetString(-128686677));
             String stPattern = StringResolver.GetString(-128686523); Regex regex = new Regex(stPattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(stPageContent); match.Success; match = match.NextMatch())
             {
@@ -174,7 +174,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
             }
 
             var lim = new ChapterFetcher(this , imageServerList2, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
-            List<String> imageList = lim.bjz();
+            List<String> imageList = lim.FetchAll();
             return imageList;
         }
         catch

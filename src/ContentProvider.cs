@@ -50,10 +50,10 @@ public sealed class ContentProvider : SiteScraper3
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 			{
 				Chapter item = new Chapter();
-				item.SetTitle(HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
+				item.Title(HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
 				// The URL is built from the decoded, trimmed title, so renaming a chapter changes
 				// its URL.
-				item.SetUrl(StringResolver.GetString(-128620640) + item.GetTitle());
+				item.Url(StringResolver.GetString(-128620640) + item.Title());
 				items.Add(item);
 			}
 
@@ -74,14 +74,14 @@ public sealed class ContentProvider : SiteScraper3
 	public override Chapter FillDetails(Chapter chapter, bool showErrors)
 	{
 		// The resolved marker followed by the title is cut out of the stored URL before fetching.
-		string url = chapter.GetUrl().Replace(StringResolver.GetString(-128699058) + chapter.GetTitle(), string.Empty);
+		string url = chapter.Url().Replace(StringResolver.GetString(-128699058) + chapter.Title(), string.Empty);
 		// returnError is true here, so a failed request returns the exception text, which then
 		// goes through the Constants.Setting26 check and parsing like a page body.
 		string page = HttpFetcher.DownloadPage(url, null, SiteSettings.Proxy, true, this.SaveCookies);
 		string message = string.Empty;
 		if (page == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -96,7 +96,7 @@ public sealed class ContentProvider : SiteScraper3
 		// tell it apart from a failed fetch.
 		if (page.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -105,14 +105,14 @@ public sealed class ContentProvider : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			chapter.SetTitle(string.Empty);
+			chapter.Title(string.Empty);
 			return chapter;
 		}
 		try
 		{
-			string section = TextExtractor.ExtractBetween(page, string.Format(StringResolver.GetString(-128620667), chapter.GetTitle()), StringResolver.GetString(-128685595));
+			string section = TextExtractor.ExtractBetween(page, string.Format(StringResolver.GetString(-128620667), chapter.Title()), StringResolver.GetString(-128685595));
 			// Clearing first means a repeat call replaces the links instead of appending to them.
-			chapter.GetLinks().Clear();
+			chapter.Chapters().Clear();
 			string pattern = StringResolver.GetString(-128697995);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
 			for (Match match = regex.Match(section); match.Success; match = match.NextMatch())
@@ -120,16 +120,16 @@ public sealed class ContentProvider : SiteScraper3
 				LinkItem link = new LinkItem();
 				// Group 1 is appended to the base address to form the link URL, and group 2
 				// becomes the link title.
-				link.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128620798) + match.Groups[1].Value).Trim());
-				link.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
-				chapter.GetLinks().Add(link);
+				link.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128620798) + match.Groups[1].Value).Trim());
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+				chapter.Chapters().Add(link);
 			}
-			chapter.SetStatus(Constants.Setting28);
-			chapter.SetPageCount(chapter.GetLinks().Count.ToString());
+			chapter.CoverUrl(Constants.Setting28);
+			chapter.ChapterCount(chapter.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -149,7 +149,7 @@ public sealed class ContentProvider : SiteScraper3
 	{
 		try
 		{
-			string page = HttpFetcher.DownloadPage(link.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+			string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
 			// A page without the section's start marker is treated like a failed fetch.
 			if (page == string.Empty || !page.Contains(StringResolver.GetString(-128620545)))
 			{

@@ -25,7 +25,7 @@ public sealed class CookieScraper : SiteScraper3
     {
         if (baseUrl == string.Empty)
         {
-            baseUrl = HttpFetcher.Fetch(StringResolver.GetString(-128651641), null, SiteSettings.Proxy, false, SaveCookies);
+            baseUrl = HttpFetcher.DownloadPage(StringResolver.GetString(-128651641), null, SiteSettings.Proxy, false, SaveCookies);
         }
 
         var result = Regex.Replace(url, StringResolver.GetString(-128651468), baseUrl);
@@ -36,7 +36,7 @@ public sealed class CookieScraper : SiteScraper3
     {
         if (baseUrl == string.Empty)
         {
-            baseUrl = HttpFetcher.Fetch(StringResolver.GetString(-128651641), null, SiteSettings.Proxy, false, SaveCookies);
+            baseUrl = HttpFetcher.DownloadPage(StringResolver.GetString(-128651641), null, SiteSettings.Proxy, false, SaveCookies);
         }
 
         return baseUrl;
@@ -48,7 +48,7 @@ public sealed class CookieScraper : SiteScraper3
         var text = string.Empty;
         try
         {
-            text = HttpFetcher.Fetch(ReplaceBaseUrl(StringResolver.GetString(-128651477)), null, SiteSettings.Proxy, false, SaveCookies);
+            text = HttpFetcher.DownloadPage(ReplaceBaseUrl(StringResolver.GetString(-128651477)), null, SiteSettings.Proxy, false, SaveCookies);
             if (text == string.Empty)
             {
                 ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -77,7 +77,7 @@ public sealed class CookieScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool silent)
     {
-        var text = HttpFetcher.Fetch(ReplaceBaseUrl(chapter.Url()), null, SiteSettings.Proxy, true, SaveCookies);
+        var text = HttpFetcher.DownloadPage(ReplaceBaseUrl(chapter.Url()), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
@@ -119,7 +119,7 @@ public sealed class CookieScraper : SiteScraper3
             chapter.Status(string.Empty);
             chapter.CoverUrl(Constants.Setting28);
             chapter.Chapters(GetChapterLinks(chapter));
-            chapter.Chapters(chapter.ChapterList().Count.ToString());
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -149,7 +149,7 @@ public sealed class CookieScraper : SiteScraper3
         try
         {
             var text = chapter.Url() + StringResolver.GetString(-128651336);
-            var text2 = HttpFetcher.Fetch(text, null, SiteSettings.Proxy, true, SaveCookies);
+            var text2 = HttpFetcher.DownloadPage(text, null, SiteSettings.Proxy, true, SaveCookies);
             if (text2 == string.Empty)
             {
                 ErrorLog.ShowMessage(string.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName));
@@ -180,7 +180,7 @@ public sealed class CookieScraper : SiteScraper3
     {
         try
         {
-            var text = HttpFetcher.Fetch(link.Url(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+            var text = HttpFetcher.DownloadPage(link.Url(), Cookies, SiteSettings.Proxy, false, SaveCookies);
             if (text == string.Empty || !text.Contains(StringResolver.GetString(-128651225)))
             {
                 return null;

@@ -13,7 +13,7 @@ public sealed class DirectListingSource : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string str = HttpFetcher.GetPage(StringResolver.GetString(-128703867), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string str = HttpFetcher.DownloadPage(StringResolver.GetString(-128703867), null, SiteSettings.Proxy, false, this.SaveCookies);
         if (str == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -26,8 +26,8 @@ public sealed class DirectListingSource : SiteScraper3
             while (match.Success)
             {
                 Chapter item = new Chapter();
-                item.SetUrl(StringResolver.GetString(-128703728) + match.Groups[1].Value.Trim());
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(StringResolver.GetString(-128703728) + match.Groups[1].Value.Trim());
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
                 match = match.NextMatch();
             }
@@ -43,10 +43,10 @@ public sealed class DirectListingSource : SiteScraper3
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
         Chapter result;
-        string source = HttpFetcher.GetPage(chapter.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string source = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (source == string.Empty)
         {
-            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str2);
@@ -59,7 +59,7 @@ public sealed class DirectListingSource : SiteScraper3
         }
         if (source.Contains(Constants.Setting26))
         {
-            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str3);
@@ -68,26 +68,26 @@ public sealed class DirectListingSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str3);
             }
-            chapter.SetTitle(string.Empty);
+            chapter.Title(string.Empty);
             return chapter;
         }
         try
         {
-            chapter.SetGenres(string.Empty);
-            chapter.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128703629))).Trim());
-            chapter.SetArtist(HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128703673))).Trim());
-            chapter.SetSummary(HttpUtility.HtmlDecode(TextExtractor.NormalizeBreaks(TextExtractor.Between(source, StringResolver.GetString(-128703589), StringResolver.GetString(-128703500)))).Trim());
-            string artist = HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128703519))).Trim();
-            chapter.SetArtist(artist);
-            chapter.SetStatus(artist);
-            chapter.SetCover(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128703435)));
-            chapter.SetLinks(this.NormalizeUrl(source));
-            chapter.SetLinkCount(chapter.GetLinks().Count.ToString());
+            chapter.Genres(string.Empty);
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703629))).Trim());
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703673))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128703589), StringResolver.GetString(-128703500)))).Trim());
+            string artist = HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703519))).Trim();
+            chapter.Artist(artist);
+            chapter.Status(artist);
+            chapter.CoverUrl(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703435)));
+            chapter.Chapters(this.NormalizeUrl(source));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
             return chapter;
         }
         catch
         {
-            string str = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+            string str = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str);
@@ -110,8 +110,8 @@ public sealed class DirectListingSource : SiteScraper3
             while (match.Success)
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl(StringResolver.GetString(-128703728) + match.Groups[1].Value.Trim());
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(StringResolver.GetString(-128703728) + match.Groups[1].Value.Trim());
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
                 match = match.NextMatch();
             }

@@ -89,21 +89,21 @@ public sealed class DownloadJob
             int attempts = SiteSettings.TimeoutSeconds;
             for (int i = 0; i < GetState().get_manga_map().Count; i++)
             {
-                String manga_location = GetState().get_manga_map()[i].get_title();
+                String manga_location = GetState().get_manga_map()[i].Title();
 
-                if (SiteSettings.IsUseCache && TextExtractor.isGif(manga_location))
+                if (SiteSettings.IsUseCache && TextExtractor.HasSingleNumberRun(manga_location))
                 {
-                    manga_location = TextExtractor.getJpg(manga_location);
+                    manga_location = TextExtractor.IncrementEmbeddedNumbers(manga_location);
                 }
 
                 if (SiteSettings.IsLoggingToFile)
                 {
-                    manga_location = TextExtractor.cleanAddress(manga_location);
+                    manga_location = TextExtractor.CollapseWhitespace(manga_location).Trim();
                 }
 
                 if (SiteSettings.IsSkipExisting)
                 {
-                    String domainIndex = GetState().get_manga_source().Substring(0, GetState().get_manga_source().IndexOf(StringResolver.GetString(-128652521)));
+                    String domainIndex = GetState().get_manga_name().Substring(0, GetState().get_manga_name().IndexOf(StringResolver.GetString(-128652521)));
                     manga_location = domainIndex + StringResolver.GetString(-128709956) + manga_location;
                 }
                 manga_location = TextNormalizer.NormalizeText(manga_location);
@@ -171,7 +171,7 @@ public sealed class DownloadJob
             {
                 GetState().set_currentMessage(Constants.Setting24);
             }
-            GetState().set_mangaComplete(Constants.Setting22);
+            GetState().set_status(Constants.Setting22);
             Updated(this);
             Completed(this);
 
@@ -192,7 +192,7 @@ public sealed class DownloadJob
             DirectoryInfo info = new DirectoryInfo(GetState().get_manga_location());
             try
             {
-                String _chapter = TextExtractor.cleanFolderN(mangaDownloadFolderName);
+                String _chapter = TextExtractor.RemoveSymbols(mangaDownloadFolderName);
                 while (_chapter.EndsWith("."))
                 {
                     _chapter = _chapter.Remove(_chapter.Length - 1, 1);
@@ -214,8 +214,8 @@ public sealed class DownloadJob
 
     private String addNumericalExtension(String imagelocation, String folderOutput, int i)
     {
-        String fileName = TextExtractor.GetFileName(imagelocation);
-        fileName = TextExtractor.RemoveQueryString(fileName);
+        String fileName = TextExtractor.TextAfterLastSeparator(imagelocation);
+        fileName = TextExtractor.EnsureDotExtension(fileName);
         Boolean save_as_chapter = true;
         if (SiteSettings.IsPromptOverwrite || GetState().get_mangaEngine().FollowRedirects)
         {
@@ -243,7 +243,7 @@ public sealed class DownloadJob
             fileName = TextNormalizer.NormalizeText(fileName);
             if (SiteSettings.IsVerboseOutput)
             {
-                fileName = TextExtractor.ShortenName(fileName);
+                fileName = TextExtractor.IncrementPageNumber(fileName);
             }
         }
 
@@ -251,7 +251,7 @@ public sealed class DownloadJob
         {
             if (SiteSettings.IsConvertImages)
             {
-                fileName = TextExtractor.separateFolderByChapter(fileName, mangaDownloadFolderName, folderOutput);
+                fileName = TextExtractor.ShortenPath(fileName, mangaDownloadFolderName, folderOutput);
             }
             else if ((folderOutput + fileName).Length >= 259)
             {
@@ -332,13 +332,13 @@ public sealed class DownloadJob
                     }
                     else
                     {
-                        folderFound = addNumericalExtension(imagelocation, folderOutput, NumberParser.String_To_Int(orderDownloaded[i], -1));
+                        folderFound = addNumericalExtension(imagelocation, folderOutput, NumberParser.ParseInt(orderDownloaded[i], -1));
                     }
                     folderFound = KeepInFolder(folderOutput, folderFound);
 
-                    if (mangaMap.get_url().Contains(StringResolver.GetString(-128652384)))
+                    if (mangaMap.Url().Contains(StringResolver.GetString(-128652384)))
                     {
-                        GetState().get_mangaEngine().BaseUrl = mangaMap.get_url();
+                        GetState().get_mangaEngine().BaseUrl = mangaMap.Url();
                     }
                     FileDownloader retrieve = new FileDownloader(imagelocation, Path.Combine(folderOutput, folderFound), GetState().get_mangaEngine().BaseUrl, i);
                     retrieve.Completed = new FileDownloader.DownloadFinishedHandler(DownloadChaptersCom);
@@ -410,7 +410,7 @@ public sealed class DownloadJob
                 }
 
             }
-            if (SiteSettings.ArchiveType != OutputFormat.None)
+            if (SiteSettings.ArchiveType != OutputFormat.NONE)
             {
                 Boolean zipChapterNon = true;
                 if (SiteSettings.IsKeepOriginal)
@@ -432,7 +432,7 @@ public sealed class DownloadJob
                     {
                         GetState().set_currentMessage(StringResolver.GetString(-128710725));
                         Updated(this);
-                        ZipHelper.ZipFolder(folderOutput, folderOutput + ".zip");
+                        ZipHelper.ZipDirectory(folderOutput, folderOutput + ".zip");
                         if (!SiteSettings.IsKeepOriginal)
                         {
                             FileHelper.DeleteDirectory(folderOutput);
@@ -442,7 +442,7 @@ public sealed class DownloadJob
                     {
                         GetState().set_currentMessage(StringResolver.GetString(-128710768));
                         Updated(this);
-                        ZipHelper.ZipFolder(folderOutput, folderOutput + ".cbz");
+                        ZipHelper.ZipDirectory(folderOutput, folderOutput + ".cbz");
                         if (!SiteSettings.IsKeepOriginal)
                         {
                             FileHelper.DeleteDirectory(folderOutput);
@@ -520,7 +520,7 @@ public sealed class DownloadJob
                                 }
                                 else
                                 {
-                                    fold = addNumericalExtension(imagelocation, folderOutput, NumberParser.String_To_Int(orderDownloaded[allow], -1));
+                                    fold = addNumericalExtension(imagelocation, folderOutput, NumberParser.ParseInt(orderDownloaded[allow], -1));
                                 }
                                 fold = KeepInFolder(folderOutput, fold);
 

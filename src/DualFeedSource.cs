@@ -18,17 +18,17 @@ public sealed class DualFeedSource : SiteScraper3
         {
             foreach (string str2 in new string[] { StringResolver.GetString(-128699727), StringResolver.GetString(-128699751) })
             {
-                string source = HttpFetcher.GetPage(str2, null, SiteSettings.Proxy, false, this.SaveCookies);
+                string source = HttpFetcher.DownloadPage(str2, null, SiteSettings.Proxy, false, this.SaveCookies);
                 if (source == string.Empty)
                 {
                     ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
                     return null;
                 }
-                int num2 = NumberParser.ParseInt(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128699675)), 0);
+                int num2 = NumberParser.ParseInt(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128699675)), 0);
                 this.ParseEntries(source, chapters);
                 for (int i = 2; i <= num2; i++)
                 {
-                    source = HttpFetcher.GetPage(str2 + StringResolver.GetString(-128699697) + i.ToString(), null, SiteSettings.Proxy, false, this.SaveCookies);
+                    source = HttpFetcher.DownloadPage(str2 + StringResolver.GetString(-128699697) + i.ToString(), null, SiteSettings.Proxy, false, this.SaveCookies);
                     if (source != string.Empty)
                     {
                         this.ParseEntries(source, chapters);
@@ -57,13 +57,13 @@ public sealed class DualFeedSource : SiteScraper3
             length -= startIndex;
             string content = source.Substring(startIndex, length);
             Chapter item = new Chapter();
-            item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128699622) + TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699535))));
-            item.SetTitle(HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699582)).Trim()));
-            item.SetCover(TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699508)));
-            item.SetArtist(HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699445)).Trim()));
-            item.SetAuthor(item.GetArtist());
-            item.SetGenres(HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699362)).Trim()) + StringResolver.GetString(-128685562) + HttpUtility.HtmlDecode(TextExtractor.ExtractFirst(content, StringResolver.GetString(-128699311)).Trim()) + StringResolver.GetString(-128685562) + TextExtractor.StripHtml(TextExtractor.Between(content, StringResolver.GetString(-128699218), StringResolver.GetString(-128703500))).Trim());
-            item.SetSummary(TextExtractor.StripHtml(HttpUtility.HtmlDecode(TextExtractor.NormalizeBreaks(TextExtractor.Between(source, StringResolver.GetString(-128699261), StringResolver.GetString(-128703500)))).Trim()));
+            item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128699622) + TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699535))));
+            item.Title(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699582)).Trim()));
+            item.CoverUrl(TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699508)));
+            item.Artist(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699445)).Trim()));
+            item.Author(item.Artist());
+            item.Genres(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699362)).Trim()) + StringResolver.GetString(-128685562) + HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(content, StringResolver.GetString(-128699311)).Trim()) + StringResolver.GetString(-128685562) + TextExtractor.RemoveTags(TextExtractor.ExtractBetween(content, StringResolver.GetString(-128699218), StringResolver.GetString(-128703500))).Trim());
+            item.Summary(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(content, StringResolver.GetString(-128699261), StringResolver.GetString(-128703500)))).Trim()));
             chapters.Add(item);
             source = source.Remove(0, startIndex + length);
         }
@@ -72,10 +72,10 @@ public sealed class DualFeedSource : SiteScraper3
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
         LinkItem item = new LinkItem();
-        item.SetTitle(chapter.GetTitle());
-        item.SetUrl(chapter.GetUrl() + StringResolver.GetString(-128699137));
-        chapter.GetLinks().Clear();
-        chapter.GetLinks().Add(item);
+        item.Title(chapter.Title());
+        item.Url(chapter.Url() + StringResolver.GetString(-128699137));
+        chapter.Chapters().Clear();
+        chapter.Chapters().Add(item);
         System.Threading.Thread.Sleep(500);
         return chapter;
     }
@@ -87,14 +87,14 @@ public sealed class DualFeedSource : SiteScraper3
     {
         try
         {
-            string source = HttpFetcher.GetPage(chapter_Page.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string source = HttpFetcher.DownloadPage(chapter_Page.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if (source == string.Empty)
             {
                 return null;
             }
             List<string> list = new List<string>();
             string pattern = string.Empty;
-            string str3 = TextExtractor.Between(source, StringResolver.GetString(-128699157), StringResolver.GetString(-128699194));
+            string str3 = TextExtractor.ExtractBetween(source, StringResolver.GetString(-128699157), StringResolver.GetString(-128699194));
             pattern = StringResolver.GetString(-128699185);
             System.Text.RegularExpressions.Match match = new System.Text.RegularExpressions.Regex(pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Match(str3);
             while (match.Success)
@@ -103,7 +103,7 @@ public sealed class DualFeedSource : SiteScraper3
                 match = match.NextMatch();
             }
             List<string> links = new List<string>();
-            string str4 = TextExtractor.Between(source, StringResolver.GetString(-128699096), StringResolver.GetString(-128683487));
+            string str4 = TextExtractor.ExtractBetween(source, StringResolver.GetString(-128699096), StringResolver.GetString(-128683487));
             for (int num = 1; num <= list.Count; num++)
             {
                 string str5 = string.Format(StringResolver.GetString(-128699109), num);

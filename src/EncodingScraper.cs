@@ -18,7 +18,7 @@ public sealed class EncodingScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        var text = HttpFetcher.Fetch(StringResolver.GetString(-128649559), null, SiteSettings.Proxy, false, SaveCookies, encoding);
+        var text = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128649559), null, SiteSettings.Proxy, false, SaveCookies, encoding);
         if (text == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -27,7 +27,7 @@ public sealed class EncodingScraper : SiteScraper3
 
         try
         {
-            text = TextExtractor.Between(text, StringResolver.GetString(-128649498), StringResolver.GetString(-128686936));
+            text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128649498), StringResolver.GetString(-128686936));
             var list = new List<Chapter>();
             while (text.Contains(StringResolver.GetString(-128649526)))
             {
@@ -37,13 +37,13 @@ public sealed class EncodingScraper : SiteScraper3
                 chapter.Url(StringResolver.GetString(-128649459) + text.Substring(num, num2));
                 num = text.IndexOf(StringResolver.GetString(-128649380), num + num2) + 2;
                 num2 = text.IndexOf(StringResolver.GetString(-128702932), num) - num;
-                chapter.Title(TextExtractor.CleanSpaces(HttpUtility.HtmlDecode(TextExtractor.StripTags(text.Substring(num, num2)))));
+                chapter.Title(TextExtractor.CollapseWhitespace(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(text.Substring(num, num2)))));
                 list.Add(chapter);
                 text = text.Remove(0, num);
             }
 
-            text = HttpFetcher.Fetch(StringResolver.GetString(-128649403), null, SiteSettings.Proxy, false, SaveCookies, encoding);
-            text = TextExtractor.Between(text, StringResolver.GetString(-128649299), StringResolver.GetString(-128649344));
+            text = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128649403), null, SiteSettings.Proxy, false, SaveCookies, encoding);
+            text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128649299), StringResolver.GetString(-128649344));
             var pattern = StringResolver.GetString(-128686693);
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (var match = regex.Match(text); match.Success; match = match.NextMatch())
@@ -86,7 +86,7 @@ public sealed class EncodingScraper : SiteScraper3
             flag = true;
         }
 
-        var text2 = HttpFetcher.Fetch(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies, encoding);
+        var text2 = HttpFetcher.DownloadPageEncoded(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies, encoding);
         var text3 = string.Empty;
         if (text2 == string.Empty)
         {
@@ -129,40 +129,40 @@ public sealed class EncodingScraper : SiteScraper3
             }
             else
             {
-                chapter.CoverUrl(TextExtractor.GetValue(text2, StringResolver.GetString(-128649176)).Trim());
+                chapter.CoverUrl(TextExtractor.MatchFirstGroup(text2, StringResolver.GetString(-128649176)).Trim());
                 chapter.Status(string.Empty);
                 var num = text2.IndexOf(StringResolver.GetString(-128649134));
                 if (num > 0)
                 {
                     text2 = text2.Remove(0, num);
-                    chapter.Author(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128649025), StringResolver.GetString(-128648967))))));
-                    chapter.Artist(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648980), StringResolver.GetString(-128648900))))));
-                    chapter.Genres(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648944), StringResolver.GetString(-128648900))))));
+                    chapter.Author(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128649025), StringResolver.GetString(-128648967))))));
+                    chapter.Artist(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648980), StringResolver.GetString(-128648900))))));
+                    chapter.Genres(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648944), StringResolver.GetString(-128648900))))));
                     num = text2.IndexOf(StringResolver.GetString(-128648864));
                     num = text2.IndexOf(StringResolver.GetString(-128648786), num);
                     text2 = text2.Remove(0, num);
-                    chapter.Summary(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648786), StringResolver.GetString(-128648967))))));
-                    text4 = TextExtractor.GetValue(text2, StringResolver.GetString(-128648811)).Trim();
+                    chapter.Summary(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648786), StringResolver.GetString(-128648967))))));
+                    text4 = TextExtractor.MatchFirstGroup(text2, StringResolver.GetString(-128648811)).Trim();
                 }
                 else
                 {
                     num = text2.IndexOf(StringResolver.GetString(-128648644));
                     num = text2.IndexOf(StringResolver.GetString(-128648659), num);
                     text2 = text2.Remove(0, num);
-                    chapter.Author(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648659), StringResolver.GetString(-128648967))))));
-                    chapter.Artist(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648679), StringResolver.GetString(-128648900))))));
-                    chapter.Genres(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648580), StringResolver.GetString(-128648900))))));
+                    chapter.Author(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648659), StringResolver.GetString(-128648967))))));
+                    chapter.Artist(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648679), StringResolver.GetString(-128648900))))));
+                    chapter.Genres(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648580), StringResolver.GetString(-128648900))))));
                     num = text2.IndexOf(StringResolver.GetString(-128648639));
                     num = text2.IndexOf(StringResolver.GetString(-128648786), num);
                     text2 = text2.Remove(0, num);
-                    chapter.Summary(TextExtractor.CleanSpaces(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(text2, StringResolver.GetString(-128648786), StringResolver.GetString(-128648967))))));
-                    text4 = TextExtractor.GetValue(text2, StringResolver.GetString(-128648516)).Trim();
+                    chapter.Summary(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text2, StringResolver.GetString(-128648786), StringResolver.GetString(-128648967))))));
+                    text4 = TextExtractor.MatchFirstGroup(text2, StringResolver.GetString(-128648516)).Trim();
                 }
             }
 
             chapter.Chapters(NormalizeUrl(text4));
-            chapter.ChapterList().Reverse();
-            chapter.Chapters(chapter.ChapterList().Count.ToString());
+            chapter.Chapters().Reverse();
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
             chapter.Url(text);
         }
         catch
@@ -187,13 +187,13 @@ public sealed class EncodingScraper : SiteScraper3
     {
         try
         {
-            var text = HttpFetcher.Fetch(source, null, SiteSettings.Proxy, false, SaveCookies, encoding);
+            var text = HttpFetcher.DownloadPageEncoded(source, null, SiteSettings.Proxy, false, SaveCookies, encoding);
             if (text == string.Empty)
             {
                 return null;
             }
 
-            text = TextExtractor.Between(text, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
+            text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
             var list = new List<LinkItem>();
             var pattern = StringResolver.GetString(-128686538);
             for (var match = new Regex(pattern, RegexOptions.IgnoreCase).Match(text); match.Success; match = match.NextMatch())
@@ -216,14 +216,14 @@ public sealed class EncodingScraper : SiteScraper3
     {
         try
         {
-            var text = HttpFetcher.Fetch(link.Url(), null, SiteSettings.Proxy, false, SaveCookies, encoding);
+            var text = HttpFetcher.DownloadPageEncoded(link.Url(), null, SiteSettings.Proxy, false, SaveCookies, encoding);
             if (text == string.Empty || !text.Contains(StringResolver.GetString(-128686481)))
             {
                 return null;
             }
 
             var list = new List<string>();
-            text = TextExtractor.Between(text, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
+            text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
             var pattern = StringResolver.GetString(-128697951);
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (var match = regex.Match(text); match.Success; match = match.NextMatch())

@@ -31,6 +31,6 @@ public static class ErrorLog
 
 	public static void ClearErrorLog()
 	{
-		FileHelper.ago(Constants.Setting02, string.Empty);
+		FileHelper.WriteFile(Constants.Setting02, string.Empty);
 	}
 }

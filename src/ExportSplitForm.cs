@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Threading;
 using System.Drawing.Imaging;
 using System.Diagnostics;
+using JalreLio_Manga_Downloader;
 
 public sealed class ExportSplitForm : Form
 {
@@ -83,7 +84,7 @@ public sealed class ExportSplitForm : Form
 
     private void CheckRepository()
     {
-        if (MainForm.Repository.FindByUrl(chapter.GetUrl()) != null)
+        if (MainForm.Repository.FindBookmark(chapter.Url()) != null)
             repositoryCheckBox.Checked = true;
         else
             repositoryCheckBox.Checked = false;
@@ -132,7 +133,7 @@ public sealed class ExportSplitForm : Form
 
         if(chapter != null)
             if (SiteSettings.IsUseProxyLogin)
-                folderTextBox.Text += StringResolver.GetString(-128700719) + TextNormalizer.NormalizeText(chapter.GetName());
+                folderTextBox.Text += StringResolver.GetString(-128700719) + TextNormalizer.NormalizeText(chapter.Title());
 
         folderTextBox.Text = folderTextBox.Text.Replace(StringResolver.GetString(-128647261), StringResolver.GetString(-128700719));
         try
@@ -167,7 +168,7 @@ public sealed class ExportSplitForm : Form
         try
         {
 
-            if (chapter != null && chapter.GetName() != string.Empty)
+            if (chapter != null && chapter.Title() != string.Empty)
             {
                 try
                 {
@@ -210,10 +211,10 @@ public sealed class ExportSplitForm : Form
             }
             else
             {
-                if ((chapter != null) && (chapter.GetName() == string.Empty))
+                if ((chapter != null) && (chapter.Title() == string.Empty))
                 {
                     ConfigStore config = new ConfigStore(StringResolver.GetString(-128710682) + scraper.SiteName + StringResolver.GetString(-128710702), scraper.SiteName);
-                    config.RemoveUrl(chapter.GetUrl());
+                    config.RemoveChapter(chapter.Url());
                     MainForm.NeedsRefresh = true;
                 }
                 progressForm.Invoke(new MethodInvoker(HideProgress));
@@ -232,10 +233,10 @@ public sealed class ExportSplitForm : Form
     {
         try
         {
-            if (chapter.GetCoverUrl() != string.Empty)
-                coverPictureBox.Image = HttpFetcher.GetImage(chapter.GetCoverUrl(), SiteSettings.Proxy, scraper.BaseUrl);
+            if (chapter.CoverUrl() != string.Empty)
+                coverPictureBox.Image = HttpFetcher.DownloadImage(chapter.CoverUrl(), SiteSettings.Proxy, scraper.BaseUrl);
             else
-                coverPictureBox.Image = HttpFetcher.GetImage(Constants.Setting28, SiteSettings.Proxy, string.Empty);
+                coverPictureBox.Image = HttpFetcher.DownloadImage(Constants.Setting28, SiteSettings.Proxy, string.Empty);
         }
         catch { }
     }
@@ -278,14 +279,14 @@ public sealed class ExportSplitForm : Form
             List<LinkItem> links = new List<LinkItem>();
             for (int index = 0; index < selectedListBox.Items.Count; index++)
             {
-                LinkItem link = LegacyPlaceholder.Resolve(chapter.GetLinks(), selectedListBox.Items[index].ToString());
+                LinkItem link = LegacyPlaceholder.Resolve(chapter.Chapters(), selectedListBox.Items[index].ToString());
                 links.Add(link);
-                if (!downloadedLog.Contains(link.GetUrl() + StringResolver.GetString(-128702765)))
+                if (!downloadedLog.Contains(link.Url() + StringResolver.GetString(-128702765)))
                 {
-                    FileHelper.AppendFile(Constants.Setting18, link.GetUrl() + StringResolver.GetString(-128702765));
+                    FileHelper.AppendFile(Constants.Setting18, link.Url() + StringResolver.GetString(-128702765));
                 }
             }
-            chapter.SetChapterInfo(links);
+            chapter.Chapters(links);
             if (ProjectChanged != null)
             {
                 ProjectChanged(chapter, repositoryCheckBox.Checked);
@@ -311,11 +312,11 @@ public sealed class ExportSplitForm : Form
                 string range = string.Empty;
                 if (partLinks.Count > 1)
                 {
-                    range = string.Format(StringResolver.GetString(-128711797), partLinks[0].GetName(), partLinks[partLinks.Count - 1].GetName());
+                    range = string.Format(StringResolver.GetString(-128711797), partLinks[0].Title(), partLinks[partLinks.Count - 1].Title());
                 }
                 else
                 {
-                    range = string.Format(StringResolver.GetString(-128711683), partLinks[0].GetName());
+                    range = string.Format(StringResolver.GetString(-128711683), partLinks[0].Title());
                 }
                 Thread.Sleep(50);
                 string partFolder = folder;
@@ -327,7 +328,7 @@ public sealed class ExportSplitForm : Form
                         return;
                     }
                 }
-                TaskQueued(new ScrapeJob(jobId, chapter.GetName() + range, AppHelpers.GetSiteFolder(scraper.SiteName), partFolder, string.Empty, advanced ? -1 : 0, partLinks, settingKey, advanced ? 1 : 0));
+                TaskQueued(new ScrapeJob(jobId, chapter.Title() + range, AppHelpers.GetSiteFolder(scraper.SiteName), partFolder, string.Empty, advanced ? -1 : 0, partLinks, settingKey, advanced ? 1 : 0));
             }
         }
         this.Invoke(new MethodInvoker(CloseAfterQueue));
@@ -421,7 +422,7 @@ public sealed class ExportSplitForm : Form
     {
         chaptersListView.Focus();
         ProjectOpened(chapter);
-        AppHelpers.ReleaseMemory();
+        AppHelpers.OnDialogShown();
     }
 
     
@@ -561,7 +562,7 @@ public sealed class ExportSplitForm : Form
     {
         if (SiteSettings.IsLogEnabled && AppHelpers.HasViewer(scraper))
         {
-            ViewerForm viewer = new ViewerForm(AppHelpers.GetSiteFolder(scraper.SiteName), chapter);
+            FrmReadOnline viewer = new FrmReadOnline(AppHelpers.GetSiteFolder(scraper.SiteName), chapter);
             viewer.Show();
         }
         else
@@ -1200,10 +1201,10 @@ public sealed class ExportSplitForm : Form
 
     private void UpdateMangaListItem()
     {
-        if (mangaListView.SelectedIndices.Count > 0 && mangaListView.SelectedIndices[0] > -1 && NumberParser.Parse(chapter.GetChapterInfo(), 0) > 0)
+        if (mangaListView.SelectedIndices.Count > 0 && mangaListView.SelectedIndices[0] > -1 && NumberParser.ParseInt(chapter.ChapterCount(), 0) > 0)
         {
-            String previous = TextExtractor.Extract(mangaListView.Items[mangaListView.SelectedIndices[0]].Text, StringResolver.GetString(-128662247));
-            mangaListView.Items[mangaListView.SelectedIndices[0]].Text = mangaListView.Items[mangaListView.SelectedIndices[0]].Text.Replace(StringResolver.GetString(-128662145) + previous + StringResolver.GetString(-128688065), StringResolver.GetString(-128662145) + chapter.GetChapterInfo() + StringResolver.GetString(-128688065));
+            String previous = TextExtractor.MatchFirstGroup(mangaListView.Items[mangaListView.SelectedIndices[0]].Text, StringResolver.GetString(-128662247));
+            mangaListView.Items[mangaListView.SelectedIndices[0]].Text = mangaListView.Items[mangaListView.SelectedIndices[0]].Text.Replace(StringResolver.GetString(-128662145) + previous + StringResolver.GetString(-128688065), StringResolver.GetString(-128662145) + chapter.ChapterCount() + StringResolver.GetString(-128688065));
         }
     }
 
@@ -1211,62 +1212,62 @@ public sealed class ExportSplitForm : Form
     {
         if (!SiteSettings.IsPreloadEnabled)
         {
-            chapter.GetLinks().Reverse();
+            chapter.Chapters().Reverse();
         }
         progressForm.Close();
-        ViewerForm viewer = new ViewerForm(AppHelpers.GetSiteFolder(scraper.SiteName), chapter);
+        FrmReadOnline viewer = new FrmReadOnline(AppHelpers.GetSiteFolder(scraper.SiteName), chapter);
         viewer.Show();
         DisposeForm();
     }
 
     private void ShowName()
     {
-        nameValueLabel.Text = chapter.GetName();
+        nameValueLabel.Text = chapter.Title();
     }
 
     private void ShowAlternativeNames()
     {
-        alternativeNamesValueLabel.Text = chapter.GetAlternativeNames();
-        toolTip.SetToolTip(alternativeNamesValueLabel, chapter.GetAlternativeNames());
+        alternativeNamesValueLabel.Text = chapter.AlternativeNames();
+        toolTip.SetToolTip(alternativeNamesValueLabel, chapter.AlternativeNames());
     }
 
     private void ShowAuthor()
     {
-        authorValueLabel.Text = chapter.GetAuthor();
+        authorValueLabel.Text = chapter.Author();
     }
 
     private void ShowStatus()
     {
-        statusValueLabel.Text = chapter.GetStatus();
+        statusValueLabel.Text = chapter.Status();
     }
 
     private void ShowGenres()
     {
-        genresValueLabel.Text = chapter.GetGenres();
+        genresValueLabel.Text = chapter.Genres();
     }
 
     private void ShowSummary()
     {
-        summaryTextBox.Text = chapter.GetSummary();
+        summaryTextBox.Text = chapter.Summary();
     }
 
     private void FillChapterList()
     {
-        if (chapter.GetLinks().Count > 0)
+        if (chapter.Chapters().Count > 0)
         {
             if (!SiteSettings.IsPreloadEnabled || autoStart || autoStartAdvanced)
             {
-                chapter.GetLinks().Reverse();
+                chapter.Chapters().Reverse();
             }
             chaptersListView.Items.Clear();
             selectedListBox.Items.Clear();
-            chapter.SetChapterInfo(LegacyPlaceholder.Resolve(chapter.GetLinks()));
-            foreach (LinkItem link in chapter.GetLinks())
+            chapter.ChapterCount(LegacyPlaceholder.Resolve(chapter.Chapters()));
+            foreach (LinkItem link in chapter.Chapters())
             {
-                ListViewItem item = chaptersListView.Items.Add(link.GetName());
-                item.ToolTipText = link.GetName();
+                ListViewItem item = chaptersListView.Items.Add(link.Title());
+                item.ToolTipText = link.Title();
 
-                if (downloadedLog.Contains(link.GetUrl() + StringResolver.GetString(-128702765)))
+                if (downloadedLog.Contains(link.Url() + StringResolver.GetString(-128702765)))
                     if (LicenseManager.IsUnlocked)
                         if (SiteSettings.IsTrayMinimized)
                         {
@@ -1284,14 +1285,14 @@ public sealed class ExportSplitForm : Form
             }
             else if (scraper.SiteName == StringResolver.GetString(-128693712))
             {
-                siteLinkLabel.Links.Add(0, siteLinkLabel.Text.Length, chapter.GetUrl().Replace(StringResolver.GetString(-128649257), string.Empty));
+                siteLinkLabel.Links.Add(0, siteLinkLabel.Text.Length, chapter.Url().Replace(StringResolver.GetString(-128649257), string.Empty));
             }
             else
             {
-                siteLinkLabel.Links.Add(0, siteLinkLabel.Text.Length, chapter.GetUrl());
+                siteLinkLabel.Links.Add(0, siteLinkLabel.Text.Length, chapter.Url());
             }
             searchLinkLabel.Visible = true;
-            searchLinkLabel.Links.Add(0, searchLinkLabel.Text.Length, string.Format(StringResolver.GetString(-128662198), chapter.GetName()));
+            searchLinkLabel.Links.Add(0, searchLinkLabel.Text.Length, string.Format(StringResolver.GetString(-128662198), chapter.Title()));
         }
     }
 

@@ -118,11 +118,11 @@ public sealed class FetchWorker
                 SetCookies(null);
                 SetUrl(GetUrl().Replace(StringResolver.GetString(-128652657), StringResolver.GetString(-128699819)));
             }
-            html = HttpFetcher.retrieveWebPageNoHistory(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
+            html = HttpFetcher.DownloadPage(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
             if (html.Contains(StringResolver.GetString(-128652552)))
             {
                 SetCookies(HttpFetcher.retrieveWebPageNoHistoryCookie(GetUrl(), GetCookies(), SiteSettings.Proxy, (NetworkCredential)null, 2));
-                html = HttpFetcher.retrieveWebPageNoHistory(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
+                html = HttpFetcher.DownloadPage(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
             }
             if (html != String.Empty && html.Contains(GetSuccessMarker()))
             {
@@ -147,7 +147,7 @@ public sealed class FetchWorker
             }
             else
             {
-                result = TextExtractor.returnMangaPageSource(html, GetExtractPattern());
+                result = TextExtractor.MatchFirstGroup(html, GetExtractPattern());
             }
         }
         Callback(this, result);
@@ -169,7 +169,7 @@ public sealed class FetchWorker
             {
                 worker.Start();
             }
-            else if (worker.ThreadState != System.Threading.ThreadState.Stopped)
+            else if ((worker.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
             {
                 worker.Resume();
             }

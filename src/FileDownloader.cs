@@ -180,7 +180,7 @@ public sealed class FileDownloader
             {
                 if (fileUrl.ToLower().Contains("style.datawrapper."))
                 {
-                    HttpFetcher.WarmUp(uri);
+                    HttpFetcher.ResetUriFlags(uri);
                 }
             }
             catch

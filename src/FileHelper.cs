@@ -92,7 +92,7 @@ public sealed class FileHelper
                 String tmpPath = path.Substring(0, path.LastIndexOf("\\"));
                 String tmpPath2 = path.Replace(tmpPath, String.Empty);
                 tmpPath2 = tmpPath2.Replace(@"\", String.Empty);
-                tmpPath2 = TextExtractor.RemoveIllegalCharacters(tmpPath2);
+                tmpPath2 = TextExtractor.RemoveSymbols(tmpPath2);
                 DirectoryInfo info = new DirectoryInfo(tmpPath);
                 info.CreateSubdirectory(tmpPath2);
                 return true;

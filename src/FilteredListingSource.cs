@@ -13,7 +13,7 @@ public sealed class FilteredListingSource : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string str = HttpFetcher.GetPage(StringResolver.GetString(-128673720), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string str = HttpFetcher.DownloadPage(StringResolver.GetString(-128673720), null, SiteSettings.Proxy, false, this.SaveCookies);
         if (str == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -26,8 +26,8 @@ public sealed class FilteredListingSource : SiteScraper3
             while (match.Success)
             {
                 Chapter item = new Chapter();
-                item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128673575) + match.Groups[1].Value.Trim()));
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128673575) + match.Groups[1].Value.Trim()));
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
                 match = match.NextMatch();
             }
@@ -43,10 +43,10 @@ public sealed class FilteredListingSource : SiteScraper3
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
         Chapter result;
-        string source = HttpFetcher.GetPage(chapter.GetUrl() + StringResolver.GetString(-128673481), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string source = HttpFetcher.DownloadPage(chapter.Url() + StringResolver.GetString(-128673481), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (source == string.Empty)
         {
-            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str2);
@@ -59,7 +59,7 @@ public sealed class FilteredListingSource : SiteScraper3
         }
         if (source.Contains(Constants.Setting26))
         {
-            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str3);
@@ -68,24 +68,24 @@ public sealed class FilteredListingSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str3);
             }
-            chapter.SetTitle(string.Empty);
+            chapter.Title(string.Empty);
             return chapter;
         }
         try
         {
-            chapter.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128673489), StringResolver.GetString(-128685595)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
-            chapter.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128673530), StringResolver.GetString(-128683700)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
-            chapter.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128673456), StringResolver.GetString(-128683700)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
-            chapter.SetSummary(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.NormalizeBreaks(TextExtractor.Between(source, StringResolver.GetString(-128673374), StringResolver.GetString(-128685595))))).Trim());
-            chapter.SetStatus(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128673394), StringResolver.GetString(-128685595)))).Trim());
-            chapter.SetCover(TextExtractor.Between(source, StringResolver.GetString(-128673308), StringResolver.GetString(-128686981)));
-            chapter.SetLinks(this.NormalizeUrl(source));
-            chapter.SetLinkCount(chapter.GetLinks().Count.ToString());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673489), StringResolver.GetString(-128685595)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673530), StringResolver.GetString(-128683700)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673456), StringResolver.GetString(-128683700)).Replace(StringResolver.GetString(-128702808), string.Empty).Replace(StringResolver.GetString(-128712684), string.Empty))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673374), StringResolver.GetString(-128685595))))).Trim());
+            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673394), StringResolver.GetString(-128685595)))).Trim());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673308), StringResolver.GetString(-128686981)));
+            chapter.Chapters(this.NormalizeUrl(source));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
             return chapter;
         }
         catch
         {
-            string str = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+            string str = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str);
@@ -108,8 +108,8 @@ public sealed class FilteredListingSource : SiteScraper3
             while (match.Success)
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128673575) + match.Groups[1].Value.Trim()));
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+                item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128673575) + match.Groups[1].Value.Trim()));
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
                 list.Add(item);
                 match = match.NextMatch();
             }
@@ -125,13 +125,13 @@ public sealed class FilteredListingSource : SiteScraper3
     {
         try
         {
-            string source = HttpFetcher.GetPage(chapter_Page.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string source = HttpFetcher.DownloadPage(chapter_Page.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if ((source == string.Empty) || !source.Contains(StringResolver.GetString(-128673192)))
             {
                 return null;
             }
             List<string> list = new List<string>();
-            source = TextExtractor.Between(source, StringResolver.GetString(-128673192), StringResolver.GetString(-128686677));
+            source = TextExtractor.ExtractBetween(source, StringResolver.GetString(-128673192), StringResolver.GetString(-128686677));
             System.Text.RegularExpressions.Match match = new System.Text.RegularExpressions.Regex(StringResolver.GetString(-128651248), System.Text.RegularExpressions.RegexOptions.IgnoreCase).Match(source);
             while (match.Success)
             {
@@ -143,7 +143,7 @@ public sealed class FilteredListingSource : SiteScraper3
             {
                 list2.Add(StringResolver.GetString(-128673575) + list[i]);
             }
-            return new ChapterFetcher(this, list2, StringResolver.GetString(-128673093), StringResolver.GetString(-128673111)).GetImageUrls();
+            return new ChapterFetcher(this, list2, StringResolver.GetString(-128673093), StringResolver.GetString(-128673111)).FetchAll();
         }
         catch
         {

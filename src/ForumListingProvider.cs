@@ -23,7 +23,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 	#region Public Methods
 
 	public override List<Chapter> GetItems() {
-		string html = HttpFetcher.GetPage("http://www.severseveragency.com/list_title_fs.php", null, SiteSettings.Proxy, false, SaveCookies);
+		string html = HttpFetcher.DownloadPage("http://www.severseveragency.com/list_title_fs.php", null, SiteSettings.Proxy, false, SaveCookies);
 
 		if(html == string.Empty){
 			ErrorLog.ShowMessage("Error( Open " + SiteName + " site ): - Web Access Problem -");
@@ -33,8 +33,8 @@ public sealed class ForumListingProvider : SiteScraper3 {
 		try{
 			string lastPage;
 			List<Chapter> comicJobList = new List<Chapter>();
-			lastPage = TextExtractor.FirstGroup(html, "<a href=\"#\">LAST<img src=\"http://www.severseveragency.com/img/icon-last.png\" alt=\"Last\" /></a>");
-			int pageCount = NumberParser.ToInt(lastPage,0);
+			lastPage = TextExtractor.MatchFirstGroup(html, "<a href=\"#\">LAST<img src=\"http://www.severseveragency.com/img/icon-last.png\" alt=\"Last\" /></a>");
+			int pageCount = NumberParser.ParseInt(lastPage,0);
 
 			#region SfsSearchOpen
 
@@ -45,7 +45,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 			#region SfsSearch
 
 			for(int i=2; i<=pageCount; i++){
-				html = HttpFetcher.GetPage("http://www.severseveragency.com/list_title_fs.php?p=" + i.ToString() + "&ety=0", Cookies, SiteSettings.Proxy, false, SaveCookies);
+				html = HttpFetcher.DownloadPage("http://www.severseveragency.com/list_title_fs.php?p=" + i.ToString() + "&ety=0", Cookies, SiteSettings.Proxy, false, SaveCookies);
 
 				if(html != string.Empty){
 					ParseListPage(html, comicJobList);
@@ -83,7 +83,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 	public override Chapter FillDetails(Chapter comicJob, bool retry) {
 		string html;
 		string message;
-		html = HttpFetcher.GetPage(comicJob.Url(), "<ul class=\"figures\">[\\s]+([\\d\\D]+)[\\s]+</ul>[\\s]+</div>", Cookies, SiteSettings.Proxy, true, SaveCookies);
+		html = HttpFetcher.PostPage(comicJob.Url(), "<ul class=\"figures\">[\\s]+([\\d\\D]+)[\\s]+</ul>[\\s]+</div>", Cookies, SiteSettings.Proxy, true, SaveCookies);
 
 		if (html == string.Empty){
 			message = string.Format("Error( Open {0} in {1} site ): - Web Access Problem -", comicJob.Title(), SiteName);
@@ -109,11 +109,11 @@ public sealed class ForumListingProvider : SiteScraper3 {
 		}
 
 		try{
-			comicJob.Summary(HttpUtility.HtmlDecode(TextExtractor.CleanSpaces(TextExtractor.StripTags(TextExtractor.Between(html, "<h1[^>]*>", "</h1>")))).Trim());
+			comicJob.Summary(HttpUtility.HtmlDecode(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, "<h1[^>]*>", "</h1>")))).Trim());
 			comicJob.Status("-1");
-			comicJob.CoverUrl(TextExtractor.FirstGroup(html, "<a href=\"([^\"]*)\"><img class=\"embed-responsive-item"));
+			comicJob.CoverUrl(TextExtractor.MatchFirstGroup(html, "<a href=\"([^\"]*)\"><img class=\"embed-responsive-item"));
 			comicJob.Chapters(NormalizeUrl(html));
-			comicJob.Chapters(comicJob.ChapterLinks().Count.ToString());
+			comicJob.ChapterCount(comicJob.Chapters().Count.ToString());
 		}
 		catch{
 			message = string.Format("Error( Open {0} in {1} site ): - Page format problem -", comicJob.Title(), SiteName);
@@ -160,7 +160,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 
 	public override List<string> GetDownloadLinks(LinkItem title){
 		try{
-			string html = HttpFetcher.GetPage(title.Url(), "<ul class=\"figures\">[\\s]+([\\d\\D]+)[\\s]+</ul>[\\s]+</div>", Cookies, SiteSettings.Proxy, true, SaveCookies);
+			string html = HttpFetcher.PostPage(title.Url(), "<ul class=\"figures\">[\\s]+([\\d\\D]+)[\\s]+</ul>[\\s]+</div>", Cookies, SiteSettings.Proxy, true, SaveCookies);
 
 			if((html == string.Empty)||(!html.Contains("<li><a href"))){
 				return null;

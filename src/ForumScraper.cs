@@ -20,7 +20,7 @@ public sealed class ForumScraper : SiteScraper3
 
     public override System.Collections.Generic.List<Chapter> GetItems()
     {
-        string html = HttpFetcher.aks(StringResolver.GetString(-128683377), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string html = HttpFetcher.DownloadPage(StringResolver.GetString(-128683377), null, SiteSettings.Proxy, false, this.SaveCookies);
         // 如果访问失败，退出。
         if (html == string.Empty)
         {
@@ -30,14 +30,14 @@ public sealed class ForumScraper : SiteScraper3
         try
         {
             System.Collections.Generic.List<Chapter> items = new System.Collections.Generic.List<Chapter>();
-            html = TextExtractor.akg(html, StringResolver.GetString(-128684568), StringResolver.GetString(-128684601));
+            html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128684568), StringResolver.GetString(-128684601));
             string pattern = StringResolver.GetString(-128684483);
             Regex regex = new Regex(pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             for (System.Text.RegularExpressions.Match match = regex.Match(html); match.Success; match = match.NextMatch())
             {
                 Chapter item = new Chapter();
-                item.ajs(StringResolver.GetString(-128683227) + match.Groups[1].Value.Trim());
-                item.ajt(System.Web.HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(StringResolver.GetString(-128683227) + match.Groups[1].Value.Trim());
+                item.Title(System.Web.HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 items.Add(item);
             }
             return items;
@@ -51,11 +51,11 @@ public sealed class ForumScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter e, bool showErrors)
     {
-        string html = HttpFetcher.aks(e.ajs(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string html = HttpFetcher.DownloadPage(e.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         string message = string.Empty;
         if (html == string.Empty)
         {
-            message = string.Format(StringResolver.GetString(-128687567), e.ajt(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687567), e.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -68,7 +68,7 @@ public sealed class ForumScraper : SiteScraper3
         }
         if (html.Contains(Constants.Setting26))
         {
-            message = string.Format(StringResolver.GetString(-128687608), e.ajt(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687608), e.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -77,23 +77,23 @@ public sealed class ForumScraper : SiteScraper3
             {
                 ErrorLog.ShowMessage(message);
             }
-            e.ajt(string.Empty);
+            e.Title(string.Empty);
             return e;
         }
         try
         {
-            e.ajr(this.NormalizeUrl(html));
-            e.ajq(System.Web.HttpUtility.HtmlDecode(TextExtractor.boq(html, StringResolver.GetString(-128684471))).Trim());
-            e.ajp(e.ajq());
-            e.ajo(System.Web.HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.aki(TextExtractor.akg(html, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
-            e.ajn(System.Web.HttpUtility.HtmlDecode(TextExtractor.boq(html, StringResolver.GetString(-128684300))).Trim());
-            e.aju(TextExtractor.boq(html, StringResolver.GetString(-128684253)).Trim());
-            e.ajm(this.GetChapterLinks(html));
-            e.ajm(e.boj().Count.ToString());
+            e.Genres(this.GetGenres(html));
+            e.Author(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684471))).Trim());
+            e.Artist(e.Author());
+            e.Summary(System.Web.HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
+            e.Status(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684300))).Trim());
+            e.CoverUrl(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684253)).Trim());
+            e.Chapters(this.NormalizeUrl(html));
+            e.ChapterCount(e.Chapters().Count.ToString());
         }
         catch
         {
-            message = string.Format(StringResolver.GetString(-128687005), e.ajt(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687005), e.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -107,7 +107,7 @@ public sealed class ForumScraper : SiteScraper3
         return e;
     }
 
-    public override string NormalizeUrl(string e)
+    public override string GetGenres(string e)
     {
         try
         {
@@ -127,19 +127,19 @@ public sealed class ForumScraper : SiteScraper3
         }
     }
 
-    public override System.Collections.Generic.List<LinkItem> GetChapterLinks(string e)
+    public override System.Collections.Generic.List<LinkItem> NormalizeUrl(string e)
     {
         try
         {
-            e = TextExtractor.akg(e, StringResolver.GetString(-128684212), StringResolver.GetString(-128686936));
+            e = TextExtractor.ExtractBetween(e, StringResolver.GetString(-128684212), StringResolver.GetString(-128686936));
             System.Collections.Generic.List<LinkItem> links = new System.Collections.Generic.List<LinkItem>();
             string pattern = StringResolver.GetString(-128684119);
             Regex regex = new Regex(pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             for (System.Text.RegularExpressions.Match match = regex.Match(e); match.Success; match = match.NextMatch())
             {
                 LinkItem link = new LinkItem();
-                link.ahi(System.Web.HttpUtility.HtmlDecode(StringResolver.GetString(-128683227) + match.Groups[1].Value.Trim()));
-                link.ahj(System.Web.HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + match.Groups[3].Value.Trim()));
+                link.Url(System.Web.HttpUtility.HtmlDecode(StringResolver.GetString(-128683227) + match.Groups[1].Value.Trim()));
+                link.Title(System.Web.HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + match.Groups[3].Value.Trim()));
                 links.Add(link);
             }
             links.Reverse();
@@ -155,13 +155,13 @@ public sealed class ForumScraper : SiteScraper3
     {
         try
         {
-            string html = HttpFetcher.aks(e.ahi(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string html = HttpFetcher.DownloadPage(e.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if (html == string.Empty || !html.Contains(StringResolver.GetString(-128684070)))
             {
                 return null;
             }
             System.Collections.Generic.List<string> pagePaths = new System.Collections.Generic.List<string>();
-            html = TextExtractor.akg(html, StringResolver.GetString(-128684070), StringResolver.GetString(-128686677));
+            html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128684070), StringResolver.GetString(-128686677));
             string pattern = StringResolver.GetString(-128686523);
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             System.Text.RegularExpressions.Match match;
@@ -175,7 +175,7 @@ public sealed class ForumScraper : SiteScraper3
                 pageUrls.Add(StringResolver.GetString(-128683227) + pagePaths[index]);
             }
             ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
-            System.Collections.Generic.List<string> imageUrls = fetcher.bjz();
+            System.Collections.Generic.List<string> imageUrls = fetcher.FetchAll();
             return imageUrls;
         }
         catch

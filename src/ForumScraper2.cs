@@ -32,7 +32,7 @@ public sealed class ForumScraper2 : SiteScraper3
     public override List<Chapter> GetItems()
     {
         // we download the content of the list
-        string mangalist = HttpFetcher.Download(StringResolver.GetString(-128659736), Cookies, SiteSettings.Proxy, false, SaveCookies);
+        string mangalist = HttpFetcher.DownloadPage(StringResolver.GetString(-128659736), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
         // if there is an issue during the analysis
         if (mangalist == string.Empty)
@@ -48,8 +48,8 @@ public sealed class ForumScraper2 : SiteScraper3
             List<Chapter> ldc = new List<Chapter>();
 
             // we search the number of pages and we take the last one
-            string ass = TextExtractor.ExtractAfter(mangalist, StringResolver.GetString(-128659763));
-            int nop = NumberParser.ToInt(ass, 0); // nombre de page
+            string ass = TextExtractor.MatchFirstGroup(mangalist, StringResolver.GetString(-128659763));
+            int nop = NumberParser.ParseInt(ass, 0); // nombre de page
 
             // for each manga on the list
             ParseSeries(mangalist, ldc);
@@ -58,7 +58,7 @@ public sealed class ForumScraper2 : SiteScraper3
             for (int pos = 2; pos <= nop; pos++)
             {
                 // we download the content of the page
-                mangalist = HttpFetcher.Download(StringResolver.GetString(-128659686) + pos.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                mangalist = HttpFetcher.DownloadPage(StringResolver.GetString(-128659686) + pos.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
                 // if the page isn't empty
                 if (mangalist != string.Empty)
@@ -94,8 +94,8 @@ public sealed class ForumScraper2 : SiteScraper3
             Chapter lm = new Chapter();
 
             // we set the current serie
-            lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128659827) + ma.Groups[1].Value.Trim()));
-            lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
+            lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128659827) + ma.Groups[1].Value.Trim()));
+            lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
 
             // we add it the chapter list
             ldc.Add(lm);
@@ -111,7 +111,7 @@ public sealed class ForumScraper2 : SiteScraper3
     public override Chapter FillDetails(Chapter serie, bool silentMode)
     {
         // we download the content of the series link
-        string tocdl = HttpFetcher.Download(serie.GetUrl() + StringResolver.GetString(-128659615), null, SiteSettings.Proxy, true, SaveCookies);
+        string tocdl = HttpFetcher.DownloadPage(serie.Url() + StringResolver.GetString(-128659615), null, SiteSettings.Proxy, true, SaveCookies);
 
         // we set 
         string ermes = string.Empty;
@@ -120,7 +120,7 @@ public sealed class ForumScraper2 : SiteScraper3
         if (tocdl == string.Empty)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687567) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687567) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -138,7 +138,7 @@ public sealed class ForumScraper2 : SiteScraper3
         if (tocdl.Contains(Constants.Setting26) == true)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687608) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687608) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -149,7 +149,7 @@ public sealed class ForumScraper2 : SiteScraper3
             }
 
             // then we update the title
-            serie.SetTitle(string.Empty);
+            serie.Title(string.Empty);
 
             // and we send it
             return serie;
@@ -158,34 +158,34 @@ public sealed class ForumScraper2 : SiteScraper3
         // if the download is a success
         try
         {
+            // we extract the genres
+            serie.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659628), StringResolver.GetString(-128687462)))).Trim());
+
             // we extract the author
-            serie.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659628), StringResolver.GetString(-128687462)))).Trim());
+            serie.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659531), StringResolver.GetString(-128687462)))).Trim());
 
-            // we extract the artist
-            serie.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659531), StringResolver.GetString(-128687462)))).Trim());
+            // we copy the author as artist
+            serie.Artist(serie.Author());
 
-            // we extract the year
-            serie.SetYear(serie.GetArtist());
-
-            // we extract the latest chapter
-            serie.SetLatestChapter(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.CleanText(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659558), StringResolver.GetString(-128703500))))).Replace(StringResolver.GetString(-128687275), string.Empty).Trim());
+            // we extract the summary
+            serie.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659558), StringResolver.GetString(-128703500))))).Replace(StringResolver.GetString(-128687275), string.Empty).Trim());
 
             // we extract the status
-            serie.SetStatus(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659485), StringResolver.GetString(-128687108)).Trim());
+            serie.Status(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659485), StringResolver.GetString(-128687108)).Trim());
 
-            // we extract the synopsis
-            serie.SetSynopsis(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128687063), StringResolver.GetString(-128686981)));
+            // we extract the cover
+            serie.CoverUrl(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128687063), StringResolver.GetString(-128686981)));
 
             // we get the subchapters
-            serie.SetChapters(NormalizeUrl(tocdl));
+            serie.Chapters(NormalizeUrl(tocdl));
 
             // we set the number of chapters
-            serie.SetChapterCount(serie.GetChapters().Count.ToString());
+            serie.ChapterCount(serie.Chapters().Count.ToString());
         }
         catch
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687005) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687005) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -224,8 +224,8 @@ public sealed class ForumScraper2 : SiteScraper3
                 LinkItem lm = new LinkItem();
 
                 // we set the current chapter
-                lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128659827) + ma.Groups[1].Value.Trim()));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
+                lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128659827) + ma.Groups[1].Value.Trim()));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
 
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -249,7 +249,7 @@ public sealed class ForumScraper2 : SiteScraper3
         try
         {
             // we download the content of the chapter
-            string ch = HttpFetcher.Download(chapter.GetUrl() , null, SiteSettings.Proxy, false, SaveCookies);
+            string ch = HttpFetcher.DownloadPage(chapter.Url() , null, SiteSettings.Proxy, false, SaveCookies);
 
             // if we encounter a issue during the download, or we have just an empty chapter
             if (ch == string.Empty || !ch.Contains(StringResolver.GetString(-128686789)))

@@ -14,7 +14,7 @@ public sealed class ForumScraper3 : SiteScraper3
 
 	public override List<Chapter> GetItems()
 	{
-		string page = HttpFetcher.GetPage(StringResolver.GetString(-128655493), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128655493), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 		if (page == string.Empty)
 		{
 			ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -23,12 +23,12 @@ public sealed class ForumScraper3 : SiteScraper3
 		try
 		{
 			List<Chapter> items = new List<Chapter>();
-			string pageCountText = TextExtractor.Between(page, StringResolver.GetString(-128655538), StringResolver.GetString(-128686981)).Trim();
-			int pageCount = NumberParser.ToInt(pageCountText, 0);
+			string pageCountText = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128655538), StringResolver.GetString(-128686981)).Trim();
+			int pageCount = NumberParser.ParseInt(pageCountText, 0);
 			this.AppendChapters(page, ref items);
 			for (int i = 2; i <= pageCount; i++)
 			{
-				page = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128655472), i.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+				page = HttpFetcher.DownloadPage(string.Format(StringResolver.GetString(-128655472), i.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 				if (page != string.Empty)
 				{
 					this.AppendChapters(page, ref items);
@@ -50,19 +50,19 @@ public sealed class ForumScraper3 : SiteScraper3
 		for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 		{
 			Chapter item = new Chapter();
-			item.SetUrl(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-			item.SetName(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+			item.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+			item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 			items.Add(item);
 		}
 	}
 
 	public override Chapter FillDetails(Chapter item, bool showErrors)
 	{
-		string page = HttpFetcher.GetPage(item.GetUrl(), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(item.Url(), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
 		string message = string.Empty;
 		if (page == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -75,7 +75,7 @@ public sealed class ForumScraper3 : SiteScraper3
 		}
 		if (page.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -84,30 +84,30 @@ public sealed class ForumScraper3 : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			item.SetName(string.Empty);
+			item.Title(string.Empty);
 			return item;
 		}
 		try
 		{
-			item.SetGenres(this.GetGenres(page));
-			item.SetAuthor(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(page, StringResolver.GetString(-128671706), StringResolver.GetString(-128702932)))).Trim());
-			item.SetArtist(item.GetAuthor());
-			item.SetDescription(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.LineBreaksToText(TextExtractor.Between(page, StringResolver.GetString(-128671744), StringResolver.GetString(-128703500))))).Trim());
+			item.Genres(this.GetGenres(page));
+			item.Author(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128671706), StringResolver.GetString(-128702932)))).Trim());
+			item.Artist(item.Author());
+			item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128671744), StringResolver.GetString(-128703500))))).Trim());
 			if (page.Contains(StringResolver.GetString(-128671642)))
 			{
-				item.SetStatus(StringResolver.GetString(-128687156));
+				item.Status(StringResolver.GetString(-128687156));
 			}
 			else
 			{
-				item.SetStatus(StringResolver.GetString(-128687042));
+				item.Status(StringResolver.GetString(-128687042));
 			}
-			item.SetCoverUrl(TextExtractor.Between(page, StringResolver.GetString(-128653591), StringResolver.GetString(-128686981)).Trim());
-			item.SetChapters(this.NormalizeUrl(page));
-			item.SetChapterCount(item.GetChapters().Count.ToString());
+			item.CoverUrl(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653591), StringResolver.GetString(-128686981)).Trim());
+			item.Chapters(this.NormalizeUrl(page));
+			item.ChapterCount(item.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -125,7 +125,7 @@ public sealed class ForumScraper3 : SiteScraper3
 	{
 		try
 		{
-			page = TextExtractor.Between(page, StringResolver.GetString(-128671672), StringResolver.GetString(-128685595));
+			page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128671672), StringResolver.GetString(-128685595));
 			string genres = string.Empty;
 			string pattern = StringResolver.GetString(-128671557);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
@@ -149,18 +149,18 @@ public sealed class ForumScraper3 : SiteScraper3
 			string pattern = string.Empty;
 			if (!SiteSettings.IsCompactView)
 			{
-				page = TextExtractor.Between(page, StringResolver.GetString(-128671500), StringResolver.GetString(-128686936));
+				page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128671500), StringResolver.GetString(-128686936));
 			}
 			pattern = StringResolver.GetString(-128671535);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.SetUrl(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-				link.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
-				while (link.GetTitle().Contains(StringResolver.GetString(-128702832)))
+				link.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+				while (link.Title().Contains(StringResolver.GetString(-128702832)))
 				{
-					link.SetTitle(link.GetTitle().Replace(StringResolver.GetString(-128702832), StringResolver.GetString(-128683592)));
+					link.Title(link.Title().Replace(StringResolver.GetString(-128702832), StringResolver.GetString(-128683592)));
 				}
 				links.Add(link);
 			}
@@ -176,13 +176,13 @@ public sealed class ForumScraper3 : SiteScraper3
 	{
 		try
 		{
-			string page = HttpFetcher.GetPage(link.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+			string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
 			if (page == string.Empty || !page.Contains(StringResolver.GetString(-128671362)))
 			{
 				return null;
 			}
 			List<string> pageUrls = new List<string>();
-			page = TextExtractor.Between(page, StringResolver.GetString(-128671362), StringResolver.GetString(-128686677));
+			page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128671362), StringResolver.GetString(-128686677));
 			string pattern = StringResolver.GetString(-128671397);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
 			for (Match match = regex.Match(page); match.Success; match = match.NextMatch())

@@ -48,15 +48,15 @@ public sealed class FrmReadOnline : Form
     private ToolStripLabel toolStripLabel6;
     private ToolStripSeparator toolStripSeparator3;
     /// <summary>
-    /// Passed in by the caller; its vmethod_7 result is stored on a chapter whenever that chapter
+    /// Passed in by the caller; its GetDownloadLinks result is stored on a chapter whenever that chapter
     /// has no page list yet.
     /// </summary>
-    private GClass3 source;
+    private SiteScraper3 source;
     /// <summary>
-    /// Its method_2 list supplies the chapter entries for the combo; chapters are looked up again
-    /// from the selected name through GClass1.smethod_0.
+    /// Its Chapters list supplies the chapter entries for the combo; chapters are looked up again
+    /// from the selected name through LegacyPlaceholder.Resolve.
     /// </summary>
-    private GClass73 manga;
+    private Chapter manga;
     /// <summary>
     /// Worker running LoadChapter for the selected chapter; on every chapter change it is aborted
     /// if possible and then replaced.
@@ -117,7 +117,7 @@ public sealed class FrmReadOnline : Form
     /// needs before the form is shown. FillLists selects the '--' entry, so the first
     /// chapter-change handler runs here and starts a loader that does nothing.
     /// </summary>
-    public FrmReadOnline(GClass3 mangaSource, GClass73 mangaInfo)
+    public FrmReadOnline(SiteScraper3 mangaSource, Chapter mangaInfo)
     {
         this.InitializeComponent();
         IntPtr handle = base.Handle;
@@ -225,14 +225,14 @@ public sealed class FrmReadOnline : Form
         this.cbbChapters.SelectedIndexChanged += new EventHandler(this.cbbChapters_SelectedIndexChanged);
         this.cbbChapters.MouseMove += new MouseEventHandler(this.cbbChapters_MouseMove);
         this.btnPreviousChapter.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnPreviousChapter.Image = (Image) Class2.smethod_55();
+        this.btnPreviousChapter.Image = (Image) ImageResources.GetBitmap53();
         this.btnPreviousChapter.ImageTransparentColor = Color.Magenta;
         this.btnPreviousChapter.Name = "btnPreviousChapter";
         this.btnPreviousChapter.Size = new Size(0x17, 0x16);
         this.btnPreviousChapter.ToolTipText = "Previous chapter (Ctrl + P)";
         this.btnPreviousChapter.Click += new EventHandler(this.btnPreviousChapter_Click);
         this.btnNextChapter.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnNextChapter.Image = (Image) Class2.smethod_43();
+        this.btnNextChapter.Image = (Image) ImageResources.GetBitmap41();
         this.btnNextChapter.ImageTransparentColor = Color.Magenta;
         this.btnNextChapter.Name = "btnNextChapter";
         this.btnNextChapter.Size = new Size(0x17, 0x16);
@@ -241,14 +241,14 @@ public sealed class FrmReadOnline : Form
         this.toolStripSeparator1.Name = "toolStripSeparator1";
         this.toolStripSeparator1.Size = new Size(6, 0x19);
         this.btnPrevPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnPrevPage.Image = (Image) Class2.smethod_54();
+        this.btnPrevPage.Image = (Image) ImageResources.GetBitmap52();
         this.btnPrevPage.ImageTransparentColor = Color.Magenta;
         this.btnPrevPage.Name = "btnPrevPage";
         this.btnPrevPage.Size = new Size(0x17, 0x16);
         this.btnPrevPage.Text = "Previous Page (P)";
         this.btnPrevPage.Click += new EventHandler(this.btnPrevPage_Click);
         this.btnNextPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnNextPage.Image = (Image) Class2.smethod_4();
+        this.btnNextPage.Image = (Image) ImageResources.GetBitmap02();
         this.btnNextPage.ImageTransparentColor = Color.Magenta;
         this.btnNextPage.Name = "btnNextPage";
         this.btnNextPage.Size = new Size(0x17, 0x16);
@@ -279,14 +279,14 @@ public sealed class FrmReadOnline : Form
         this.toolStripLabel3.Size = new Size(0x11, 0x16);
         this.toolStripLabel3.Text = "%";
         this.btnZoomIn.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnZoomIn.Image = (Image) Class2.smethod_53();
+        this.btnZoomIn.Image = (Image) ImageResources.GetBitmap51();
         this.btnZoomIn.ImageTransparentColor = Color.Magenta;
         this.btnZoomIn.Name = "btnZoomIn";
         this.btnZoomIn.Size = new Size(0x17, 0x16);
         this.btnZoomIn.ToolTipText = "Zoom in (Ctrl + +)";
         this.btnZoomIn.Click += new EventHandler(this.btnZoomIn_Click);
         this.btnZoomOut.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        this.btnZoomOut.Image = (Image) Class2.smethod_41();
+        this.btnZoomOut.Image = (Image) ImageResources.GetBitmap39();
         this.btnZoomOut.ImageTransparentColor = Color.Magenta;
         this.btnZoomOut.Name = "btnZoomOut";
         this.btnZoomOut.Size = new Size(0x17, 0x16);
@@ -331,7 +331,7 @@ public sealed class FrmReadOnline : Form
         this.pnlMain.MouseDown += new MouseEventHandler(this.pnlMain_MouseDown);
         this.pnlMain.MouseMove += new MouseEventHandler(this.pnlMain_MouseMove);
         this.pnlMain.MouseUp += new MouseEventHandler(this.pnlMain_MouseUp);
-        this.picLoading.Image = (Image) Class2.smethod_30();
+        this.picLoading.Image = (Image) ImageResources.GetBitmap28();
         this.picLoading.Location = new Point(0x178, 0x23);
         this.picLoading.Name = "picLoading";
         this.picLoading.Size = new Size(0x141, 160);
@@ -426,8 +426,8 @@ public sealed class FrmReadOnline : Form
     /// </summary>
     private void FrmReadOnline_Load(object sender, EventArgs e)
     {
-        this.handCursor = GClass81.smethod_0(Class2.smethod_36(), 0, 0);
-        this.grabCursor = GClass81.smethod_0(Class2.smethod_37(), 0, 0);
+        this.handCursor = new Cursor(ImageResources.GetBitmap34().GetHicon());
+        this.grabCursor = new Cursor(ImageResources.GetBitmap35().GetHicon());
         this.pnlMain.Cursor = this.handCursor;
         this.CenterPicture(this.picLoading);
         this.MouseWheel += new MouseEventHandler(this.FrmReadOnline_MouseWheel);
@@ -466,9 +466,9 @@ public sealed class FrmReadOnline : Form
     {
         base.KeyPreview = true;
         this.cbbChapters.Items.Add("--");
-        foreach (GClass69 chapter in this.manga.method_2())
+        foreach (LinkItem chapter in this.manga.Chapters())
         {
-            this.cbbChapters.Items.Add(chapter.method_2());
+            this.cbbChapters.Items.Add(chapter.Title());
         }
         this.cbbChapters.SelectedIndex = 0;
         this.cbbBackgroundColor.Items.Add("Black");
@@ -544,11 +544,11 @@ public sealed class FrmReadOnline : Form
         // and the box is resized to it before centring.
         if (this.cbbChapters.SelectedItem.ToString() == "--")
         {
-            this.picLoading.Image = Class2.smethod_30();
+            this.picLoading.Image = ImageResources.GetBitmap28();
         }
         else
         {
-            this.picLoading.Image = Class2.smethod_40();
+            this.picLoading.Image = ImageResources.GetBitmap38();
             this.picLoading.Width = this.picLoading.Image.Width;
             this.picLoading.Height = this.picLoading.Image.Height;
         }
@@ -594,15 +594,15 @@ public sealed class FrmReadOnline : Form
             this.BeginInvoke(new MethodInvoker(this.ShowLoadingStatus));
             // The page list may already be filled by an earlier load or by the prefetch chain;
             // otherwise it is fetched here and stored on the chapter.
-            GClass69 chapter = GClass1.smethod_0(this.manga.method_2(), chapterName);
-            if (chapter.method_4() == null)
+            LinkItem chapter = LegacyPlaceholder.Resolve(this.manga.Chapters(), chapterName);
+            if (chapter.get_imagelocation() == null)
             {
-                chapter.method_5(this.source.vmethod_7(chapter));
-                if (chapter.method_4() == null)
+                chapter.set_imagelocation(this.source.GetDownloadLinks(chapter));
+                if (chapter.get_imagelocation() == null)
                 {
                     // With no page list the loader stops, and FinishLoading is never queued, so
                     // the status text and loading picture stay.
-                    GClass56.smethod_1("Cannot load pages!");
+                    ErrorLog.ShowMessage("Cannot load pages!");
                     return;
                 }
             }
@@ -610,10 +610,10 @@ public sealed class FrmReadOnline : Form
             // download.
             this.BeginInvoke(new MethodInvoker(this.StartPrefetch));
             progress.imageNumber = 1;
-            this.expectedPages = chapter.method_4().Count;
+            this.expectedPages = chapter.get_imagelocation().Count;
             // Each page queues a progress update and then downloads synchronously in AddPage. The
             // shared PageProgress is read when the queued call runs, not when it was queued.
-            foreach (string pageUrl in chapter.method_4())
+            foreach (string pageUrl in chapter.get_imagelocation())
             {
                 if (method == null)
                 {
@@ -661,14 +661,14 @@ public sealed class FrmReadOnline : Form
     private void LoadPageList(object state)
     {
         object[] args = state as object[];
-        GClass69 chapter = args[0] as GClass69;
+        LinkItem chapter = args[0] as LinkItem;
         int chapterIndex = (int) args[1];
-        if (chapter.method_4() == null)
+        if (chapter.get_imagelocation() == null)
         {
-            List<string> pageUrls = this.source.vmethod_7(chapter);
+            List<string> pageUrls = this.source.GetDownloadLinks(chapter);
             lock (chapter)
             {
-                chapter.method_5(pageUrls);
+                chapter.set_imagelocation(pageUrls);
             }
         }
         this.PrefetchChapter(chapterIndex);
@@ -722,13 +722,13 @@ public sealed class FrmReadOnline : Form
             appender.form = this;
             appender.picture = new PictureBox();
             appender.picture.SizeMode = PictureBoxSizeMode.StretchImage;
-            appender.picture.Image = Class2.smethod_40();
+            appender.picture.Image = ImageResources.GetBitmap38();
             appender.picture.BorderStyle = BorderStyle.FixedSingle;
             appender.picture.MouseDown += new MouseEventHandler(this.Page_MouseDown);
             appender.picture.MouseClick += new MouseEventHandler(this.Page_MouseClick);
             if (pageUrl != string.Empty)
             {
-                appender.picture.Image = GClass75.smethod_12(pageUrl, GClass58.webProxy_0, this.source.string_1);
+                appender.picture.Image = HttpFetcher.DownloadImage(pageUrl, SiteSettings.Proxy, this.source.BaseUrl);
             }
             appender.picture.Width = (int) (appender.picture.Image.Width * this.zoom);
             appender.picture.Height = (int) (appender.picture.Image.Height * this.zoom);
@@ -778,18 +778,18 @@ public sealed class FrmReadOnline : Form
     }
 
     /// <summary>
-    /// When GClass58.bool_31 is false the user must confirm. A refusal cancels the close; a yes
-    /// passes the dialog's bool_0 to GClass58.smethod_46 before the workers are stopped. Otherwise
+    /// When SiteSettings.IsStartMinimized is false the user must confirm. A refusal cancels the close; a yes
+    /// passes the dialog's DontAskAgain to SiteSettings.SetIsStartMinimized before the workers are stopped. Otherwise
     /// the workers are stopped without asking.
     /// </summary>
     private void FrmReadOnline_FormClosing(object sender, FormClosingEventArgs e)
     {
-        if (!GClass58.bool_31)
+        if (!SiteSettings.IsStartMinimized)
         {
-            FrmMessageBoxYesNo confirm = new FrmMessageBoxYesNo("Are you sure you want to exit?");
+            ConfirmDialog confirm = new ConfirmDialog("Are you sure you want to exit?");
             if (confirm.ShowDialog(this) == DialogResult.Yes)
             {
-                GClass58.smethod_46(confirm.bool_0, true);
+                SiteSettings.SetIsStartMinimized(confirm.DontAskAgain, true);
                 this.StopThreads();
             }
             else
@@ -851,7 +851,7 @@ public sealed class FrmReadOnline : Form
     /// </summary>
     private void ChangeZoom(double step)
     {
-        double percent = Class8.smethod_1(this.txtZoom.Text, 0.0);
+        double percent = NumberParser.ParseDouble(this.txtZoom.Text, 0.0);
         if ((step > 0.0) || ((percent > 15.0) && (step < 0.0)))
         {
             percent += step;
@@ -877,7 +877,7 @@ public sealed class FrmReadOnline : Form
     {
         if (e.KeyCode == Keys.Return)
         {
-            double percent = Class8.smethod_1(this.txtZoom.Text, 0.0);
+            double percent = NumberParser.ParseDouble(this.txtZoom.Text, 0.0);
             if (percent < 1.0)
             {
                 MessageBox.Show("Invalid zoom percent!");
@@ -1910,8 +1910,8 @@ public sealed class FrmReadOnline : Form
             if (this.state.form.cbbChapters.Items.Count > (this.state.chapterIndex + 1))
             {
                 string chapterName = this.state.form.cbbChapters.Items[this.state.chapterIndex + 1].ToString();
-                GClass69 chapter = GClass1.smethod_0(this.state.form.manga.method_2(), chapterName);
-                if (chapter.method_4() == null)
+                LinkItem chapter = LegacyPlaceholder.Resolve(this.state.form.manga.Chapters(), chapterName);
+                if (chapter.get_imagelocation() == null)
                 {
                     object[] args = new object[] { chapter, this.state.chapterIndex };
                     this.thread.Start(args);
@@ -1973,5 +1973,11 @@ public sealed class FrmReadOnline : Form
                 }
             }
         }
+    }
+
+    private enum GEnum5
+    {
+        const_0,
+        const_1
     }
 }

@@ -24,7 +24,7 @@ public sealed class GalleryScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String webPage = HttpFetcher.DownloadString(StringResolver.GetString(-128688232), null, SiteSettings.Proxy, false, SaveCookies, pageEncoding);
+        String webPage = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128688232), null, SiteSettings.Proxy, false, SaveCookies, pageEncoding);
         if (webPage == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -41,7 +41,7 @@ public sealed class GalleryScraper : SiteScraper3
                 Chapter item = new Chapter();
 
                 item.Url(HttpUtility.HtmlDecode(ma.Groups[1].Value.Trim()));
-                item.Name(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+                item.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
                 itemList.Add(item);
             }
@@ -56,11 +56,11 @@ public sealed class GalleryScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
     {
-        String webPage = HttpFetcher.DownloadString(item.Url(), null, SiteSettings.Proxy, true, SaveCookies, pageEncoding);
+        String webPage = HttpFetcher.DownloadPageEncoded(item.Url(), null, SiteSettings.Proxy, true, SaveCookies, pageEncoding);
         String error = String.Empty;
         if (webPage == String.Empty)
         {
-            error = String.Format(StringResolver.GetString(-128687567), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
@@ -71,24 +71,24 @@ public sealed class GalleryScraper : SiteScraper3
 
         if (webPage.Contains(Constants.Setting26))
         {
-            error = String.Format(StringResolver.GetString(-128687608), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
 
-            item.Name(String.Empty);
+            item.Title(String.Empty);
             return item;
         }
 
         try
         {
-            item.Author(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetValue(webPage, StringResolver.GetString(-128704466), StringResolver.GetString(-128704389)))).Trim());
-            item.Author(TextExtractor.CleanText(item.Author()).Trim());
-            item.Artist(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetValue(webPage, StringResolver.GetString(-128704409), StringResolver.GetString(-128704389)))).Trim());
-            item.Genre(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetValue(webPage, StringResolver.GetString(-128704440), StringResolver.GetString(-128704389)))).Trim());
-            item.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.RemoveLineBreaks(TextExtractor.GetValue(webPage, StringResolver.GetString(-128704339), StringResolver.GetString(-128704389))))).Trim());
+            item.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128704466), StringResolver.GetString(-128704389)))).Trim());
+            item.Author(TextExtractor.CollapseWhitespace(item.Author()).Trim());
+            item.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128704409), StringResolver.GetString(-128704389)))).Trim());
+            item.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128704440), StringResolver.GetString(-128704389)))).Trim());
+            item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128704339), StringResolver.GetString(-128704389))))).Trim());
             if (webPage.Contains(StringResolver.GetString(-128704262)))
             {
                 item.Status(StringResolver.GetString(-128687156));
@@ -97,13 +97,13 @@ public sealed class GalleryScraper : SiteScraper3
             {
                 item.Status(StringResolver.GetString(-128687042));
             }
-            item.ImageUrl(TextExtractor.GetValue(webPage, StringResolver.GetString(-128704303), StringResolver.GetString(-128686981)));
+            item.CoverUrl(TextExtractor.ExtractBetween(webPage, StringResolver.GetString(-128704303), StringResolver.GetString(-128686981)));
             item.Chapters(NormalizeUrl(webPage));
             item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch
         {
-            error = String.Format(StringResolver.GetString(-128687005), item.Name(), SiteName);
+            error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
             if (!ignoreDataKnownErrorMessage)
                 ErrorLog.LogError(error);
             else
@@ -141,7 +141,7 @@ public sealed class GalleryScraper : SiteScraper3
     {
         try
         {
-            string webPage = HttpFetcher.DownloadString(link.Url(), null, SiteSettings.Proxy, false, SaveCookies, pageEncoding);
+            string webPage = HttpFetcher.DownloadPageEncoded(link.Url(), null, SiteSettings.Proxy, false, SaveCookies, pageEncoding);
             if (webPage == String.Empty || !webPage.Contains(StringResolver.GetString(-128684749)))
             {
                 return null;

@@ -28,7 +28,7 @@ public sealed class GalleryScraper2 : SiteScraper3
     public override List<Chapter> GetItems()
     {
         // we download the content of the list
-        string mangalist = HttpFetcher.Download(StringResolver.GetString(-128659392) , null, SiteSettings.Proxy, false, SaveCookies);
+        string mangalist = HttpFetcher.DownloadPage(StringResolver.GetString(-128659392) , null, SiteSettings.Proxy, false, SaveCookies);
 
         // if there is an issue during the analysis
         if (mangalist == string.Empty)
@@ -55,8 +55,8 @@ public sealed class GalleryScraper2 : SiteScraper3
                 Chapter lm = new Chapter();
 
                 // we set the current chapter
-                lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128659220) + ma.Groups[1].Value.Trim()));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+                lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128659220) + ma.Groups[1].Value.Trim()));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -84,7 +84,7 @@ public sealed class GalleryScraper2 : SiteScraper3
     public override Chapter FillDetails(Chapter serie, bool silentMode)
     {
         // we download the content of the series link
-        string tocdl = HttpFetcher.Download(serie.GetUrl(), null, SiteSettings.Proxy, true, SaveCookies);
+        string tocdl = HttpFetcher.DownloadPage(serie.Url(), null, SiteSettings.Proxy, true, SaveCookies);
 
         // we set 
         string ermes = string.Empty;
@@ -93,7 +93,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         if (tocdl == string.Empty)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687567) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687567) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -111,7 +111,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         if (tocdl.Contains(Constants.Setting26) == true)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687608) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687608) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -122,7 +122,7 @@ public sealed class GalleryScraper2 : SiteScraper3
             }
 
             // then we update the title
-            serie.SetTitle(string.Empty);
+            serie.Title(string.Empty);
 
             // and we send it
             return serie;
@@ -131,40 +131,40 @@ public sealed class GalleryScraper2 : SiteScraper3
         // if the download is a success
         try
         {
+            // we extract the genres
+            serie.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659254), StringResolver.GetString(-128685595)))).Trim());
+
             // we extract the author
-            serie.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659254), StringResolver.GetString(-128685595)))).Trim());
+            serie.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659140), StringResolver.GetString(-128685595)))).Trim());
 
             // we extract the artist
-            serie.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659140), StringResolver.GetString(-128685595)))).Trim());
+            serie.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659177), StringResolver.GetString(-128685595)))).Trim());
 
-            // we extract the year
-            serie.SetYear(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659177), StringResolver.GetString(-128685595)))).Trim());
-
-            // we extract the latest chapter
-            serie.SetLatestChapter(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.CleanText(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659186), StringResolver.GetString(-128685595))))).Trim());
+            // we extract the summary
+            serie.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659186), StringResolver.GetString(-128685595))))).Trim());
 
             // we extract the status
-            serie.SetStatus(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659097), StringResolver.GetString(-128685595)))).Trim());
-            if (serie.GetStatus().ToLower().Contains(StringResolver.GetString(-128659108)) == true)
+            serie.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659097), StringResolver.GetString(-128685595)))).Trim());
+            if (serie.Status().ToLower().Contains(StringResolver.GetString(-128659108)) == true)
             {
-                serie.SetStatus(StringResolver.GetString(-128687156));
+                serie.Status(StringResolver.GetString(-128687156));
             }
             else
             {
-                serie.SetStatus(StringResolver.GetString(-128687042));
+                serie.Status(StringResolver.GetString(-128687042));
             }
 
-            // we extract the synopsis
-            serie.SetSynopsis(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659122), StringResolver.GetString(-128686981)).Trim());
+            // we extract the cover
+            serie.CoverUrl(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128659122), StringResolver.GetString(-128686981)).Trim());
 
             // we extract the chapters list for the selected manga
-            serie.SetChapters(NormalizeUrl(tocdl));
-            serie.SetChapterCount(serie.GetChapters().Count.ToString());
+            serie.Chapters(NormalizeUrl(tocdl));
+            serie.ChapterCount(serie.Chapters().Count.ToString());
         }
         catch
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687005) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687005) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -201,8 +201,8 @@ public sealed class GalleryScraper2 : SiteScraper3
                 LinkItem lm = new LinkItem();
 
                 // we set the current chapter
-                lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128659220) + ma.Groups[1].Value));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
+                lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128659220) + ma.Groups[1].Value));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value.Trim()));
 
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -212,7 +212,7 @@ public sealed class GalleryScraper2 : SiteScraper3
             // we test it
             if (ldc.Count > 0)
             {
-                content = HttpFetcher.Download(ldc[0].GetUrl() , null, SiteSettings.Proxy, false, SaveCookies);
+                content = HttpFetcher.DownloadPage(ldc[0].Url() , null, SiteSettings.Proxy, false, SaveCookies);
                 if (content.Contains(StringResolver.GetString(-128658987)) == false)
                 {
                     ldc.RemoveAt(0);
@@ -237,7 +237,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         try
         {
             // we download the content of the chapter
-            string ch = HttpFetcher.Download(chapter.GetUrl() , null, SiteSettings.Proxy, false, SaveCookies);
+            string ch = HttpFetcher.DownloadPage(chapter.Url() , null, SiteSettings.Proxy, false, SaveCookies);
 
             // if we encounter a issue during the download, or we have just an empty chapter
             // we test it

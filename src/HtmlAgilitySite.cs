@@ -20,7 +20,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.GetHtml(StringResolver.GetString(-128621428), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+        String html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
         if (html == String.Empty)
         {
@@ -51,7 +51,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
             for (int page = 2; page <= pageCount; page++)
             {
-                html = HttpFetcher.GetHtml(StringResolver.GetString(-128621428) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+                html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
                 if (html != String.Empty)
                 {
@@ -90,7 +90,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
     public override Chapter FillDetails(Chapter item, bool showMessage)
     {
 
-        String html = HttpFetcher.GetHtml(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies, this._htmlEncoding);
+        String html = HttpFetcher.DownloadPageEncoded(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies, this._htmlEncoding);
         String message = String.Empty;
 
         if (html == String.Empty)
@@ -139,7 +139,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
             HtmlAgilityPack.HtmlNode infoNode = root.SelectSingleNode(StringResolver.GetString(-128621067));
 
-            item.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CollapseSpaces(infoNode.SelectSingleNode(StringResolver.GetString(-128621097)).InnerText)).Trim()));
+            item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.CollapseWhitespace(infoNode.SelectSingleNode(StringResolver.GetString(-128621097)).InnerText)).Trim()));
 
             String status = HttpUtility.HtmlDecode(infoNode.SelectSingleNode(StringResolver.GetString(-128621008))
                                     .InnerText);
@@ -153,13 +153,13 @@ public sealed class HtmlAgilitySite : SiteScraper3
                 item.Status(StringResolver.GetString(-128687156));
             }
 
-            String author = TextExtractor.RemoveLineBreaks(TextExtractor.StripTags(HttpUtility.HtmlDecode(infoNode.SelectSingleNode(StringResolver.GetString(-128621030))
+            String author = TextExtractor.NormalizeSeparators(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(infoNode.SelectSingleNode(StringResolver.GetString(-128621030))
                                     .InnerText.Trim())));
 
             item.Author(author.Substring(author.IndexOf(StringResolver.GetString(-128711751)) + 2));
             item.Artist(item.Author());
 
-            item.Genres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(html, StringResolver.GetString(-128671771), StringResolver.GetString(-128687462)))).Trim());
+            item.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128671771), StringResolver.GetString(-128687462)))).Trim());
 
             item.CoverUrl(
                  HttpUtility.HtmlDecode(infoNode.SelectSingleNode(StringResolver.GetString(-128620937)).GetAttributeValue(StringResolver.GetString(-128620991), String.Empty).Trim())
@@ -175,11 +175,11 @@ public sealed class HtmlAgilitySite : SiteScraper3
                 pageCount = NumberParser.ParseInt(lastPageHref, 0);
             }
 
-            item.GetChapters().AddRange(this.ParseLinkItems(document));
+            item.Chapters().AddRange(this.ParseLinkItems(document));
 
             for (int page = 2; page <= pageCount; page++)
             {
-                html = HttpFetcher.GetHtml(item.Url() + StringResolver.GetString(-128620915) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+                html = HttpFetcher.DownloadPageEncoded(item.Url() + StringResolver.GetString(-128620915) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
                 message = String.Empty;
 
                 if (html == String.Empty)
@@ -219,10 +219,10 @@ public sealed class HtmlAgilitySite : SiteScraper3
                 }
 
                 document.LoadHtml(html);
-                item.GetChapters().AddRange(this.ParseLinkItems(document));
+                item.Chapters().AddRange(this.ParseLinkItems(document));
             }
 
-            item.ChapterCount(item.GetChapters().Count.ToString());
+            item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch (Exception)
         {
@@ -280,7 +280,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.GetHtml(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+            String html = HttpFetcher.DownloadPageEncoded(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128622357)))
             {

@@ -412,6 +412,38 @@ public sealed class HttpFetcher
 		return location;
 	}
 
+	public static CookieContainer retrieveWebPageNoHistoryCookie(string url, CookieContainer cookies, WebProxy proxy, NetworkCredential credentials, int maxRedirects)
+	{
+		int redirectCount = 1;
+		string location = url;
+		try
+		{
+			do
+			{
+				RelaxUriParsing();
+				HttpWebRequest request = (HttpWebRequest.Create(location) as HttpWebRequest);
+				request.CookieContainer = cookies;
+				request.AllowAutoRedirect = false;
+				request.Proxy = proxy;
+				request.Credentials = credentials;
+				HttpWebResponse response = (request.GetResponse() as HttpWebResponse);
+				response.Close();
+
+				if (response.StatusCode != HttpStatusCode.Found && response.StatusCode != HttpStatusCode.MovedPermanently)
+				{
+					break;
+				}
+				location = response.Headers[StringResolver.GetString(-128620229)];
+			}
+			while (redirectCount++ <= maxRedirects);
+		}
+		catch
+		{
+		}
+
+		return cookies;
+	}
+
 	/// <summary>
 	/// Makes one request without following redirects and reads the fourth response header by
 	/// position, so the result depends on the order in which the server sends headers. It returns

@@ -92,7 +92,7 @@ public sealed class ImageTools
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
                 gr.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 gr.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                gr.DrawImage(srcImage, r1, size, GraphicsUnit.Pixel);
+                gr.DrawImage(srcImage, r1, new Rectangle(0, 0, srcImage.Width, srcImage.Height), GraphicsUnit.Pixel);
             }
 
             ImageFormat immf = srcImage.RawFormat;
@@ -187,7 +187,7 @@ public sealed class ImageTools
     {
         string strTempFolder = Path.Combine(Application.StartupPath, @"TempFolder");
         FileInfo fi1 = new FileInfo(strPath);
-        string strTargetDir = Path.Combine(strTempFolder, fi1.Name.Replace(fi1.Extension, string.Empty) + AppHelpers.bis++);
+        string strTargetDir = Path.Combine(strTempFolder, fi1.Name.Replace(fi1.Extension, string.Empty) + AppHelpers.TempFolderCounter++);
         DirectoryInfo di1 = new DirectoryInfo(strTargetDir);
         di1.Create();
         string strNewFile = Path.Combine(di1.FullName, fi1.Name);

@@ -29,7 +29,7 @@ public sealed class IndexScraper : SiteScraper3
     public override List<Chapter> GetItems()
     {
         // we download the content of the list
-        string mangalist = HttpFetcher.Download(StringResolver.GetString(-128658369), Cookies, SiteSettings.Proxy, false, SaveCookies);
+        string mangalist = HttpFetcher.DownloadPage(StringResolver.GetString(-128658369), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
         // if there is an issue during the analysis
         if (mangalist == string.Empty)
@@ -45,8 +45,8 @@ public sealed class IndexScraper : SiteScraper3
             List<Chapter> ldc = new List<Chapter>();
 
             // we search the number of pages and we take the last one
-            string ass = TextExtractor.ExtractAfter(mangalist, StringResolver.GetString(-128658402));
-            int nop = NumberParser.ToInt(ass, 0); // nombre de page
+            string ass = TextExtractor.MatchFirstGroup(mangalist, StringResolver.GetString(-128658402));
+            int nop = NumberParser.ParseInt(ass, 0); // nombre de page
 
             // for each manga on the list
             ParseSeries(mangalist, ldc);
@@ -55,7 +55,7 @@ public sealed class IndexScraper : SiteScraper3
             for (int pos = 2; pos <= nop; pos++)
             {
                 // we download the content of the page
-                mangalist = HttpFetcher.Download(string.Format(StringResolver.GetString(-128658368) , ((pos - 1) * 60)), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                mangalist = HttpFetcher.DownloadPage(string.Format(StringResolver.GetString(-128658368) , ((pos - 1) * 60)), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
                 // if the page isn't empty
                 if (mangalist != string.Empty)
@@ -91,10 +91,10 @@ public sealed class IndexScraper : SiteScraper3
             Chapter lm = new Chapter();
 
             // we set the current serie
-            lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128658495) + ma.Groups[1].Value.Trim()));
-            lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+            lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128658495) + ma.Groups[1].Value.Trim()));
+            lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
-            if (lm.GetUrl() != string.Empty)
+            if (lm.Url() != string.Empty)
             {
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -111,7 +111,7 @@ public sealed class IndexScraper : SiteScraper3
     public override Chapter FillDetails(Chapter serie, bool silentMode)
     {
         // we download the content of the series link
-        string tocdl = HttpFetcher.Download(serie.GetUrl(), null, SiteSettings.Proxy, true, SaveCookies);
+        string tocdl = HttpFetcher.DownloadPage(serie.Url(), null, SiteSettings.Proxy, true, SaveCookies);
 
         // we set 
         string ermes = string.Empty;
@@ -120,7 +120,7 @@ public sealed class IndexScraper : SiteScraper3
         if (tocdl == string.Empty)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687567) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687567) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -138,7 +138,7 @@ public sealed class IndexScraper : SiteScraper3
         if (tocdl.Contains(Constants.Setting26) == true)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687608) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687608) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -149,7 +149,7 @@ public sealed class IndexScraper : SiteScraper3
             }
 
             // then we update the title
-            serie.SetTitle(string.Empty);
+            serie.Title(string.Empty);
 
             // and we send it
             return serie;
@@ -158,40 +158,40 @@ public sealed class IndexScraper : SiteScraper3
         // if the download is a success
         try
         {
+            // we extract the genres
+            serie.Genres(GetGenres(tocdl));
+
             // we extract the author
-            serie.SetAuthor(ExtractAuthors(tocdl));
+            serie.Author(BuildSearchUrl(tocdl));
 
-            // we extract the artist
-            serie.SetArtist(BuildSearchUrl(tocdl));
+            // we copy the author as artist
+            serie.Artist(serie.Author());
 
-            // we extract the year
-            serie.SetYear(serie.GetArtist());
-
-            // we extract the latest chapter
-            serie.SetLatestChapter(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.CleanText(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128658232), StringResolver.GetString(-128686981))))).Trim());
+            // we extract the summary
+            serie.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128658232), StringResolver.GetString(-128686981))))).Trim());
 
             // we extract the status
-            serie.SetStatus(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128658129), StringResolver.GetString(-128687462))).Trim());
-            if (serie.GetStatus() == StringResolver.GetString(-128658064))
+            serie.Status(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(tocdl, StringResolver.GetString(-128658129), StringResolver.GetString(-128687462))).Trim());
+            if (serie.Status() == StringResolver.GetString(-128658064))
             {
-                serie.SetStatus(StringResolver.GetString(-128687156));
+                serie.Status(StringResolver.GetString(-128687156));
             }
             else
             {
-                serie.SetStatus(StringResolver.GetString(-128701344));
+                serie.Status(StringResolver.GetString(-128701344));
             }
 
-            // we extract the synopsis
-            serie.SetSynopsis(TextExtractor.ExtractAfter(tocdl, StringResolver.GetString(-128658093)));
+            // we extract the cover
+            serie.CoverUrl(TextExtractor.MatchFirstGroup(tocdl, StringResolver.GetString(-128658093)));
 
             // we extract the chapters list for the selected manga
-            serie.SetChapters(NormalizeUrl(tocdl));
-            serie.SetChapterCount(serie.GetChapters().Count.ToString());
+            serie.Chapters(NormalizeUrl(tocdl));
+            serie.ChapterCount(serie.Chapters().Count.ToString());
         }
         catch
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687005) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687005) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -210,15 +210,15 @@ public sealed class IndexScraper : SiteScraper3
     }
 
     /// <summary>
-    /// Extract the author from the Tocdownload
+    /// Extract the genres from the Tocdownload
     /// </summary>
     /// <param name="content">Content of the series page.</param>
-    /// <returns>The authors, or an empty string.</returns>
-    public override string ExtractAuthors(string content)
+    /// <returns>The genres, or an empty string.</returns>
+    public override string GetGenres(string content)
     {
         try
         {
-            // we extract the author
+            // we extract the genres
             content = TextExtractor.ExtractBetween(content, StringResolver.GetString(-128658034), StringResolver.GetString(-128687462));
             string zzerzer = string.Empty;
 
@@ -240,15 +240,15 @@ public sealed class IndexScraper : SiteScraper3
     }
 
     /// <summary>
-    /// Extract the artist from the Tocdownload
+    /// Extract the author from the Tocdownload
     /// </summary>
     /// <param name="content">Content of the series page.</param>
-    /// <returns>The artists, or an empty string.</returns>
+    /// <returns>The authors, or an empty string.</returns>
     public override string BuildSearchUrl(string content)
     {
         try
         {
-            // we extract the artist
+            // we extract the author
             content = TextExtractor.ExtractBetween(content, StringResolver.GetString(-128657867), StringResolver.GetString(-128687462));
             string zzerzer = string.Empty;
 
@@ -290,13 +290,13 @@ public sealed class IndexScraper : SiteScraper3
                 LinkItem lm = new LinkItem();
 
                 // we set the current chapter
-                lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128658495) + ma.Groups[1].Value.Trim()));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value).Replace(StringResolver.GetString(-128702765), string.Empty).Trim());
+                lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128658495) + ma.Groups[1].Value.Trim()));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Replace(StringResolver.GetString(-128702765), string.Empty).Trim());
 
                 // there is some issue with <em>, cleaning it like elevator work
-                while (lm.GetTitle().Contains(StringResolver.GetString(-128702832)))
+                while (lm.Title().Contains(StringResolver.GetString(-128702832)))
                 {
-                    lm.SetTitle(lm.GetTitle().Replace(StringResolver.GetString(-128702832) , StringResolver.GetString(-128683592)).Trim());
+                    lm.Title(lm.Title().Replace(StringResolver.GetString(-128702832) , StringResolver.GetString(-128683592)).Trim());
                 }
 
                 // we add it the chapter list
@@ -321,7 +321,7 @@ public sealed class IndexScraper : SiteScraper3
         try
         {
             // we download the content of the chapter
-            string ch = HttpFetcher.Download(chapter.GetUrl() + StringResolver.GetString(-128657729), null, SiteSettings.Proxy, false, SaveCookies);
+            string ch = HttpFetcher.DownloadPage(chapter.Url() + StringResolver.GetString(-128657729), null, SiteSettings.Proxy, false, SaveCookies);
 
             // if we encounter a issue during the download, or we have just an empty chapter
             if (ch == string.Empty || !ch.Contains(StringResolver.GetString(-128657745)))

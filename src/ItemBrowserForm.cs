@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using JalreLio_Manga_Downloader;
 
 public sealed class ItemBrowserForm : Form
 {
@@ -303,7 +304,7 @@ public sealed class ItemBrowserForm : Form
 
         if( summary != null )
         {
-            MainForm.Repository.Remove( summary.Url() );
+            MainForm.Repository.RemoveBookmark( summary.Url() );
             ItemSelected.Invoke();
         }
     }
@@ -329,7 +330,7 @@ public sealed class ItemBrowserForm : Form
     private void comboBoxSite_SelectedIndexChanged( object sender, EventArgs e )
     {
         listBoxItems.Items.Clear();
-        summaries = MainForm.Repository.GetAll();
+        summaries = MainForm.Repository.LoadBookmarks();
         summaries.Sort( CompareByTitle );
 
         if( comboBoxSite.SelectedIndex > 0 )

@@ -18,7 +18,7 @@ public sealed class ListingScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        var text = HttpFetcher.Fetch(StringResolver.GetString(-128651013), null, SiteSettings.Proxy, false, SaveCookies);
+        var text = HttpFetcher.DownloadPage(StringResolver.GetString(-128651013), null, SiteSettings.Proxy, false, SaveCookies);
         if (text == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -48,7 +48,7 @@ public sealed class ListingScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool silent)
     {
-        var text = HttpFetcher.Fetch(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        var text = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
@@ -84,12 +84,12 @@ public sealed class ListingScraper : SiteScraper3
         try
         {
             chapter.Author(string.Empty);
-            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, StringResolver.GetString(-128650863), StringResolver.GetString(-128683700)))).Trim());
-            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, StringResolver.GetString(-128650866), StringResolver.GetString(-128683700)))).Trim());
-            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.ConvertBreaks(TextExtractor.Between(text, StringResolver.GetString(-128650777), StringResolver.GetString(-128703500))))).Trim());
-            chapter.CoverUrl(TextExtractor.Between(text, StringResolver.GetString(-128650815), StringResolver.GetString(-128686981)));
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650863), StringResolver.GetString(-128683700)))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650866), StringResolver.GetString(-128683700)))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650777), StringResolver.GetString(-128703500))))).Trim());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650815), StringResolver.GetString(-128686981)));
             chapter.Chapters(NormalizeUrl(text));
-            chapter.Chapters(chapter.ChapterList().Count.ToString());
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -135,15 +135,15 @@ public sealed class ListingScraper : SiteScraper3
     {
         try
         {
-            var text = HttpFetcher.Fetch(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
+            var text = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (text == string.Empty)
             {
                 return null;
             }
 
             var list = new List<string>();
-            var text2 = TextExtractor.Between(text, StringResolver.GetString(-128650648), StringResolver.GetString(-128686981));
-            var text3 = TextExtractor.Between(text, StringResolver.GetString(-128650659), StringResolver.GetString(-128650570));
+            var text2 = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650648), StringResolver.GetString(-128686981));
+            var text3 = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650659), StringResolver.GetString(-128650570));
             var pattern = StringResolver.GetString(-128712430);
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (var match = regex.Match(text3); match.Success; match = match.NextMatch())

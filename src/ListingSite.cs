@@ -16,7 +16,7 @@ public sealed class ListingSite : SiteScraper3
     // List Manga
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.GetHtml(StringResolver.GetString(-128621917), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128621917), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
 
         if (html == String.Empty)
         {
@@ -56,7 +56,7 @@ public sealed class ListingSite : SiteScraper3
     // Info Manga
     public override Chapter FillDetails(Chapter item, bool showMessage)
     {
-        String html = HttpFetcher.GetHtml(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies);
         String message = String.Empty;
 
         if (html == String.Empty)
@@ -95,18 +95,18 @@ public sealed class ListingSite : SiteScraper3
             item.Genres(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128621725)));
 
             item.Author(HttpUtility.HtmlDecode(
-                 TextExtractor.StripTags(TextExtractor.GetBetween(html
+                 TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html
                  , StringResolver.GetString(-128621645), StringResolver.GetString(-128687462)))));
 
             item.Artist(item.Author());
 
             item.Summary(
-                HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CollapseSpaces(TextExtractor.GetBetween(html, StringResolver.GetString(-128656689), StringResolver.GetString(-128687462))))).Trim());
+                HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.CollapseWhitespace(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128656689), StringResolver.GetString(-128687462))))).Trim());
 
-            item.CoverUrl(TextExtractor.GetBetween(html, StringResolver.GetString(-128621656), StringResolver.GetString(-128686981)));
+            item.CoverUrl(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128621656), StringResolver.GetString(-128686981)));
 
-            item.SetChapters(this.NormalizeUrl(html));
-            item.ChapterCount(item.GetChapters().Count.ToString());
+            item.Chapters(this.NormalizeUrl(html));
+            item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch
         {
@@ -158,7 +158,7 @@ public sealed class ListingSite : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.GetHtml(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
+            String html = HttpFetcher.DownloadPage(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128621471)))
             {
                 return null;

@@ -14,7 +14,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 
 	public override List<Chapter> GetItems()
 	{
-		string page = HttpFetcher.GetPage(StringResolver.GetString(-128676334), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128676334), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 		if (page == string.Empty)
 		{
 			ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -23,12 +23,12 @@ public sealed class MangaSiteScraper : SiteScraper3
 		try
 		{
 			List<Chapter> items = new List<Chapter>();
-			string pageCountText = TextExtractor.MatchFirst(page, StringResolver.GetString(-128676242));
-			int pageCount = NumberParser.ToInt(pageCountText, 0);
+			string pageCountText = TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128676242));
+			int pageCount = NumberParser.ParseInt(pageCountText, 0);
 			this.AppendChapters(page, ref items);
 			for (int i = 2; i <= pageCount; i++)
 			{
-				page = HttpFetcher.GetPage(StringResolver.GetString(-128676167) + i.ToString() + StringResolver.GetString(-128688033), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+				page = HttpFetcher.DownloadPage(StringResolver.GetString(-128676167) + i.ToString() + StringResolver.GetString(-128688033), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 				if (page == string.Empty)
 				{
 					ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -52,19 +52,19 @@ public sealed class MangaSiteScraper : SiteScraper3
 		for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 		{
 			Chapter item = new Chapter();
-			item.SetUrl(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-			item.SetName(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+			item.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+			item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 			items.Add(item);
 		}
 	}
 
 	public override Chapter FillDetails(Chapter item, bool showErrors)
 	{
-		string page = HttpFetcher.GetPage(item.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies);
+		string page = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
 		string message = string.Empty;
 		if (page == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -77,7 +77,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 		}
 		if (page.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -86,23 +86,23 @@ public sealed class MangaSiteScraper : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			item.SetName(string.Empty);
+			item.Title(string.Empty);
 			return item;
 		}
 		try
 		{
-			item.SetGenres(this.GetGenres(page));
-			item.SetAuthor(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(page, StringResolver.GetString(-128676050), StringResolver.GetString(-128685595))).Replace(StringResolver.GetString(-128702808), string.Empty)).Trim());
-			item.SetArtist(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.Between(page, StringResolver.GetString(-128676081), StringResolver.GetString(-128685595))).Replace(StringResolver.GetString(-128702808), string.Empty)).Trim());
-			item.SetStatus(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(page, StringResolver.GetString(-128675988), StringResolver.GetString(-128684990)))).Trim());
-			item.SetDescription(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.LineBreaksToText(TextExtractor.Between(page, StringResolver.GetString(-128676027), StringResolver.GetString(-128675912)).Replace(StringResolver.GetString(-128675952), string.Empty)))).Trim());
-			item.SetCoverUrl(TextExtractor.MatchFirst(page, StringResolver.GetString(-128675940)).Trim());
-			item.SetChapters(this.NormalizeUrl(page));
-			item.SetChapterCount(item.GetChapters().Count.ToString());
+			item.Genres(this.GetGenres(page));
+			item.Author(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128676050), StringResolver.GetString(-128685595))).Replace(StringResolver.GetString(-128702808), string.Empty)).Trim());
+			item.Artist(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128676081), StringResolver.GetString(-128685595))).Replace(StringResolver.GetString(-128702808), string.Empty)).Trim());
+			item.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128675988), StringResolver.GetString(-128684990)))).Trim());
+			item.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128676027), StringResolver.GetString(-128675912)).Replace(StringResolver.GetString(-128675952), string.Empty)))).Trim());
+			item.CoverUrl(TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128675940)).Trim());
+			item.Chapters(this.NormalizeUrl(page));
+			item.ChapterCount(item.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), item.GetName(), this.SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), item.Title(), this.SiteName);
 			if (!showErrors)
 			{
 				ErrorLog.LogError(message);
@@ -120,7 +120,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 	{
 		try
 		{
-			page = TextExtractor.Between(page, StringResolver.GetString(-128675884), StringResolver.GetString(-128685595));
+			page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128675884), StringResolver.GetString(-128685595));
 			string genres = string.Empty;
 			string pattern = StringResolver.GetString(-128675789);
 			Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
@@ -139,7 +139,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 	public override List<LinkItem> NormalizeUrl(string page)
 	{
 		List<LinkItem> links = new List<LinkItem>();
-		page = TextExtractor.Between(page, StringResolver.GetString(-128675811), StringResolver.GetString(-128675727));
+		page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128675811), StringResolver.GetString(-128675727));
 		if (page == string.Empty)
 		{
 			return links;
@@ -149,8 +149,8 @@ public sealed class MangaSiteScraper : SiteScraper3
 		for (Match match = regex.Match(page); match.Success; match = match.NextMatch())
 		{
 			LinkItem link = new LinkItem();
-			link.SetUrl(match.Groups[1].Value.Trim());
-			link.SetTitle(match.Groups[2].Value.Trim());
+			link.Url(match.Groups[1].Value.Trim());
+			link.Title(match.Groups[2].Value.Trim());
 			links.Add(link);
 		}
 		return links;
@@ -160,12 +160,12 @@ public sealed class MangaSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string page = HttpFetcher.GetPage(link.GetUrl(), null, SiteSettings.Proxy, false, true);
+			string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, true);
 			if (page == string.Empty)
 			{
 				return null;
 			}
-			page = TextExtractor.Between(page, StringResolver.GetString(-128675651), StringResolver.GetString(-128686677));
+			page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128675651), StringResolver.GetString(-128686677));
 			if (page == string.Empty)
 			{
 				return null;
@@ -181,7 +181,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 			List<string> pageUrls = new List<string>();
 			for (int i = 0; i < pageNames.Count; i++)
 			{
-				pageUrls.Add(link.GetUrl() + pageNames[i]);
+				pageUrls.Add(link.Url() + pageNames[i]);
 			}
 			ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128675631), name);
 			List<string> result = fetcher.FetchAll();

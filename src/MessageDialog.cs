@@ -92,6 +92,6 @@ public sealed class MessageDialog : Form
 
     private void frmMessageBox_Shown(object sender, System.EventArgs e)
     {
-        AppHelpers.moveParentFormToCenter();
+        AppHelpers.OnDialogShown();
     }
 }

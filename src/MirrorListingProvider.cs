@@ -39,7 +39,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 
 		try{
 			foreach(string directoryUrl in directoryUrls){
-				string html = HttpFetcher.GetPage(string.Format("{0}/?view=list", directoryUrl), null, SiteSettings.Proxy, false, SaveCookies);
+				string html = HttpFetcher.DownloadPage(string.Format("{0}/?view=list", directoryUrl), null, SiteSettings.Proxy, false, SaveCookies);
 
 				if(html == string.Empty){
 					ErrorLog.ShowMessage("Error( Open " + SiteName + " site ): - Web Access Problem -");
@@ -47,12 +47,12 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 				}
 
 				string lastPage;
-				lastPage = TextExtractor.FirstGroup(html, "<a href=\"[^\"]+\" class=\"last\">([0-9]+)</a>").Trim();
-				int pageCount = NumberParser.ToInt(lastPage, 0);
+				lastPage = TextExtractor.MatchFirstGroup(html, "<a href=\"[^\"]+\" class=\"last\">([0-9]+)</a>").Trim();
+				int pageCount = NumberParser.ParseInt(lastPage, 0);
 				ParseDirectoryPage(html, comicJobList);
 
 				for(int page=2; page<=pageCount; page++){
-					html = HttpFetcher.GetPage(string.Format("{0}/{1}/?view=list", directoryUrl, page.ToString()), null, SiteSettings.Proxy, false, SaveCookies);
+					html = HttpFetcher.DownloadPage(string.Format("{0}/{1}/?view=list", directoryUrl, page.ToString()), null, SiteSettings.Proxy, false, SaveCookies);
 
 					if(html != string.Empty){
 						ParseDirectoryPage(html, comicJobList);
@@ -85,7 +85,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 	}
 
 	public override Chapter FillDetails(Chapter comicJob, bool retry){
-		string html = HttpFetcher.GetPage(comicJob.Url() + "/", null, SiteSettings.Proxy, true, SaveCookies);
+		string html = HttpFetcher.DownloadPage(comicJob.Url() + "/", null, SiteSettings.Proxy, true, SaveCookies);
 		string message = string.Empty;
 
 		if (html == string.Empty){
@@ -112,15 +112,15 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 		}
 
 		try{
-			comicJob.ChapterNames(GetChapterNames(html));
-			comicJob.PageTitle(HttpUtility.HtmlDecode(TextExtractor.FirstGroup(html, "<title>([^<]+[Tt][Ii][Tt][Ll][Ee]) -")).Trim());
-			comicJob.AltTitle(comicJob.PageTitle());
-			comicJob.Summary(HttpUtility.HtmlDecode(TextExtractor.CleanSpaces(TextExtractor.StripTags(TextExtractor.Between(html, "<div[^>]+title=\"([^\"]+)\">", "</div>")))).Trim());
-			comicJob.Status(HttpUtility.HtmlDecode(TextExtractor.FirstGroup(html, "<span class=\"([0-9]+cm)\">")).Trim());
+			comicJob.Genres(GetGenres(html));
+			comicJob.Author(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, "<title>([^<]+[Tt][Ii][Tt][Ll][Ee]) -")).Trim());
+			comicJob.Artist(comicJob.Author());
+			comicJob.Summary(HttpUtility.HtmlDecode(TextExtractor.CollapseWhitespace(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, "<div[^>]+title=\"([^\"]+)\">", "</div>")))).Trim());
+			comicJob.Status(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, "<span class=\"([0-9]+cm)\">")).Trim());
 			if(string.Compare(comicJob.Status(), "completed", true)==0){ comicJob.Status("-1"); }else{ comicJob.Status("-2");}
-			comicJob.CoverUrl(TextExtractor.FirstGroup(html, "<div class=\"cover\"><img src=\"([^\"]*)\" width=\"[^\"]+\"").Trim());
+			comicJob.CoverUrl(TextExtractor.MatchFirstGroup(html, "<div class=\"cover\"><img src=\"([^\"]*)\" width=\"[^\"]+\"").Trim());
 			comicJob.Chapters(NormalizeUrl(html));
-			comicJob.Chapters(comicJob.ChapterLinks().Count.ToString());
+			comicJob.ChapterCount(comicJob.Chapters().Count.ToString());
 		}
 		catch{
 			message = string.Format("Error( Open {0} in {1} site ): - Page format problem -", comicJob.Title(), SiteName);
@@ -135,9 +135,9 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 		return comicJob;
 	}
 
-	public override string GetChapterNames(string htmlText){
+	public override string GetGenres(string htmlText){
 		try{
-			htmlText = TextExtractor.Between(htmlText, "<div id=\"chapters\">", "<div id=\"chapterslist_footer\">");
+			htmlText = TextExtractor.ExtractBetween(htmlText, "<div id=\"chapters\">", "<div id=\"chapterslist_footer\">");
 			string names = string.Empty;
 
 			string pattern;
@@ -192,14 +192,14 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 
 	public override List<string> GetDownloadLinks(LinkItem title){
 		try{
-			string html = HttpFetcher.GetPage(title.Url(), null, SiteSettings.Proxy, false, SaveCookies);
+			string html = HttpFetcher.DownloadPage(title.Url(), null, SiteSettings.Proxy, false, SaveCookies);
 
 			if ((html == string.Empty)||(!html.Contains("<a href=\"http://mangafox.me/manga/"))){
 				return null;
 			}
 
 			List<string> links = new List<string>();
-			html = TextExtractor.Between(html, "<a href=\"http://mangafox.me/manga/", "<div id=\"chapters\"");
+			html = TextExtractor.ExtractBetween(html, "<a href=\"http://mangafox.me/manga/", "<div id=\"chapters\"");
 
 			#region ManganelSearch
 

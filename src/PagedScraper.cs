@@ -20,7 +20,7 @@ public sealed class PagedScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        var text = HttpFetcher.Fetch(StringResolver.GetString(-128650510), null, SiteSettings.Proxy, false, SaveCookies);
+        var text = HttpFetcher.DownloadPage(StringResolver.GetString(-128650510), null, SiteSettings.Proxy, false, SaveCookies);
         if (text == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -50,7 +50,7 @@ public sealed class PagedScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool silent)
     {
-        var text = HttpFetcher.Fetch(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        var text = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
@@ -85,14 +85,14 @@ public sealed class PagedScraper : SiteScraper3
 
         try
         {
-            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.GetValue(text, StringResolver.GetString(-128650406))).Trim(' ', ','));
-            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.GetValue(text, StringResolver.GetString(-128650346))).Trim(' ', ','));
-            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.GetValue(text, StringResolver.GetString(-128650286))).Trim(' ', ','));
-            chapter.Summary(TextExtractor.StripTags(HttpUtility.HtmlDecode(TextExtractor.ConvertBreaks(TextExtractor.Between(text, StringResolver.GetString(-128650195), StringResolver.GetString(-128703500)))).Trim()));
-            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.GetValue(text, StringResolver.GetString(-128650228))).Trim());
-            chapter.CoverUrl(TextExtractor.GetValue(text, StringResolver.GetString(-128650167)).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(text, StringResolver.GetString(-128650406))).Trim(' ', ','));
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(text, StringResolver.GetString(-128650346))).Trim(' ', ','));
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(text, StringResolver.GetString(-128650286))).Trim(' ', ','));
+            chapter.Summary(TextExtractor.RemoveTags(HttpUtility.HtmlDecode(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650195), StringResolver.GetString(-128703500)))).Trim()));
+            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(text, StringResolver.GetString(-128650228))).Trim());
+            chapter.CoverUrl(TextExtractor.MatchFirstGroup(text, StringResolver.GetString(-128650167)).Trim());
             chapter.Chapters(CollectPages(chapter, text));
-            chapter.Chapters(chapter.ChapterList().Count.ToString());
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -121,7 +121,7 @@ public sealed class PagedScraper : SiteScraper3
     {
         try
         {
-            var text2 = TextExtractor.Between(text, StringResolver.GetString(-128650109), StringResolver.GetString(-128703500));
+            var text2 = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650109), StringResolver.GetString(-128703500));
             var list = new List<string>();
             var pattern = StringResolver.GetString(-128649988);
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
@@ -134,7 +134,7 @@ public sealed class PagedScraper : SiteScraper3
             var list2 = new List<LinkItem>();
             do
             {
-                text = TextExtractor.Between(text, StringResolver.GetString(-128650043), StringResolver.GetString(-128686936));
+                text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128650043), StringResolver.GetString(-128686936));
                 var flag = text.Contains(StringResolver.GetString(-128649952));
                 if (!flag)
                 {
@@ -164,7 +164,7 @@ public sealed class PagedScraper : SiteScraper3
 
                 if (list.Count > 0)
                 {
-                    text = HttpFetcher.Fetch(list[0], null, SiteSettings.Proxy, false, SaveCookies);
+                    text = HttpFetcher.DownloadPage(list[0], null, SiteSettings.Proxy, false, SaveCookies);
                     if (text == string.Empty)
                     {
                         break;
@@ -190,14 +190,14 @@ public sealed class PagedScraper : SiteScraper3
     {
         try
         {
-            var text = HttpFetcher.Fetch(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
+            var text = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (text == string.Empty || !text.Contains(StringResolver.GetString(-128649756)))
             {
                 return null;
             }
 
             var list = new List<string>();
-            text = TextExtractor.Between(text, StringResolver.GetString(-128649756), StringResolver.GetString(-128686677));
+            text = TextExtractor.ExtractBetween(text, StringResolver.GetString(-128649756), StringResolver.GetString(-128686677));
             var pattern = StringResolver.GetString(-128697951);
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
 
@@ -219,7 +219,7 @@ public sealed class PagedScraper : SiteScraper3
             {
                 LogHandler(string.Format(StringResolver.GetString(-128696933), link.Title(), num));
                 empty = string.Format(StringResolver.GetString(-128699109), num);
-                text = HttpFetcher.Fetch(item, null, SiteSettings.Proxy, false, SaveCookies);
+                text = HttpFetcher.DownloadPage(item, null, SiteSettings.Proxy, false, SaveCookies);
                 var empty2 = string.Empty;
                 pattern = StringResolver.GetString(-128649777);
                 regex = new Regex(pattern, RegexOptions.IgnoreCase);

@@ -14,7 +14,7 @@ public sealed class PaginatedSource : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string str = HttpFetcher.GetPage(StringResolver.GetString(-128700583), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string str = HttpFetcher.DownloadPage(StringResolver.GetString(-128700583), null, SiteSettings.Proxy, false, this.SaveCookies);
         if (str == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -23,11 +23,11 @@ public sealed class PaginatedSource : SiteScraper3
         try
         {
             List<Chapter> items = new List<Chapter>();
-            int num = NumberParser.ParseInt(TextExtractor.ExtractFirst(str, StringResolver.GetString(-128700502)).Trim(), 0);
+            int num = NumberParser.ParseInt(TextExtractor.MatchFirstGroup(str, StringResolver.GetString(-128700502)).Trim(), 0);
             this.ParseListPage(str, items);
             for (int i = 2; i <= num; i++)
             {
-                str = HttpFetcher.GetPage(string.Format(StringResolver.GetString(-128700362), i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies);
+                str = HttpFetcher.DownloadPage(string.Format(StringResolver.GetString(-128700362), i.ToString()), null, SiteSettings.Proxy, false, this.SaveCookies);
                 if (str != string.Empty)
                 {
                     this.ParseListPage(str, items);
@@ -48,8 +48,8 @@ public sealed class PaginatedSource : SiteScraper3
         while (match.Success)
         {
             Chapter item = new Chapter();
-            item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()).Trim());
-            item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+            item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()).Trim());
+            item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
             chapters.Add(item);
             match = match.NextMatch();
         }
@@ -58,10 +58,10 @@ public sealed class PaginatedSource : SiteScraper3
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
         Chapter result;
-        string source = HttpFetcher.GetPage(chapter.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string source = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (source == string.Empty)
         {
-            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.GetTitle(), this.SiteName);
+            string str2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str2);
@@ -74,7 +74,7 @@ public sealed class PaginatedSource : SiteScraper3
         }
         if (source.Contains(Constants.Setting26))
         {
-            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.GetTitle(), this.SiteName);
+            string str3 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str3);
@@ -83,24 +83,24 @@ public sealed class PaginatedSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str3);
             }
-            chapter.SetTitle(string.Empty);
+            chapter.Title(string.Empty);
             return chapter;
         }
         try
         {
-            chapter.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700248), StringResolver.GetString(-128700286)))).Trim());
-            chapter.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700274), StringResolver.GetString(-128700286)))).Trim());
-            chapter.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.Between(source, StringResolver.GetString(-128700192), StringResolver.GetString(-128700286)))).Trim());
-            chapter.SetSummary(HttpUtility.HtmlDecode(TextExtractor.StripHtml(TextExtractor.NormalizeBreaks(TextExtractor.ExtractFirst(source, StringResolver.GetString(-128700198))))).Trim());
-            chapter.SetStatus(TextExtractor.Between(source, StringResolver.GetString(-128700099), StringResolver.GetString(-128700286)).Trim());
-            chapter.SetCover(Constants.Setting28);
-            chapter.SetLinks(this.NormalizeUrl(source));
-            chapter.SetLinkCount(chapter.GetLinks().Count.ToString());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700248), StringResolver.GetString(-128700286)))).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700274), StringResolver.GetString(-128700286)))).Trim());
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700192), StringResolver.GetString(-128700286)))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128700198))))).Trim());
+            chapter.Status(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700099), StringResolver.GetString(-128700286)).Trim());
+            chapter.CoverUrl(Constants.Setting28);
+            chapter.Chapters(this.NormalizeUrl(source));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
             return chapter;
         }
         catch
         {
-            string str = string.Format(StringResolver.GetString(-128687005), chapter.GetTitle(), this.SiteName);
+            string str = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
             if (!verbose)
             {
                 ErrorLog.LogError(str);
@@ -123,8 +123,8 @@ public sealed class PaginatedSource : SiteScraper3
             while (match.Success)
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()));
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + StringResolver.GetString(-128683592) + match.Groups[3].Value.Trim()).Trim());
+                item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128700343) + match.Groups[1].Value.Trim()));
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim() + StringResolver.GetString(-128683592) + match.Groups[3].Value.Trim()).Trim());
                 list.Add(item);
                 match = match.NextMatch();
             }
@@ -140,20 +140,20 @@ public sealed class PaginatedSource : SiteScraper3
     {
         try
         {
-            string source = HttpFetcher.GetPage(chapter_Page.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string source = HttpFetcher.DownloadPage(chapter_Page.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if ((source == string.Empty) || !source.Contains(StringResolver.GetString(-128700031)))
             {
                 return null;
             }
-            string str2 = TextExtractor.ExtractFirst(source, StringResolver.GetString(-128699913));
+            string str2 = TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128699913));
             int num = NumberParser.ParseInt(str2, 0);
-            string str3 = chapter_Page.GetUrl().Remove(chapter_Page.GetUrl().Length - 2, 2);
+            string str3 = chapter_Page.Url().Remove(chapter_Page.Url().Length - 2, 2);
             List<string> list = new List<string>();
             for (int i = 1; i <= num; i++)
             {
                 list.Add(str3 + i + StringResolver.GetString(-128688033));
             }
-            List<string> links = new ChapterFetcher(this, list, StringResolver.GetString(-128699879), StringResolver.GetString(-128699892)).GetImageUrls();
+            List<string> links = new ChapterFetcher(this, list, StringResolver.GetString(-128699879), StringResolver.GetString(-128699892)).FetchAll();
             for (int j = 0; j < links.Count; j++)
             {
                 links[j] = StringResolver.GetString(-128699819) + links[j];

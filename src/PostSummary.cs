@@ -13,9 +13,9 @@ public sealed class PostSummary
 
     public PostSummary(Chapter chapter)
     {
-        this.Url(chapter.ajs());
-        this.Title(chapter.ajt());
-        this.Replies(chapter.ajm());
+        this.Url(chapter.Url());
+        this.Title(chapter.Title());
+        this.Replies(chapter.ChapterCount());
     }
 
     public string Author()

@@ -77,7 +77,7 @@ public sealed class ProfileEditorForm : Form
     private Button deleteProfileButton;
     private List<CheckBox> genreCheckBoxes = new List<CheckBox>();
     private List<ListFilter> profiles = new List<ListFilter>();
-    private ConfigStore configStore = AppDefaults.aou;
+    private ConfigStore configStore = AppDefaults.FilterProfiles;
     private ListFilter currentFilter = new ListFilter();
     private string newProfileEntry = StringResolver.GetString(-128669387);
 #endregion
@@ -102,14 +102,14 @@ public sealed class ProfileEditorForm : Form
         profileComboBox.Items.Clear();
         profileComboBox.Items.Add(newProfileEntry);
 
-        profiles = configStore.se();
-        profiles.Sort(delegate(ListFilter first, ListFilter second) { return first.bkx().CompareTo(second.bkx()); });
+        profiles = configStore.LoadProfiles();
+        profiles.Sort(delegate(ListFilter first, ListFilter second) { return first.Name().CompareTo(second.Name()); });
 
         foreach (ListFilter profile in profiles)
         {
-            if (profile.bkx() != Constants.Setting31)
+            if (profile.Name() != Constants.Setting31)
             {
-                profileComboBox.Items.Add(profile.bkx());
+                profileComboBox.Items.Add(profile.Name());
             }
         }
 
@@ -136,18 +136,18 @@ public sealed class ProfileEditorForm : Form
 
         if (filter != null)
         {
-            titleTextBox.Text = filter.bky();
-            yearTextBox.Text = filter.blb();
-            authorTextBox.Text = filter.blc();
-            artistTextBox.Text = filter.bla();
-            statusComboBox.Text = filter.bkz();
-            optionCheckBox1.Checked = filter.bqu();
-            optionCheckBox2.Checked = filter.bqs();
-            optionCheckBox3.Checked = filter.bqw();
+            titleTextBox.Text = filter.Title();
+            yearTextBox.Text = filter.Artist();
+            authorTextBox.Text = filter.Author();
+            artistTextBox.Text = filter.Summary();
+            statusComboBox.Text = filter.Status();
+            optionCheckBox1.Checked = filter.BookmarkedOnly();
+            optionCheckBox2.Checked = filter.NewChaptersOnly();
+            optionCheckBox3.Checked = filter.AllSites();
 
             extraGenresTextBox.Text = string.Empty;
 
-            foreach (string included in filter.bqv())
+            foreach (string included in filter.IncludedGenres())
             {
                 includedCheckBox = this.FindCheckBox(genreCheckBoxes, included);
 
@@ -166,7 +166,7 @@ public sealed class ProfileEditorForm : Form
                 extraGenresTextBox.Text = extraGenresTextBox.Text.Remove(extraGenresTextBox.Text.Length - 1, 1);
             }
 
-            foreach (string excluded in filter.bqt())
+            foreach (string excluded in filter.ExcludedGenres())
             {
                 excludedCheckBox = this.FindCheckBox(genreCheckBoxes, excluded);
 
@@ -176,7 +176,7 @@ public sealed class ProfileEditorForm : Form
                 }
             }
 
-            if (filter.bqr() == MatchMode.bkx)
+            if (filter.Mode() == MatchMode.ContainsAll)
             {
                 firstModeRadioButton.Checked = true;
                 secondModeRadioButton.Checked = false;
@@ -191,18 +191,18 @@ public sealed class ProfileEditorForm : Form
 
     private void ReadFilter()
     {
-        currentFilter.bqv().Clear();        
-        currentFilter.bqt().Clear();
+        currentFilter.IncludedGenres().Clear();        
+        currentFilter.ExcludedGenres().Clear();
 
         foreach (CheckBox checkBox in genreCheckBoxes)
         {
             if (checkBox.CheckState == CheckState.Checked)
             {                 
-                currentFilter.bqv().Add(checkBox.Text);                 
+                currentFilter.IncludedGenres().Add(checkBox.Text);                 
             }
             else if (checkBox.CheckState == CheckState.Unchecked)
             {
-                currentFilter.bqt().Add(checkBox.Text);
+                currentFilter.ExcludedGenres().Add(checkBox.Text);
             }
         }
 
@@ -214,27 +214,27 @@ public sealed class ProfileEditorForm : Form
 
             foreach (string part in parts)
             {
-                currentFilter.bqv().Add(part.Trim());
+                currentFilter.IncludedGenres().Add(part.Trim());
             }
         }
 
         if (firstModeRadioButton.Checked)
         {
-            currentFilter.bkx(MatchMode.bkx);
+            currentFilter.Mode(MatchMode.ContainsAll);
         }
         else
         {
-            currentFilter.bkx(MatchMode.blo);
+            currentFilter.Mode(MatchMode.ContainsAny);
         }
 
-        currentFilter.bky(titleTextBox.Text.Trim());
-        currentFilter.blb(yearTextBox.Text.Trim());
-        currentFilter.blc(authorTextBox.Text.Trim());
-        currentFilter.bla(artistTextBox.Text.Trim());
-        currentFilter.bkz(statusComboBox.Text);
-        currentFilter.bky(optionCheckBox1.Checked);
-        currentFilter.bkz(optionCheckBox3.Checked);
-        currentFilter.bkx(optionCheckBox2.Checked);
+        currentFilter.Title(titleTextBox.Text.Trim());
+        currentFilter.Artist(yearTextBox.Text.Trim());
+        currentFilter.Author(authorTextBox.Text.Trim());
+        currentFilter.Summary(artistTextBox.Text.Trim());
+        currentFilter.Status(statusComboBox.Text);
+        currentFilter.BookmarkedOnly(optionCheckBox1.Checked);
+        currentFilter.AllSites(optionCheckBox3.Checked);
+        currentFilter.NewChaptersOnly(optionCheckBox2.Checked);
     }
 
     private CheckBox FindCheckBox(List<CheckBox> checkBoxes, string text)
@@ -254,10 +254,10 @@ public sealed class ProfileEditorForm : Form
     {
         ReadFilter();
 
-        if (currentFilter.bkx() == Constants.Setting31)
+        if (currentFilter.Name() == Constants.Setting31)
         {
-            configStore.sf(currentFilter.bkx());
-            configStore.rz(currentFilter);
+            configStore.RemoveProfile(currentFilter.Name());
+            configStore.SaveProfile(currentFilter);
         }
 
         this.Cursor = Cursors.WaitCursor;        
@@ -295,29 +295,29 @@ public sealed class ProfileEditorForm : Form
 
         if (profileComboBox.SelectedIndex == 0)
         {
-            NameInputDialog dialog = new NameInputDialog(StringResolver.GetString(-128669402));
+            FrmInput dialog = new FrmInput(StringResolver.GetString(-128669402));
             DialogResult result = dialog.ShowDialog(this);
 
             if (result == DialogResult.Yes)
             {
-                string name = dialog.ahv;
+                string name = dialog.InputValue;
                 
-                if (configStore.bny(name) != null || name == newProfileEntry)
+                if (configStore.FindProfile(name) != null || name == newProfileEntry)
                 {
                     MessageBox.Show(this, StringResolver.GetString(-128669439), StringResolver.GetString(-128688938));
                     return;
                 }
 
-                currentFilter.bkx(name);
-                configStore.rz(currentFilter);                
+                currentFilter.Name(name);
+                configStore.SaveProfile(currentFilter);                
             }
         }
         else
         {
             string name = profileComboBox.SelectedItem.ToString();
-            configStore.sf(name);
-            currentFilter.bkx(name);
-            configStore.rz(currentFilter);
+            configStore.RemoveProfile(name);
+            currentFilter.Name(name);
+            configStore.SaveProfile(currentFilter);
             MessageBox.Show(StringResolver.GetString(-128669335));
         }
 
@@ -329,11 +329,11 @@ public sealed class ProfileEditorForm : Form
     {
         if (filter != null)
         {
-            if (filter.bkx() != Constants.Setting31)
+            if (filter.Name() != Constants.Setting31)
             {
                 for (int index = 1; index < profileComboBox.Items.Count; index++)
                 {
-                    if (profileComboBox.Items[index].ToString() == filter.bkx())
+                    if (profileComboBox.Items[index].ToString() == filter.Name())
                     {
                         profileComboBox.SelectedIndex = index;
                         break;
@@ -351,7 +351,7 @@ public sealed class ProfileEditorForm : Form
         {
             foreach (ListFilter profile in profiles)
             {
-                if (profile.bkx() == name)
+                if (profile.Name() == name)
                 {
                     currentFilter = profile;
                     break;
@@ -370,7 +370,7 @@ public sealed class ProfileEditorForm : Form
     {
         string name = profileComboBox.SelectedItem.ToString();
 
-        configStore.sf(name);
+        configStore.RemoveProfile(name);
         this.LoadProfileList();
     }
 
@@ -390,7 +390,7 @@ public sealed class ProfileEditorForm : Form
 
     private void ProfileEditorForm_Shown(object sender, EventArgs args)
     {
-        AppHelpers.bqf();
+        AppHelpers.OnDialogShown();
     }
 #region Key up events
     private void AttachKeyUpHandlers()

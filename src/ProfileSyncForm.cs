@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
+using JalreLio_Manga_Downloader;
 
 public sealed partial class ProfileSyncForm : Form
 {
@@ -223,7 +224,7 @@ public sealed partial class ProfileSyncForm : Form
   private void FillList(ComboBox siteCombo, ListBox list)
   {
     list.Items.Clear();
-    this.entries = MainForm.Repository.LoadAll();
+    this.entries = MainForm.Repository.LoadBookmarks();
     List<PostSummary> sorted = this.entries;
     if (ProfileSyncForm.titleComparison == null)
       ProfileSyncForm.titleComparison = new Comparison<PostSummary>(ProfileSyncForm.CompareByTitle);
@@ -259,10 +260,10 @@ public sealed partial class ProfileSyncForm : Form
           string title = item.Substring(0, item.LastIndexOf(StringResolver.GetString(-128683592)));
           if (this.exactMatchCheckBox.Checked)
           {
-            if (string.Compare(candidate.GetTitle(), title, true) == 0)
+            if (string.Compare(candidate.Title(), title, true) == 0)
               flag = true;
           }
-          else if (candidate.GetTitle().ToLower().Contains(title.ToLower()) || title.ToLower().Contains(candidate.GetTitle().ToLower()))
+          else if (candidate.Title().ToLower().Contains(title.ToLower()) || title.ToLower().Contains(candidate.Title().ToLower()))
             flag = true;
           if (flag)
           {
@@ -276,15 +277,15 @@ public sealed partial class ProfileSyncForm : Form
         }
         else
         {
-          XmlNode xmlNode = MainForm.Repository.FindByUrl(match.GetUrl());
+          XmlNode xmlNode = MainForm.Repository.FindBookmark(match.Url());
           if (xmlNode == null)
           {
-            PostSummary entry = EntryFactory.Create(this.entries, item, this.sourceSiteCombo.Text);
+            PostSummary entry = EntryFactory.FindEntry(this.entries, item, this.sourceSiteCombo.Text);
             if (!this.keepSource)
-              MainForm.Repository.Remove(entry.Url());
-            entry.Url(match.GetUrl());
-            entry.Replies(match.GetStatus());
-            MainForm.Repository.Add(entry);
+              MainForm.Repository.RemoveBookmark(entry.Url());
+            entry.Url(match.Url());
+            entry.Replies(match.ChapterCount());
+            MainForm.Repository.SaveBookmark(entry);
             empty = empty + item + StringResolver.GetString(-128661467);
           }
           else
@@ -353,27 +354,27 @@ public sealed partial class ProfileSyncForm : Form
       string title = context.SelectedItem.Substring(0, context.SelectedItem.LastIndexOf(StringResolver.GetString(-128683592)));
       if (context.ExactMatch)
       {
-        if (string.Compare(candidate.GetTitle(), title, true) == 0)
+        if (string.Compare(candidate.Title(), title, true) == 0)
           flag = true;
       }
-      else if (candidate.GetTitle().ToLower().Contains(title.ToLower()) || title.ToLower().Contains(candidate.GetTitle().ToLower()))
+      else if (candidate.Title().ToLower().Contains(title.ToLower()) || title.ToLower().Contains(candidate.Title().ToLower()))
         flag = true;
       if (flag)
       {
-        SiteScraper3 scraper = AppHelpers.FindScraper(candidate.GetUrl());
+        SiteScraper3 scraper = AppHelpers.FindScraper(candidate.Url());
         if (scraper != null)
         {
           Chapter details = scraper.FillDetails(candidate, false);
-          if (details != null && details.GetChapters().Count > 0)
+          if (details != null && details.Chapters().Count > 0)
           {
             ConfigStore store = new ConfigStore(StringResolver.GetString(-128710682) + scraper.SiteName + StringResolver.GetString(-128710702), scraper.SiteName);
-            store.Save(details);
+            store.SaveChapter(details);
             string format = StringResolver.GetString(-128708527);
             object[] args = new object[4];
-            args[0] = (object) details.GetTitle();
-            args[1] = (object) details.GetStatus();
+            args[0] = (object) details.Title();
+            args[1] = (object) details.ChapterCount();
             args[2] = (object) scraper.SiteName;
-            args[3] = (object) candidate.GetChapters()[0].GetName();
+            args[3] = (object) candidate.Chapters()[0].Title();
             context.ResultText = context.ResultText + string.Format(format, args);
           }
         }
@@ -385,7 +386,7 @@ public sealed partial class ProfileSyncForm : Form
 
   private void FormShown(object sender, EventArgs e)
   {
-    AppHelpers.HandleShown();
+    AppHelpers.OnDialogShown();
   }
 
   private static int CompareByTitle(PostSummary left, PostSummary right)

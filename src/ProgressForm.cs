@@ -53,6 +53,6 @@ public sealed class ProgressForm : Form
 
     private void ProgressForm_Shown(object sender, EventArgs e)
     {
-        AppHelpers.RunQueuedTask();
+        AppHelpers.OnDialogShown();
     }
 }

@@ -19,7 +19,7 @@ public sealed class ReaderSiteScraper : SiteScraper3
 	//parses html, extract manga list.
 	public override List<Chapter> GetItems()
 	{
-		string html = HttpFetcher.aks(StringResolver.GetString(-128687963), Cookies, SiteSettings.Proxy, false, SaveCookies);
+		string html = HttpFetcher.DownloadPage(StringResolver.GetString(-128687963), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
 		if(html == string.Empty)
 		{
@@ -32,8 +32,8 @@ public sealed class ReaderSiteScraper : SiteScraper3
 			List<Chapter> items = new List<Chapter>();
 
 			//find total pages
-			string pagesText = TextExtractor.boq(html, StringResolver.GetString(-128687906));
-			int pageCount = NumberParser.ahk(pagesText, 0);
+			string pagesText = TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128687906));
+			int pageCount = NumberParser.ParseInt(pagesText, 0);
 
 			//exract manga from first page
 			AddItemsFromHtml(html, items);
@@ -41,7 +41,7 @@ public sealed class ReaderSiteScraper : SiteScraper3
 			//extract rest of manga (remaining pages if any)
 			for(int page = 2; page <= pageCount; page++)
 			{
-				html = HttpFetcher.aks(StringResolver.GetString(-128687867) + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+				html = HttpFetcher.DownloadPage(StringResolver.GetString(-128687867) + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
 				if(html != string.Empty)
 				{
@@ -67,8 +67,8 @@ public sealed class ReaderSiteScraper : SiteScraper3
 		for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 		{
 			Chapter item = new Chapter();
-			item.ajs(HttpUtility.HtmlDecode(StringResolver.GetString(-128688057) + match.Groups[1].Value.Trim()));
-			item.ajt(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+			item.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128688057) + match.Groups[1].Value.Trim()));
+			item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
 
 			items.Add(item);
 		}
@@ -77,12 +77,12 @@ public sealed class ReaderSiteScraper : SiteScraper3
 	//parses html, extract details for manga
 	public override Chapter FillDetails(Chapter mangaInfo, bool showErrors)
 	{
-		string html = HttpFetcher.aks(mangaInfo.ajs() + StringResolver.GetString(-128687678), null, SiteSettings.Proxy, true, SaveCookies);
+		string html = HttpFetcher.DownloadPage(mangaInfo.Url() + StringResolver.GetString(-128687678), null, SiteSettings.Proxy, true, SaveCookies);
 
 		string message = string.Empty;
 		if(html == string.Empty)
 		{
-			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687567), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -92,36 +92,36 @@ public sealed class ReaderSiteScraper : SiteScraper3
 
 		if(html.Contains(Constants.Setting26))
 		{
-			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687608), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
 				ErrorLog.ShowMessage(message);
 
-			mangaInfo.ajt(string.Empty);
+			mangaInfo.Title(string.Empty);
 			return mangaInfo;
 		}
 
 		try
 		{
-			mangaInfo.ajr(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(html, StringResolver.GetString(-128687525), StringResolver.GetString(-128687462)))).Trim());
-			mangaInfo.ajq(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.akg(html, StringResolver.GetString(-128687487), StringResolver.GetString(-128687462)))).Trim());
-			mangaInfo.ajp(mangaInfo.ajq());
-			mangaInfo.ajo(HttpUtility.HtmlDecode(TextExtractor.akh(TextExtractor.aki(TextExtractor.akg(html, StringResolver.GetString(-128687422), StringResolver.GetString(-128687351))))).Replace(StringResolver.GetString(-128687275), string.Empty).Trim());
-			mangaInfo.ajn(TextExtractor.akg(html, StringResolver.GetString(-128687293), StringResolver.GetString(-128687108)).Trim());
-			string status = mangaInfo.ajn().ToLower().Trim();
+			mangaInfo.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687525), StringResolver.GetString(-128687462)))).Trim());
+			mangaInfo.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687487), StringResolver.GetString(-128687462)))).Trim());
+			mangaInfo.Artist(mangaInfo.Author());
+			mangaInfo.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687422), StringResolver.GetString(-128687351))))).Replace(StringResolver.GetString(-128687275), string.Empty).Trim());
+			mangaInfo.Status(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687293), StringResolver.GetString(-128687108)).Trim());
+			string status = mangaInfo.Status().ToLower().Trim();
 			if(status == StringResolver.GetString(-128687127))
-				mangaInfo.ajn(StringResolver.GetString(-128687156));
+				mangaInfo.Status(StringResolver.GetString(-128687156));
 			else
-				mangaInfo.ajn(StringResolver.GetString(-128687042));
+				mangaInfo.Status(StringResolver.GetString(-128687042));
 
-			mangaInfo.aju(TextExtractor.akg(html, StringResolver.GetString(-128687063), StringResolver.GetString(-128686981)));
-			mangaInfo.ajm(NormalizeUrl(html));
-			mangaInfo.ajm(mangaInfo.boj().Count.ToString());
+			mangaInfo.CoverUrl(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687063), StringResolver.GetString(-128686981)));
+			mangaInfo.Chapters(NormalizeUrl(html));
+			mangaInfo.ChapterCount(mangaInfo.Chapters().Count.ToString());
 		}
 		catch
 		{
-			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.ajt(), SiteName);
+			message = string.Format(StringResolver.GetString(-128687005), mangaInfo.Title(), SiteName);
 			if(!showErrors)
 				ErrorLog.LogError(message);
 			else
@@ -139,7 +139,7 @@ public sealed class ReaderSiteScraper : SiteScraper3
 		{
 			List<LinkItem> chapters = new List<LinkItem>();
 
-			html = TextExtractor.akg(html, StringResolver.GetString(-128687026), StringResolver.GetString(-128686936));
+			html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687026), StringResolver.GetString(-128686936));
 
 			string pattern = StringResolver.GetString(-128686949);
 
@@ -147,8 +147,8 @@ public sealed class ReaderSiteScraper : SiteScraper3
 			for(Match match = regex.Match(html); match.Success ; match = match.NextMatch())
 			{
 				LinkItem link = new LinkItem();
-				link.ahi(HttpUtility.HtmlDecode(StringResolver.GetString(-128688057) + match.Groups[1].Value.Trim()));
-				link.ahj(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+				link.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128688057) + match.Groups[1].Value.Trim()));
+				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
 				chapters.Add(link);
 			}
 
@@ -165,7 +165,7 @@ public sealed class ReaderSiteScraper : SiteScraper3
 	{
 		try
 		{
-			string html = HttpFetcher.aks(chapter.ahi(), null, SiteSettings.Proxy, false, SaveCookies);
+			string html = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, false, SaveCookies);
 			if(html == string.Empty || !html.Contains(StringResolver.GetString(-128686789)))
 					return null;
 

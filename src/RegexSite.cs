@@ -14,7 +14,7 @@ public sealed class RegexSite : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.GetHtml(StringResolver.GetString(-128698309), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128698309), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 
         if (html == String.Empty)
         {
@@ -50,7 +50,7 @@ public sealed class RegexSite : SiteScraper3
 
     public override Chapter FillDetails(Chapter item, bool showMessage)
     {
-        String html = HttpFetcher.GetHtml(item.Url(), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(item.Url(), this.Cookies, SiteSettings.Proxy, true, this.SaveCookies);
         String message = String.Empty;
 
         if (html == String.Empty)
@@ -92,11 +92,11 @@ public sealed class RegexSite : SiteScraper3
         try
         {
             item.Genres(
-                HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(html, StringResolver.GetString(-128698280), StringResolver.GetString(-128703500))))
+                HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128698280), StringResolver.GetString(-128703500))))
                 .Trim());
 
             item.Author(
-                HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(html, StringResolver.GetString(-128698185), StringResolver.GetString(-128703500))))
+                HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128698185), StringResolver.GetString(-128703500))))
                 .Trim());
 
             while (item.Author().Contains(StringResolver.GetString(-128702832)))
@@ -108,23 +108,23 @@ public sealed class RegexSite : SiteScraper3
 
             item.Summary(
                 HttpUtility.HtmlDecode(
-                    TextExtractor.StripTags(
-                        TextExtractor.CollapseSpaces(
-                            TextExtractor.GetBetween(html, StringResolver.GetString(-128698221), StringResolver.GetString(-128703500)
+                    TextExtractor.RemoveTags(
+                        TextExtractor.CollapseWhitespace(
+                            TextExtractor.ExtractBetween(html, StringResolver.GetString(-128698221), StringResolver.GetString(-128703500)
                             )))).Trim());
 
             item.Status(
                 HttpUtility.HtmlDecode(
-                    TextExtractor.StripTags(
-                        TextExtractor.GetBetween(
+                    TextExtractor.RemoveTags(
+                        TextExtractor.ExtractBetween(
                             html, StringResolver.GetString(-128698228), StringResolver.GetString(-128703500))))
                 .Trim());
             item.CoverUrl(
                 TextExtractor.MatchFirstGroup(
                     html, StringResolver.GetString(-128698133)).Trim());
 
-            item.SetChapters(this.CollectAllLinks(item.Url(), html));
-            item.ChapterCount(item.GetChapters().Count.ToString());
+            item.Chapters(this.CollectAllLinks(item.Url(), html));
+            item.ChapterCount(item.Chapters().Count.ToString());
         }
         catch (Exception)
         {
@@ -164,7 +164,7 @@ public sealed class RegexSite : SiteScraper3
 
                 while (html.Contains(StringResolver.GetString(-128698050)))
                 {
-                    html = HttpFetcher.GetHtml(String.Format(url + StringResolver.GetString(-128698065), page.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+                    html = HttpFetcher.DownloadPage(String.Format(url + StringResolver.GetString(-128698065), page.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 
                     if (html != String.Empty)
                     {
@@ -189,7 +189,7 @@ public sealed class RegexSite : SiteScraper3
 
     public void CollectLinksFromPage(String html, List<LinkItem> links)
     {
-        html = TextExtractor.GetBetween(html, StringResolver.GetString(-128698081), StringResolver.GetString(-128703500));
+        html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128698081), StringResolver.GetString(-128703500));
 
         String pattern = @"<a href=""(.{2,200}?)"">.{0,200}?<.{0,2}?>(.{2,200}?)<";
         Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
@@ -209,7 +209,7 @@ public sealed class RegexSite : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.GetHtml(chapter.Url(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+            String html = HttpFetcher.DownloadPage(chapter.Url(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
 
             if (html == String.Empty || !html.Contains("var visibility"))
             {
@@ -219,7 +219,7 @@ public sealed class RegexSite : SiteScraper3
             List<string> links = new List<String>();
             List<string> pageUrls = new List<String>();
 
-            html = TextExtractor.GetBetween(html, "var visibility", StringResolver.GetString(-128686677));
+            html = TextExtractor.ExtractBetween(html, "var visibility", StringResolver.GetString(-128686677));
 
             string pattern = @"file"":""(.{40,200})?"",""title"":""(.{2,200})";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);

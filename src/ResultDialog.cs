@@ -20,11 +20,11 @@ public sealed class ResultDialog : Form
         InitializeComponent();
         mainRepositoryList = repositoryList;
         mangaListFilename = filename;
-        DownloadJob repository = BoardBuilder.BuildJob(mainRepositoryList, mangaListFilename);
-        foreach (LinkItem tmpChapterItem in repository.GetState().Items())
+        DownloadJob repository = BoardBuilder.FindByName(mainRepositoryList, mangaListFilename);
+        foreach (LinkItem tmpChapterItem in repository.GetState().get_manga_map())
         {
             updateOutputTextbox.Text += tmpChapterItem.Title() + StringResolver.GetString(-128703969);
-            foreach (string tmpLink in tmpChapterItem.Links())
+            foreach (string tmpLink in tmpChapterItem.get_imagelocation())
             {
                 updateOutputTextbox.Text += tmpLink + StringResolver.GetString(-128703887);
             }
@@ -109,6 +109,6 @@ public sealed class ResultDialog : Form
 
     private void CUpdateChapterForm_Shown(Object sender, EventArgs e)
     {
-        AppHelpers.StopAllDownloads();
+        AppHelpers.OnDialogShown();
     }
 }

@@ -13,7 +13,7 @@ public sealed class SearchHit
     public SearchHit(Chapter obj)
     {
         Url(obj.Url());
-        Title(obj.Name());
+        Title(obj.Title());
     }
 
     public string Title()

@@ -84,7 +84,7 @@ public sealed class SettingsForm : System.Windows.Forms.Form
         {
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                ZipHelper.UnzipArchive(openFileDialog1.FileName, "UNZIP_OPTION");
+                ZipHelper.UnzipArchive(openFileDialog1.FileName, Application.StartupPath);
                 MessageBox.Show("Loading Configuration Successful !");
                 this.Close();
             }

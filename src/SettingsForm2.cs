@@ -217,7 +217,7 @@ public sealed class SettingsForm2 : Form
         imageModeCombo.SelectedIndex = 0;
         FillSiteGroups();
         LoadSettings();
-        if (e == StartTab.Sites)
+        if (e == StartTab.HIDE_ENTRY)
         {
             tabMain.SelectTab(siteTab);
         }
@@ -2541,7 +2541,7 @@ public sealed class SettingsForm2 : Form
             maxConnections.Value = (decimal)SiteSettings.MaxConnections;
         }
         imageModeCombo.SelectedIndex = (int)SiteSettings.OutputImageMode;
-        if (SiteSettings.ArchiveType == OutputFormat.Folder)
+        if (SiteSettings.ArchiveType == OutputFormat.NONE)
         {
             formatFolderRadio.Checked = true;
         }
@@ -3219,7 +3219,7 @@ public sealed class SettingsForm2 : Form
     private void SettingsForm2_Shown(object sender, EventArgs eventArgs)
     {
         Opened.Invoke(true);
-        AppHelpers.OnSettingsShown();
+        AppHelpers.OnDialogShown();
     }
 
     private void CheckFormatAgainstKeepOriginal()

@@ -26,7 +26,7 @@ public sealed class ShopScraper : SiteScraper3
     public override List<Chapter> GetItems()
     {
         // we download the content of the list
-        string mangalist = HttpFetcher.Download(StringResolver.GetString(-128658836), null, SiteSettings.Proxy, false, SaveCookies);
+        string mangalist = HttpFetcher.DownloadPage(StringResolver.GetString(-128658836), null, SiteSettings.Proxy, false, SaveCookies);
 
         // if there is an issue during the analysis
         if (mangalist == string.Empty)
@@ -55,8 +55,8 @@ public sealed class ShopScraper : SiteScraper3
                 Chapter lm = new Chapter();
 
                 // we set the current series
-                lm.SetUrl(HttpUtility.HtmlDecode(StringResolver.GetString(-128658836) + ma.Groups[1].Value.Trim() + StringResolver.GetString(-128688033)));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+                lm.Url(HttpUtility.HtmlDecode(StringResolver.GetString(-128658836) + ma.Groups[1].Value.Trim() + StringResolver.GetString(-128688033)));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -84,7 +84,7 @@ public sealed class ShopScraper : SiteScraper3
     public override Chapter FillDetails(Chapter serie, bool silentMode)
     {
         // we download the content of the series link
-        string tocdl = HttpFetcher.Download(serie.GetUrl(), null, SiteSettings.Proxy, true, SaveCookies);
+        string tocdl = HttpFetcher.DownloadPage(serie.Url(), null, SiteSettings.Proxy, true, SaveCookies);
 
         // we set 
         string ermes = string.Empty;
@@ -93,7 +93,7 @@ public sealed class ShopScraper : SiteScraper3
         if (tocdl == string.Empty)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687567), serie.GetTitle(), SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687567), serie.Title(), SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -111,7 +111,7 @@ public sealed class ShopScraper : SiteScraper3
         if (tocdl.Contains(Constants.Setting26) == true)
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687608) , serie.GetTitle() , SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687608) , serie.Title() , SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -122,7 +122,7 @@ public sealed class ShopScraper : SiteScraper3
             }
 
             // then we update the title
-            serie.SetTitle(string.Empty);
+            serie.Title(string.Empty);
 
             // and we send it
             return serie;
@@ -132,16 +132,16 @@ public sealed class ShopScraper : SiteScraper3
         try
         {
             // we set the synopsis
-            serie.SetSynopsis(Constants.Setting28);
+            serie.CoverUrl(Constants.Setting28);
 
             // we extract the chapters list for the selected manga
-            serie.SetChapters(ParseLinksWithPrefix(tocdl, serie.GetUrl()));
-            serie.SetChapterCount(serie.GetChapters().Count.ToString());
+            serie.Chapters(ParseLinksWithPrefix(tocdl, serie.Url()));
+            serie.ChapterCount(serie.Chapters().Count.ToString());
         }
         catch
         {
             // we warn the user
-            ermes = string.Format(StringResolver.GetString(-128687005), serie.GetTitle(), SiteName);
+            ermes = string.Format(StringResolver.GetString(-128687005), serie.Title(), SiteName);
             if (!silentMode)
             {
                 ErrorLog.LogError(ermes);
@@ -185,8 +185,8 @@ public sealed class ShopScraper : SiteScraper3
                 LinkItem lm = new LinkItem();
 
                 // we set the current chapter
-                lm.SetUrl(HttpUtility.HtmlDecode(prefix + ma.Groups[1].Value.Trim() + StringResolver.GetString(-128688033)));
-                lm.SetTitle(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
+                lm.Url(HttpUtility.HtmlDecode(prefix + ma.Groups[1].Value.Trim() + StringResolver.GetString(-128688033)));
+                lm.Title(HttpUtility.HtmlDecode(ma.Groups[2].Value).Trim());
 
                 // we add it the chapter list
                 ldc.Add(lm);
@@ -210,7 +210,7 @@ public sealed class ShopScraper : SiteScraper3
         try
         {
             // we download the content of the chapter
-            string ch = HttpFetcher.Download(chapter.GetUrl() , null, SiteSettings.Proxy, false, SaveCookies);
+            string ch = HttpFetcher.DownloadPage(chapter.Url() , null, SiteSettings.Proxy, false, SaveCookies);
 
             // if we encounter a issue during the download, or we have just an empty chapter
             if (ch == string.Empty || !ch.Contains(StringResolver.GetString(-128686481)))
@@ -241,7 +241,7 @@ public sealed class ShopScraper : SiteScraper3
             List<string> full = new List<string>();
             for (int i = 0; i < pp.Count; i++)
             {
-                full.Add(chapter.GetUrl() + pp[i] + StringResolver.GetString(-128688033));
+                full.Add(chapter.Url() + pp[i] + StringResolver.GetString(-128688033));
             }
 
             // we change the way we analyse the images depending if we are reading this chapter in single page or in one large page

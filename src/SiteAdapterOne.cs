@@ -54,7 +54,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         {
             for (int j = 0; j < array.Length; j++)
             {
-                string text = HttpFetcher.GetPage(string.Format("{0}{1}", this.ReferrerUrl, array[j]), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                string text = HttpFetcher.DownloadPageEncoded(string.Format("{0}{1}", this.ReferrerUrl, array[j]), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                 if (text == string.Empty)
                 {
                     ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
@@ -65,12 +65,12 @@ public sealed class SiteAdapterOne : SiteScraper3
                 {
                     Console.Write("aa");
                 }
-                string text2 = TextExtractor.GetElementText(text, "ct_pg");
+                string text2 = TextExtractor.MatchFirstGroup(text, "ct_pg");
                 int num = NumberParser.ParseInt(text2, 0);
                 this.ParseDirectoryPage(text, list);
                 for (int k = 2; k <= num; k++)
                 {
-                    text = HttpFetcher.GetPage(string.Format("{0}{1}?page={2}", this.ReferrerUrl, array[j], k), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                    text = HttpFetcher.DownloadPageEncoded(string.Format("{0}{1}?page={2}", this.ReferrerUrl, array[j], k), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                     if (text != string.Empty)
                     {
                         this.ParseDirectoryPage(text, list);
@@ -89,14 +89,14 @@ public sealed class SiteAdapterOne : SiteScraper3
 
     private void ParseDirectoryPage(string content, List<Chapter> cgDir)
     {
-        string pattern = "<h3 class=\"heading heading\\_\\_size-4 heading\\_\\_center headingBar\">\\s*<a href=\"(.*?)\">[\\r|\\n]?(.*?)</a>\\s*</h3>";
+        string pattern = "<h3 class=\"heading heading__size-4 heading__center headingBar\">\\s*<a href=\"(.*?)\">[\\r|\\n]?(.*?)</a>\\s*</h3>";
         Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
         Match match = regex.Match(content);
         while (match.Success)
         {
             Chapter chapter = new Chapter();
-            chapter.SetUrl(HttpUtility.HtmlDecode("https://www.lovelive-anime.jp" + match.Groups[1].Value.Trim()));
-            chapter.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+            chapter.Url(HttpUtility.HtmlDecode("https://www.lovelive-anime.jp" + match.Groups[1].Value.Trim()));
+            chapter.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
             cgDir.Add(chapter);
             match = match.NextMatch();
         }
@@ -104,10 +104,10 @@ public sealed class SiteAdapterOne : SiteScraper3
 
     public override Chapter FillDetails(Chapter cgParentM, bool bgF)
     {
-        string text = HttpFetcher.GetPage(cgParentM.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
+        string text = HttpFetcher.DownloadPageEncoded(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
         if (text == string.Empty)
         {
-            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -120,7 +120,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         }
         if (text.Contains(Constants.Setting26))
         {
-            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -129,31 +129,31 @@ public sealed class SiteAdapterOne : SiteScraper3
             {
                 ErrorLog.ShowMessage(text2);
             }
-            cgParentM.SetTitle(string.Empty);
+            cgParentM.Title(string.Empty);
             return cgParentM;
         }
         try
         {
-            cgParentM.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, "<article class=\"", "/header>"))).Trim());
-            cgParentM.SetArtist(cgParentM.GetAuthor());
-            cgParentM.SetSummary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, "<div class=\"markdownBody markdownBody__size-2\">", "/header>"))).Trim());
-            cgParentM.SetStatus(HttpUtility.HtmlDecode(TextExtractor.Between(text, "<title>", " - ")).Trim());
-            if (cgParentM.GetStatus() == "TV")
+            cgParentM.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<article class=\"", "/header>"))).Trim());
+            cgParentM.Artist(cgParentM.Author());
+            cgParentM.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div class=\"markdownBody markdownBody__size-2\">", "/header>"))).Trim());
+            cgParentM.Status(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text, "<title>", " - ")).Trim());
+            if (cgParentM.Status() == "TV")
             {
-                cgParentM.SetStatus("1");
+                cgParentM.Status("1");
             }
             else
             {
-                cgParentM.SetStatus("2");
+                cgParentM.Status("2");
             }
-            cgParentM.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CleanHtml(TextExtractor.Between(text, "<article class=\"", "section section__margin section__article\">")))).Trim());
-            cgParentM.SetCoverUrl(TextExtractor.Between(text, "<meta property=\"og:image\" content=\"", "\""));
-            cgParentM.SetLinks(this.NormalizeUrl(text));
-            cgParentM.SetLinkCount(cgParentM.GetLinks().Count.ToString());
+            cgParentM.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<article class=\"", "section section__margin section__article\">")))).Trim());
+            cgParentM.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
+            cgParentM.Chapters(this.NormalizeUrl(text));
+            cgParentM.ChapterCount(cgParentM.Chapters().Count.ToString());
         }
         catch
         {
-            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -172,13 +172,13 @@ public sealed class SiteAdapterOne : SiteScraper3
         try
         {
             List<LinkItem> list = new List<LinkItem>();
-            string pattern = "<a href=\"(.*?)\">\\s*\\T.*?<div class=\"articleCardList_\\_\\_content\">\\s*<h3 class=\"heading heading\\_\\_size-4 articleCardList_\\_\\_heading\">(.*?)</h3>";
+            string pattern = "<a href=\"(.*?)\">\\s*\\T.*?<div class=\"articleCardList___content\">\\s*<h3 class=\"heading heading__size-4 articleCardList___heading\">(.*?)</h3>";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl(HttpUtility.HtmlDecode("https://www.lovelive-anime.jp" + match.Groups[1].Value).Trim());
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(HttpUtility.HtmlDecode("https://www.lovelive-anime.jp" + match.Groups[1].Value).Trim());
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
             }
             return list;
@@ -195,22 +195,22 @@ public sealed class SiteAdapterOne : SiteScraper3
         {
             CookieContainer cookieContainer = new CookieContainer();
             this.LogHandler("Processing page of webcomic");
-            string text = HttpFetcher.GetPage(bnTitleM.GetUrl(), cookieContainer, SiteSettings.Proxy, false, this.SaveCookies);
+            string text = HttpFetcher.DownloadPage(bnTitleM.Url(), cookieContainer, SiteSettings.Proxy, false, this.SaveCookies);
             if (text == string.Empty || !text.Contains("id=\"pagenavi\">"))
             {
                 List<string> result = null;
                 return result;
             }
-            string host = TextExtractor.Between(text, "<link rel=\"canonical\" href=\"", "\">");
+            string host = TextExtractor.ExtractBetween(text, "<link rel=\"canonical\" href=\"", "\">");
             string text2 = string.Empty;
             if (text.Contains("<form id=\"form-r18\" action=\""))
             {
-                string url = "https://www.lovelive-anime.jp/include/form/adult_page.php?TYPE=ADULT&URL=" + TextExtractor.Between(text, "<form id=\"form-r18\" action=\"", "\">");
+                string url = "https://www.lovelive-anime.jp/include/form/adult_page.php?TYPE=ADULT&URL=" + TextExtractor.ExtractBetween(text, "<form id=\"form-r18\" action=\"", "\">");
                 text2 = AppHelpers.ResolveText(url);
                 text2 = this.ExtractOptionValues(text2);
             }
             List<string> list = new List<string>();
-            text = TextExtractor.Between(text, "id=\"pagenavi\">", "/select");
+            text = TextExtractor.ExtractBetween(text, "id=\"pagenavi\">", "/select");
             string pattern = "<option value=\"(.*?)\"[\\s|\\T]?.*?>";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
@@ -226,12 +226,12 @@ public sealed class SiteAdapterOne : SiteScraper3
             List<string> list3 = new List<string>();
             foreach (string current in list2)
             {
-                this.LogHandler(string.Format("Processing page {1} of {0}", bnTitleM.GetTitle(), num));
+                this.LogHandler(string.Format("Processing page {1} of {0}", bnTitleM.Title(), num));
                 string url2 = current.Replace(StringResolver.GetString(-128696844), string.Empty);
-                text = HttpFetcher.GetPage(url2, cookieContainer, SiteSettings.Proxy, false, this.SaveCookies);
+                text = HttpFetcher.DownloadPage(url2, cookieContainer, SiteSettings.Proxy, false, this.SaveCookies);
                 string text3 = StringResolver.GetString(-128696861);
                 string text4 = StringResolver.GetString(-128688041);
-                string url3 = string.Format(bnTitleM.GetUrl() + StringResolver.GetString(-128696856), new object[]
+                string url3 = string.Format(bnTitleM.Url() + StringResolver.GetString(-128696856), new object[]
                 {
                     host,
                     num,
@@ -239,13 +239,13 @@ public sealed class SiteAdapterOne : SiteScraper3
                     text2,
                     text3
                 });
-                text = HttpFetcher.GetPage(url3, cookieContainer, SiteSettings.Proxy, false, this.SaveCookies, url2);
+                text = HttpFetcher.DownloadPageWithReferer(url3, cookieContainer, SiteSettings.Proxy, false, this.SaveCookies, url2);
                 if (text != string.Empty)
                 {
                     text = AppHelpers.ResolveText(text);
-                    string str = TextExtractor.Between(text, "url\\\":\\\"", "\"");
-                    string str2 = TextExtractor.Between(text, "<meta name=\"twitter:image\" content=\"", "\"");
-                    string str3 = TextExtractor.Between(text, "og:url\\\" content=\\\"", "\\\"");
+                    string str = TextExtractor.ExtractBetween(text, "url\\\":\\\"", "\"");
+                    string str2 = TextExtractor.ExtractBetween(text, "<meta name=\"twitter:image\" content=\"", "\"");
+                    string str3 = TextExtractor.ExtractBetween(text, "og:url\\\" content=\\\"", "\\\"");
                     string item = str + str2 + str3;
                     list3.Add(item);
                     num++;
@@ -262,7 +262,7 @@ public sealed class SiteAdapterOne : SiteScraper3
     private string ExtractOptionValues(string text)
     {
         string text2 = string.Empty;
-        text = TextExtractor.Between(text, "<option value=\"", "\">");
+        text = TextExtractor.ExtractBetween(text, "<option value=\"", "\">");
         string pattern = "<option value=\"(.*?)\"[\\s\\S]?.*?>";
         Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
         for (Match match = regex.Match(text); match.Success; match = match.NextMatch())

@@ -31,19 +31,19 @@ public sealed class SiteAdapterTwo : SiteScraper3
         {
             for (int j = 0; j < array.Length; j++)
             {
-                string text = HttpFetcher.GetPage(string.Format("{0}{1}", this.ReferrerUrl, array[j]), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                string text = HttpFetcher.DownloadPageEncoded(string.Format("{0}{1}", this.ReferrerUrl, array[j]), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                 if (text == string.Empty)
                 {
                     ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
                     List<Chapter> result = null;
                     return result;
                 }
-                string text2 = TextExtractor.GetElementText(text, "ct_pg");
+                string text2 = TextExtractor.MatchFirstGroup(text, "ct_pg");
                 int num = NumberParser.ParseInt(text2, 0);
                 this.ParseDirectoryPage(text, list);
                 for (int k = 2; k <= num; k++)
                 {
-                    text = HttpFetcher.GetPage(string.Format("{0}{1}_{2}", this.ReferrerUrl, array[j], k), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+                    text = HttpFetcher.DownloadPageEncoded(string.Format("{0}{1}_{2}", this.ReferrerUrl, array[j], k), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
                     if (text != string.Empty)
                     {
                         this.ParseDirectoryPage(text, list);
@@ -67,18 +67,18 @@ public sealed class SiteAdapterTwo : SiteScraper3
         for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
         {
             Chapter chapter = new Chapter();
-            chapter.SetUrl(HttpUtility.HtmlDecode("http://sayo-yoshino.jp" + match.Groups[1].Value).Trim());
-            chapter.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+            chapter.Url(HttpUtility.HtmlDecode("http://sayo-yoshino.jp" + match.Groups[1].Value).Trim());
+            chapter.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
             cgDir.Add(chapter);
         }
     }
 
     public override Chapter FillDetails(Chapter cgParentM, bool bgF)
     {
-        string text = HttpFetcher.GetPage(cgParentM.GetUrl(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string text = HttpFetcher.DownloadPage(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (text == string.Empty)
         {
-            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -91,7 +91,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
         }
         if (text.Contains(Constants.Setting26))
         {
-            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -100,31 +100,31 @@ public sealed class SiteAdapterTwo : SiteScraper3
             {
                 ErrorLog.ShowMessage(text2);
             }
-            cgParentM.SetTitle(string.Empty);
+            cgParentM.Title(string.Empty);
             return cgParentM;
         }
         try
         {
-            cgParentM.SetSummary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, "<div id=\"contents\" class=\"clear contents\">", "<h3 class=\"txt_title"))).Trim().Replace("<h2>", string.Empty).Replace("</h2></h3>", "\n").Trim());
-            cgParentM.SetAuthor(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, "<h2>", "<div id=\"contents\" class=\"clear contents\">"))).Trim());
-            cgParentM.SetArtist(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, "<div id=\"newslist\">", "<h2>"))).Trim());
-            cgParentM.SetGenres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CleanHtml(TextExtractor.Between(text, "<div class=\"other_works\">", "<div id=\"pagetop\"><a href=\"#\">")))).Trim());
-            cgParentM.SetStatus(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.Between(text, " <a rel=\"prev\" href=\"", "</li><li class=\"menu sayo_cp\">"))).Trim());
-            if (cgParentM.GetStatus() == "<< Artwork")
+            cgParentM.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"contents\" class=\"clear contents\">", "<h3 class=\"txt_title"))).Trim().Replace("<h2>", string.Empty).Replace("</h2></h3>", "\n").Trim());
+            cgParentM.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<h2>", "<div id=\"contents\" class=\"clear contents\">"))).Trim());
+            cgParentM.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"newslist\">", "<h2>"))).Trim());
+            cgParentM.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<div class=\"other_works\">", "<div id=\"pagetop\"><a href=\"#\">")))).Trim());
+            cgParentM.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, " <a rel=\"prev\" href=\"", "</li><li class=\"menu sayo_cp\">"))).Trim());
+            if (cgParentM.Status() == "<< Artwork")
             {
-                cgParentM.SetStatus("1");
+                cgParentM.Status("1");
             }
             else
             {
-                cgParentM.SetStatus("2");
+                cgParentM.Status("2");
             }
-            cgParentM.SetCoverUrl(TextExtractor.Between(text, "<meta property=\"og:image\" content=\"", "\""));
-            cgParentM.SetLinks(this.NormalizeUrl(text));
-            cgParentM.SetLinkCount(cgParentM.GetLinks().Count.ToString());
+            cgParentM.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
+            cgParentM.Chapters(this.NormalizeUrl(text));
+            cgParentM.ChapterCount(cgParentM.Chapters().Count.ToString());
         }
         catch
         {
-            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.GetTitle(), this.SiteName);
+            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
             if (!bgF)
             {
                 ErrorLog.LogError(text2);
@@ -148,8 +148,8 @@ public sealed class SiteAdapterTwo : SiteScraper3
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
             {
                 LinkItem item = new LinkItem();
-                item.SetUrl("http://sayo-yoshino.jp" + HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
-                item.SetTitle(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url("http://sayo-yoshino.jp" + HttpUtility.HtmlDecode(match.Groups[1].Value).Trim());
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 list.Add(item);
             }
             list.Reverse();
@@ -165,14 +165,14 @@ public sealed class SiteAdapterTwo : SiteScraper3
     {
         try
         {
-            string text = HttpFetcher.GetPage(bnTitleM.GetUrl(), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
+            string text = HttpFetcher.DownloadPageEncoded(bnTitleM.Url(), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
             if (text == string.Empty || !text.Contains("<div id=\"main\">"))
             {
                 List<string> result = null;
                 return result;
             }
             List<string> list = new List<string>();
-            text = TextExtractor.Between(text, "<div id=\"main\">", "<div id=\"pagetop\">");
+            text = TextExtractor.ExtractBetween(text, "<div id=\"main\">", "<div id=\"pagetop\">");
             string pattern = "<img src=\"(.*?)\"";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())

@@ -15,7 +15,7 @@ public sealed class SiteScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.retrieveWebPageNoHistory(StringResolver.GetString(-128652190), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
+        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128652190), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
         if (html == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -29,8 +29,8 @@ public sealed class SiteScraper : SiteScraper3
             for (Match match = regex.Match(html); match.Success; match = match.NextMatch())
             {
                 Chapter item = new Chapter();
-                item.set_url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
-                item.set_title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
+                item.Url(HttpUtility.HtmlDecode(match.Groups[1].Value.Trim()));
+                item.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
                 items.Add(item);
             }
             return items;
@@ -44,11 +44,11 @@ public sealed class SiteScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        String html = HttpFetcher.retrieveWebPageNoHistory(chapter.get_url(), (CookieContainer)null, SiteSettings.Proxy, true, SaveCookies);
+        String html = HttpFetcher.DownloadPage(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, true, SaveCookies);
         String message = String.Empty;
         if (html == String.Empty)
         {
-            message = String.Format(StringResolver.GetString(-128687567), chapter.get_title(), SiteName);
+            message = String.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -61,7 +61,7 @@ public sealed class SiteScraper : SiteScraper3
         }
         if (html.Contains(Constants.Setting26))
         {
-            message = String.Format(StringResolver.GetString(-128687608), chapter.get_title(), SiteName);
+            message = String.Format(StringResolver.GetString(-128687608), chapter.Title(), SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -70,32 +70,32 @@ public sealed class SiteScraper : SiteScraper3
             {
                 ErrorLog.ShowMessage(message);
             }
-            chapter.set_title(String.Empty);
+            chapter.Title(String.Empty);
             return chapter;
         }
         try
         {
-            chapter.set_genres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(html, StringResolver.GetString(-128652073), StringResolver.GetString(-128652008)))).Replace(StringResolver.GetString(-128652021), StringResolver.GetString(-128683592)));
-            chapter.set_genres(TextExtractor.CollapseSpaces(chapter.get_genres()).Trim());
-            chapter.set_author(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(html, StringResolver.GetString(-128651917), StringResolver.GetString(-128652008)))).Replace(StringResolver.GetString(-128652021), StringResolver.GetString(-128683592)));
-            chapter.set_author(TextExtractor.CollapseSpaces(chapter.get_author()).Trim());
-            chapter.set_artist(chapter.get_author());
-            chapter.set_summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.RemoveLineBreaks(TextExtractor.GetBetween(html, StringResolver.GetString(-128651850), StringResolver.GetString(-128703500))))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128652073), StringResolver.GetString(-128652008)))).Replace(StringResolver.GetString(-128652021), StringResolver.GetString(-128683592)));
+            chapter.Genres(TextExtractor.CollapseWhitespace(chapter.Genres()).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128651917), StringResolver.GetString(-128652008)))).Replace(StringResolver.GetString(-128652021), StringResolver.GetString(-128683592)));
+            chapter.Author(TextExtractor.CollapseWhitespace(chapter.Author()).Trim());
+            chapter.Artist(chapter.Author());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128651850), StringResolver.GetString(-128703500))))).Trim());
             if (html.Contains(StringResolver.GetString(-128651887)))
             {
-                chapter.set_status(StringResolver.GetString(-128687156));
+                chapter.Status(StringResolver.GetString(-128687156));
             }
             else
             {
-                chapter.set_status(StringResolver.GetString(-128687042));
+                chapter.Status(StringResolver.GetString(-128687042));
             }
-            chapter.set_cover(TextExtractor.GetBetween(html, StringResolver.GetString(-128651784), StringResolver.GetString(-128686981)));
-            chapter.set_chapters(NormalizeUrl(html));
-            chapter.set_chapterCount(chapter.get_chapters().Count.ToString());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128651784), StringResolver.GetString(-128686981)));
+            chapter.Chapters(NormalizeUrl(html));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            message = String.Format(StringResolver.GetString(-128687005), chapter.get_title(), SiteName);
+            message = String.Format(StringResolver.GetString(-128687005), chapter.Title(), SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -119,8 +119,8 @@ public sealed class SiteScraper : SiteScraper3
             for (Match match = regex.Match(html); match.Success; match = match.NextMatch())
             {
                 LinkItem link = new LinkItem();
-                link.set_url(HttpUtility.HtmlDecode(match.Groups[1].Value));
-                link.set_title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
+                link.Url(HttpUtility.HtmlDecode(match.Groups[1].Value));
+                link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value.Trim()));
                 links.Add(link);
             }
             return links;
@@ -135,13 +135,13 @@ public sealed class SiteScraper : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.retrieveWebPageNoHistory(link.get_url(), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
+            String html = HttpFetcher.DownloadPage(link.Url(), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128651768)))
             {
                 return null;
             }
             List<String> images = new List<String>();
-            html = TextExtractor.GetBetween(html, StringResolver.GetString(-128651768), StringResolver.GetString(-128699194));
+            html = TextExtractor.ExtractBetween(html, StringResolver.GetString(-128651768), StringResolver.GetString(-128699194));
             String pattern = StringResolver.GetString(-128712430);
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(html); match.Success; match = match.NextMatch())

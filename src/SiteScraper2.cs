@@ -22,7 +22,7 @@ public sealed class SiteScraper2 : SiteScraper3
             int page = 1;
             while (true)
             {
-                result = HttpFetcher.downloadPage("http://www.affordablemanga.com/manga-list/page-" + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                result = HttpFetcher.DownloadPage("http://www.affordablemanga.com/manga-list/page-" + page.ToString(), Cookies, SiteSettings.Proxy, false, SaveCookies);
                 if (result == string.Empty || result.Contains("Page not found"))
                 {
                     break;
@@ -46,20 +46,20 @@ public sealed class SiteScraper2 : SiteScraper3
         for (Match m = r.Match(page); m.Success; m = m.NextMatch())
         {
             Chapter s = new Chapter();
-            s.url(HttpUtility.HtmlDecode(m.Groups[1].Value.Trim()));
-            s.name(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
-            s.url(s.url().Replace("affordablemanga.com/", "www.affordablemanga.com/"));
+            s.Url(HttpUtility.HtmlDecode(m.Groups[1].Value.Trim()));
+            s.Title(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
+            s.Url(s.Url().Replace("affordablemanga.com/", "www.affordablemanga.com/"));
             list.Add(s);
         }
     }
 
     public override Chapter FillDetails(Chapter si, bool wait)
     {
-        string document = HttpFetcher.downloadPage(si.url(), null, SiteSettings.Proxy, true, SaveCookies);
+        string document = HttpFetcher.DownloadPage(si.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string result = string.Empty;
         if (document == string.Empty)
         {
-            result = string.Format("Failed to download comic information for {0}. ({1})", si.name(), SiteName);
+            result = string.Format("Failed to download comic information for {0}. ({1})", si.Title(), SiteName);
             if (!wait)
                 ErrorLog.LogError(result);
             else
@@ -68,29 +68,29 @@ public sealed class SiteScraper2 : SiteScraper3
         }
         else if (document.Contains(Constants.Setting26))
         {
-            result = string.Format("{0} has an error on its host server. ({1})", si.name(), SiteName);
+            result = string.Format("{0} has an error on its host server. ({1})", si.Title(), SiteName);
             if (!wait)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
-            si.name(string.Empty);
+            si.Title(string.Empty);
             return si;
         }
 
         try
         {
-            si.alternateName(HttpUtility.HtmlDecode(TextExtractor.cleanText(TextExtractor.cutFromTo(document, "<h4>Alt. name:</h4>", "</p>"))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
-            si.author(HttpUtility.HtmlDecode(TextExtractor.cleanText(TextExtractor.cutFromTo(document, "<h4>Author:</h4>", "</p>"))).Trim());
-            si.artist(HttpUtility.HtmlDecode(TextExtractor.cleanText(TextExtractor.cutFromTo(document, "<h4>Artist:</h4>", "</p>"))).Trim());
-            si.genre(HttpUtility.HtmlDecode(TextExtractor.cleanText(TextExtractor.cutHtml(TextExtractor.cutFromTo(document, "<h4>Genres:</h4>", "</p>")))).Trim());
-            si.info(HttpUtility.HtmlDecode(TextExtractor.cleanText(TextExtractor.cutFromTo(document, "<h4>Description:</h4>", "</p>"))).Trim());
-            si.thumbnailUrl(TextExtractor.findImageUrl(document, StringResolver.GetString(-128648008)));
-            si.chapter(NormalizeUrl(document));
-            si.chapter(si.getChapters().Count.ToString());
+            si.AlternativeNames(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Alt. name:</h4>", "</p>"))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
+            si.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Author:</h4>", "</p>"))).Trim());
+            si.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Artist:</h4>", "</p>"))).Trim());
+            si.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(document, "<h4>Genres:</h4>", "</p>")))).Trim());
+            si.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Description:</h4>", "</p>"))).Trim());
+            si.CoverUrl(TextExtractor.MatchFirstGroup(document, StringResolver.GetString(-128648008)));
+            si.Chapters(NormalizeUrl(document));
+            si.ChapterCount(si.Chapters().Count.ToString());
         }
         catch
         {
-            result = string.Format("Failed to get comic information for {0}. ({1})", si.name(), SiteName);
+            result = string.Format("Failed to get comic information for {0}. ({1})", si.Title(), SiteName);
             if (!wait)
                 ErrorLog.LogError(result);
             else
@@ -112,8 +112,8 @@ public sealed class SiteScraper2 : SiteScraper3
                 for (Match m = r.Match(document); m.Success; m = m.NextMatch())
                 {
                     LinkItem c = new LinkItem();
-                    c.url(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
-                    c.name(StringResolver.GetString(-128647754) + m.Groups[1].Value.Trim() + StringResolver.GetString(-128647746) + HttpUtility.HtmlDecode(m.Groups[3].Value.Trim()));
+                    c.Url(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
+                    c.Title(StringResolver.GetString(-128647754) + m.Groups[1].Value.Trim() + StringResolver.GetString(-128647746) + HttpUtility.HtmlDecode(m.Groups[3].Value.Trim()));
                     if (!SiteSettings.IsNotifyOnDone || !isDuplicate(c, list))
                     {
                         list.Add(c);
@@ -127,8 +127,8 @@ public sealed class SiteScraper2 : SiteScraper3
                 for (Match m = r.Match(document); m.Success; m = m.NextMatch())
                 {
                     LinkItem c = new LinkItem();
-                    c.url(HttpUtility.HtmlDecode(m.Groups[1].Value.Trim()));
-                    c.name(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
+                    c.Url(HttpUtility.HtmlDecode(m.Groups[1].Value.Trim()));
+                    c.Title(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
                     if (!SiteSettings.IsNotifyOnDone || !isDuplicate(c, list))
                     {
                         list.Add(c);
@@ -152,10 +152,10 @@ public sealed class SiteScraper2 : SiteScraper3
             string altSuffix = StringResolver.GetString(-128683592);
             string marker = StringResolver.GetString(-128647665);
 
-            string number = TextExtractor.cutFromTo(item.name(), prefix, suffix).Trim();
+            string number = TextExtractor.ExtractBetween(item.Title(), prefix, suffix).Trim();
             if (number == string.Empty)
             {
-                number = TextExtractor.cutFromTo(item.name(), prefix, altSuffix).Trim();
+                number = TextExtractor.ExtractBetween(item.Title(), prefix, altSuffix).Trim();
             }
             if (number == string.Empty)
             {
@@ -164,24 +164,24 @@ public sealed class SiteScraper2 : SiteScraper3
 
             foreach (LinkItem other in list)
             {
-                if (other.name().Contains(prefix + number + suffix) || other.name().Contains(prefix + number + altSuffix))
+                if (other.Title().Contains(prefix + number + suffix) || other.Title().Contains(prefix + number + altSuffix))
                 {
-                    if (other.name().Contains(marker))
+                    if (other.Title().Contains(marker))
                     {
-                        string part = TextExtractor.cutFromTo(item.name(), marker, altSuffix).Trim();
-                        return other.name().Contains(marker + part + altSuffix);
+                        string part = TextExtractor.ExtractBetween(item.Title(), marker, altSuffix).Trim();
+                        return other.Title().Contains(marker + part + altSuffix);
                     }
                     return true;
                 }
             }
 
-            int value = NumberParser.toInt(number, -1);
+            int value = NumberParser.ParseInt(number, -1);
             if (value > -1)
             {
-                string text = TextExtractor.numberToText(value);
+                string text = TextExtractor.FormatNumber(value);
                 foreach (LinkItem other in list)
                 {
-                    if (other.name().Contains(prefix + text + suffix) || other.name().Contains(prefix + text + altSuffix))
+                    if (other.Title().Contains(prefix + text + suffix) || other.Title().Contains(prefix + text + altSuffix))
                     {
                         return true;
                     }
@@ -199,7 +199,7 @@ public sealed class SiteScraper2 : SiteScraper3
     {
         try
         {
-            string document = HttpFetcher.downloadPage(chaptr.url(), null, SiteSettings.Proxy, false, SaveCookies);
+            string document = HttpFetcher.DownloadPage(chaptr.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (document == string.Empty)
             {
                 return null;
@@ -210,7 +210,7 @@ public sealed class SiteScraper2 : SiteScraper3
 
             if (document.Contains(StringResolver.GetString(-128647558)))
             {
-                document = TextExtractor.cutFromTo(document, StringResolver.GetString(-128647597), StringResolver.GetString(-128686677));
+                document = TextExtractor.ExtractBetween(document, StringResolver.GetString(-128647597), StringResolver.GetString(-128686677));
                 Regex r = new Regex(StringResolver.GetString(-128686523), RegexOptions.IgnoreCase);
                 for (Match m = r.Match(document); m.Success; m = m.NextMatch())
                 {
@@ -218,11 +218,11 @@ public sealed class SiteScraper2 : SiteScraper3
                 }
 
                 ChapterFetcher s = new ChapterFetcher(this, datas, "/scrambled/", ".jpg");
-                _pageLink = s.getResult();
+                _pageLink = s.FetchAll();
             }
             else
             {
-                document = TextExtractor.cutFromTo(document, StringResolver.GetString(-128647451), StringResolver.GetString(-128647482));
+                document = TextExtractor.ExtractBetween(document, StringResolver.GetString(-128647451), StringResolver.GetString(-128647482));
                 Regex r = new Regex(StringResolver.GetString(-128647475), RegexOptions.IgnoreCase);
                 for (Match m = r.Match(document); m.Success; m = m.NextMatch())
                 {

@@ -21,7 +21,7 @@ public abstract class SiteScraper3 //Parser
 		lock(Listeners)
 		{
 			foreach(ChapterFetcher listener in Listeners)
-				listener.bqk();
+				listener.Pause();
 		}
 	}
 	public void NotifyStopped()
@@ -29,7 +29,7 @@ public abstract class SiteScraper3 //Parser
 		lock(Listeners)
 		{
 			foreach(ChapterFetcher listener in Listeners)
-				listener.bqm();
+				listener.Resume();
 		}
 	}
 
@@ -56,6 +56,11 @@ public abstract class SiteScraper3 //Parser
 	}
 
 	public virtual string BuildImageUrl(string value)
+	{
+		return string.Empty;
+	}
+
+	public virtual string GetGenres(string page)
 	{
 		return string.Empty;
 	}

@@ -15,7 +15,7 @@ public sealed class SiteScraperFour : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string page = HttpFetcher.GetPage(StringResolver.GetString(-128653472), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128653472), null, SiteSettings.Proxy, false, this.SaveCookies);
         if (page == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -54,7 +54,7 @@ public sealed class SiteScraperFour : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool showMessage)
     {
-        string page = HttpFetcher.GetPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         string message = string.Empty;
 
         if (page == string.Empty)
@@ -91,11 +91,11 @@ public sealed class SiteScraperFour : SiteScraper3
 
         try
         {
-            chapter.AlternativeTitle(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653360), StringResolver.GetString(-128683700)))).Trim());
-            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653264), StringResolver.GetString(-128683700)))).Trim());
-            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653271), StringResolver.GetString(-128683700)))).Trim());
-            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CleanText(TextExtractor.GetBetween(page, StringResolver.GetString(-128653304), StringResolver.GetString(-128703500))))).Trim());
-            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653216), StringResolver.GetString(-128683700)))).Trim());
+            chapter.AlternativeNames(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653360), StringResolver.GetString(-128683700)))).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653264), StringResolver.GetString(-128683700)))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653271), StringResolver.GetString(-128683700)))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653304), StringResolver.GetString(-128703500))))).Trim());
+            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653216), StringResolver.GetString(-128683700)))).Trim());
             string status = chapter.Status().ToLower().Trim();
             if (status == StringResolver.GetString(-128653223))
             {
@@ -106,9 +106,9 @@ public sealed class SiteScraperFour : SiteScraper3
                 chapter.Status(StringResolver.GetString(-128687042));
             }
 
-            chapter.CoverUrl(StringResolver.GetString(-128653326) + TextExtractor.FirstGroup(page, StringResolver.GetString(-128653240)));
-            chapter.Chapters(base.NormalizeUrl(page));
-            chapter.ChapterCount(chapter.ChapterList().Count.ToString());
+            chapter.CoverUrl(StringResolver.GetString(-128653326) + TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128653240)));
+            chapter.Chapters(this.NormalizeUrl(page));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -161,13 +161,13 @@ public sealed class SiteScraperFour : SiteScraper3
     {
         try
         {
-            string page = HttpFetcher.GetPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies); if (page == string.Empty || !page.Contains(StringResolver.GetString(-128653106)))
+            string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies); if (page == string.Empty || !page.Contains(StringResolver.GetString(-128653106)))
             {
                 return null;
             }
 
             List<string> pageUrls = new List<string>();
-            page = TextExtractor.GetBetween(page, StringResolver.GetString(-128653106), StringResolver.GetString(-128686677));
+            page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653106), StringResolver.GetString(-128686677));
             string pattern = StringResolver.GetString(-128686523);
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             Match match = regex.Match(page);

@@ -16,7 +16,7 @@ public sealed class SiteScraperOne : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string page = HttpFetcher.GetPage(StringResolver.GetString(-128654611), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128654611), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
         if (page == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -27,7 +27,7 @@ public sealed class SiteScraperOne : SiteScraper3
         {
             List<Chapter> items = new List<Chapter>();
 
-            page = TextExtractor.GetBetween(page, StringResolver.GetString(-128654647), StringResolver.GetString(-128686677));
+            page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128654647), StringResolver.GetString(-128686677));
 
             string pattern = StringResolver.GetString(-128686693);
 
@@ -59,7 +59,7 @@ public sealed class SiteScraperOne : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool showMessage)
     {
-        string page = HttpFetcher.GetPage(chapter.Url(), null, SiteSettings.Proxy, true, true);
+        string page = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, true);
         string message = string.Empty;
 
         if (page == string.Empty)
@@ -98,7 +98,7 @@ public sealed class SiteScraperOne : SiteScraper3
         {
             chapter.CoverUrl(Constants.Setting28);
             chapter.Chapters(this.ParseChapters(page, chapter));
-            chapter.ChapterCount(chapter.ChapterList().Count.ToString());
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -128,7 +128,7 @@ public sealed class SiteScraperOne : SiteScraper3
     {
         List<LinkItem> items = new List<LinkItem>();
 
-        page = TextExtractor.GetBetween(page, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
+        page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128686635), StringResolver.GetString(-128686677));
         if (page == string.Empty)
         {
             return items;
@@ -159,13 +159,13 @@ public sealed class SiteScraperOne : SiteScraper3
     {
         try
         {
-            string page = HttpFetcher.GetPage(link.Url(), null, SiteSettings.Proxy, false, true);
+            string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, true);
             if (page == string.Empty)
             {
                 return null;
             }
 
-            page = TextExtractor.GetBetween(page, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
+            page = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128686481), StringResolver.GetString(-128686677));
             if (page == string.Empty)
             {
                 return null;

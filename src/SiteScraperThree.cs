@@ -15,7 +15,7 @@ public sealed class SiteScraperThree : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string page = HttpFetcher.GetPage(StringResolver.GetString(-128653908), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128653908), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
         if (page == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -25,14 +25,14 @@ public sealed class SiteScraperThree : SiteScraper3
         try
         {
             List<Chapter> items = new List<Chapter>();
-            string pageCountText = TextExtractor.FirstGroup(page, StringResolver.GetString(-128653829));
-            int pageCount = NumberParser.ToInt(pageCountText, 0);
+            string pageCountText = TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128653829));
+            int pageCount = NumberParser.ParseInt(pageCountText, 0);
 
             this.AddItems(page, items);
 
             for (int pageNumber = 2; pageNumber <= pageCount; pageNumber++)
             {
-                page = HttpFetcher.GetPage(StringResolver.GetString(-128653763) + pageNumber.ToString(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+                page = HttpFetcher.DownloadPage(StringResolver.GetString(-128653763) + pageNumber.ToString(), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
                 if (page != string.Empty)
                 {
                     this.AddItems(page, items);
@@ -68,7 +68,7 @@ public sealed class SiteScraperThree : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool showMessage)
     {
-        string page = HttpFetcher.GetPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         string message = string.Empty;
 
         if (page == string.Empty)
@@ -105,13 +105,13 @@ public sealed class SiteScraperThree : SiteScraper3
 
         try
         {
-            chapter.AlternativeTitle(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653640), StringResolver.GetString(-128685595)))).Trim());
-            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653652), StringResolver.GetString(-128685595)))).Trim());
-            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.GetBetween(page, StringResolver.GetString(-128653695), StringResolver.GetString(-128685595)))).Trim());
-            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.StripTags(TextExtractor.CleanText(TextExtractor.GetBetween(page, StringResolver.GetString(-128653574), StringResolver.GetString(-128683700))))).Trim());
-            chapter.CoverUrl(TextExtractor.GetBetween(page, StringResolver.GetString(-128653591), StringResolver.GetString(-128686981)));
-            chapter.Chapters(base.NormalizeUrl(page));
-            chapter.ChapterCount(chapter.ChapterList().Count.ToString());
+            chapter.AlternativeNames(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653640), StringResolver.GetString(-128685595)))).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653652), StringResolver.GetString(-128685595)))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653695), StringResolver.GetString(-128685595)))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653574), StringResolver.GetString(-128683700))))).Trim());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653591), StringResolver.GetString(-128686981)));
+            chapter.Chapters(this.NormalizeUrl(page));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
@@ -135,7 +135,7 @@ public sealed class SiteScraperThree : SiteScraper3
     {
         try
         {
-            string listPage = HttpFetcher.GetPage(StringResolver.GetString(-128653732) + TextExtractor.GetBetween(page, StringResolver.GetString(-128653625), StringResolver.GetString(-128683487)), null, SiteSettings.Proxy, true, this.SaveCookies);
+            string listPage = HttpFetcher.DownloadPage(StringResolver.GetString(-128653732) + TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653625), StringResolver.GetString(-128683487)), null, SiteSettings.Proxy, true, this.SaveCookies);
 
             List<LinkItem> items = new List<LinkItem>();
 
@@ -166,7 +166,7 @@ public sealed class SiteScraperThree : SiteScraper3
     {
         try
         {
-            string page = HttpFetcher.GetPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if (page == string.Empty)
             {
                 return null;
@@ -184,7 +184,7 @@ public sealed class SiteScraperThree : SiteScraper3
                 match = match.NextMatch();
             }
 
-            string imageBase = TextExtractor.GetBetween(page, StringResolver.GetString(-128653544), StringResolver.GetString(-128683487));
+            string imageBase = TextExtractor.ExtractBetween(page, StringResolver.GetString(-128653544), StringResolver.GetString(-128683487));
             List<string> imageUrls = new List<string>();
             foreach (string imageName in imageNames)
             {

@@ -16,7 +16,7 @@ public sealed class SiteScraperTwo : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        string page = HttpFetcher.GetPage(StringResolver.GetString(-128654380), null, SiteSettings.Proxy, false, this.SaveCookies);
+        string page = HttpFetcher.DownloadPage(StringResolver.GetString(-128654380), null, SiteSettings.Proxy, false, this.SaveCookies);
         if (page == string.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + this.SiteName + StringResolver.GetString(-128687891));
@@ -42,16 +42,16 @@ public sealed class SiteScraperTwo : SiteScraper3
             List<Chapter> items = new List<Chapter>();
             foreach (string categoryUrl in categoryUrls)
             {
-                page = HttpFetcher.GetPage(categoryUrl, null, SiteSettings.Proxy, false, this.SaveCookies);
+                page = HttpFetcher.DownloadPage(categoryUrl, null, SiteSettings.Proxy, false, this.SaveCookies);
 
-                string pageCountText = TextExtractor.FirstGroup(page, StringResolver.GetString(-128654253));
-                int pageCount = NumberParser.ToInt(pageCountText, 0);
+                string pageCountText = TextExtractor.MatchFirstGroup(page, StringResolver.GetString(-128654253));
+                int pageCount = NumberParser.ParseInt(pageCountText, 0);
 
                 this.AddItems(page, items);
 
                 for (int pageNumber = 2; pageNumber <= pageCount; pageNumber++)
                 {
-                    page = HttpFetcher.GetPage(categoryUrl + string.Format(StringResolver.GetString(-128654186), pageNumber.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
+                    page = HttpFetcher.DownloadPage(categoryUrl + string.Format(StringResolver.GetString(-128654186), pageNumber.ToString()), this.Cookies, SiteSettings.Proxy, false, this.SaveCookies);
                     if (page != string.Empty)
                     {
                         this.AddItems(page, items);
@@ -94,8 +94,8 @@ public sealed class SiteScraperTwo : SiteScraper3
         link.Title(chapter.Title());
         link.Url(chapter.Url());
 
-        chapter.ChapterList().Clear();
-        chapter.ChapterList().Add(link);
+        chapter.Chapters().Clear();
+        chapter.Chapters().Add(link);
 
         System.Threading.Thread.Sleep(500);
 
@@ -111,7 +111,7 @@ public sealed class SiteScraperTwo : SiteScraper3
     {
         try
         {
-            string page = HttpFetcher.GetPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
+            string page = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if (page == string.Empty || !page.Contains(StringResolver.GetString(-128653969)))
             {
                 return null;

@@ -34,7 +34,7 @@ public static class SiteSettings
     public static bool IsNotifyOnDone = ReadIsNotifyOnDone();
     public static bool IsShowThumbnails = ReadIsShowThumbnails();
     public static bool IsCompactView = ReadIsCompactView();
-    public static String DownloadFolder = AppDefaults.aov.bnp(StringResolver.GetString(-128689067));
+    public static String DownloadFolder = AppDefaults.Config.GetValue(StringResolver.GetString(-128689067));
     public static int RetryCount = ReadRetryCount();
     public static bool IsUseProxyLogin = ReadIsUseProxyLogin();
     public static ImageMode OutputImageMode = ReadOutputImageMode();
@@ -62,12 +62,12 @@ public static class SiteSettings
     {
         try
         {
-            if (AppDefaults.aov.bnp(StringResolver.GetString(-128690088)) == StringResolver.GetString(-128688041))
+            if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690088)) == StringResolver.GetString(-128688041))
             {
-                String stHost = AppDefaults.aov.bnp(StringResolver.GetString(-128691796));
-                int port = int.Parse(AppDefaults.aov.bnp(StringResolver.GetString(-128691788)));
-                String userName = AppDefaults.aov.bnp(StringResolver.GetString(-128691880));
-                String passWord = AppDefaults.aov.bnp(StringResolver.GetString(-128691844));
+                String stHost = AppDefaults.Config.GetValue(StringResolver.GetString(-128691796));
+                int port = int.Parse(AppDefaults.Config.GetValue(StringResolver.GetString(-128691788)));
+                String userName = AppDefaults.Config.GetValue(StringResolver.GetString(-128691880));
+                String passWord = AppDefaults.Config.GetValue(StringResolver.GetString(-128691844));
                 var proxy = new WebProxy(stHost, port);
                 proxy.Credentials = new NetworkCredential(userName, passWord);
                 return proxy;
@@ -82,7 +82,7 @@ public static class SiteSettings
 
     private static bool ReadIsUseProxyLogin()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689895)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689895)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -91,7 +91,7 @@ public static class SiteSettings
 
     private static bool ReadIsDebugMode()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689641)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689641)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -100,7 +100,7 @@ public static class SiteSettings
 
     private static bool ReadIsSafeMode()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689652)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689652)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -109,21 +109,21 @@ public static class SiteSettings
 
     private static ImageMode ReadOutputImageMode()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128688041))
         {
-            return ImageMode.Yes;
+            return ImageMode.UpdateAvailable;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689293))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689293))
         {
-            return ImageMode.IfSmaller;
+            return ImageMode.PremiumUpdateAvailable;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689285))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689285))
         {
-            return ImageMode.IfBigger;
+            return ImageMode.CriticalUpdate;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689309))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689309))
         {
-            return ImageMode.No;
+            return ImageMode.CriticalPremiumUpdate;
         }
         return ImageMode.Unknown;
     }
@@ -132,7 +132,7 @@ public static class SiteSettings
     {
         try
         {
-            return int.Parse(AppDefaults.aov.bnp(StringResolver.GetString(-128689301)));
+            return int.Parse(AppDefaults.Config.GetValue(StringResolver.GetString(-128689301)));
         }
         catch
         {
@@ -144,7 +144,7 @@ public static class SiteSettings
     {
         try
         {
-            return int.Parse(AppDefaults.aov.bnp(StringResolver.GetString(-128689343)));
+            return int.Parse(AppDefaults.Config.GetValue(StringResolver.GetString(-128689343)));
         }
         catch
         {
@@ -156,7 +156,7 @@ public static class SiteSettings
     {
         try
         {
-            return int.Parse(AppDefaults.aov.bnp(StringResolver.GetString(-128702035)).Trim());
+            return int.Parse(AppDefaults.Config.GetValue(StringResolver.GetString(-128702035)).Trim());
         }
         catch
         {
@@ -166,7 +166,7 @@ public static class SiteSettings
 
     private static bool ReadIsCacheEnabled()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128690101)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690101)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -175,7 +175,7 @@ public static class SiteSettings
 
     private static bool ReadIsDarkTheme()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128690012)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690012)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -184,7 +184,7 @@ public static class SiteSettings
 
     private static bool ReadIsKeepOriginal()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689796)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689796)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -193,7 +193,7 @@ public static class SiteSettings
 
     private static bool ReadIsConvertImages()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689828)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689828)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -202,7 +202,7 @@ public static class SiteSettings
 
     private static bool ReadIsSkipExisting()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689729)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689729)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -211,19 +211,19 @@ public static class SiteSettings
 
     private static OutputFormat ReadArchiveType()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128688041))
         {
             return OutputFormat.ZIP;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689293))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689293))
         {
             return OutputFormat.CBZ;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689285))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689285))
         {
             return OutputFormat.PDF;
         }
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689309))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689408)) == StringResolver.GetString(-128689309))
         {
             return OutputFormat.HTML;
         }
@@ -232,7 +232,7 @@ public static class SiteSettings
 
     private static bool ReadIsTrayMinimized()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128690020)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690020)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -241,7 +241,7 @@ public static class SiteSettings
 
     private static bool ReadIsPreloadEnabled()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689979)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689979)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -250,7 +250,7 @@ public static class SiteSettings
 
     private static bool ReadIsVerboseOutput()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689768)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689768)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -259,7 +259,7 @@ public static class SiteSettings
 
     private static bool ReadIsLoggingToFile()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689779)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689779)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -268,7 +268,7 @@ public static class SiteSettings
 
     private static bool ReadIsUseCache()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689611)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689611)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -277,7 +277,7 @@ public static class SiteSettings
 
     private static bool ReadIsSortByDate()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689592)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689592)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -286,7 +286,7 @@ public static class SiteSettings
 
     private static bool ReadIsShowHidden()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689498)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689498)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -295,7 +295,7 @@ public static class SiteSettings
 
     private static bool ReadIsSingleInstance()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689415)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689415)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -304,7 +304,7 @@ public static class SiteSettings
 
     private static bool ReadIsFullScreen()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689357)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689357)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -315,7 +315,7 @@ public static class SiteSettings
     {
         try
         {
-            return int.Parse(AppDefaults.aov.bnp(StringResolver.GetString(-128689445)));
+            return int.Parse(AppDefaults.Config.GetValue(StringResolver.GetString(-128689445)));
         }
         catch
         {
@@ -325,7 +325,7 @@ public static class SiteSettings
 
     private static bool ReadIsRememberWindow()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689225)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689225)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -334,7 +334,7 @@ public static class SiteSettings
 
     private static bool ReadIsSoundEnabled()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689171)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689171)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -343,7 +343,7 @@ public static class SiteSettings
 
     private static bool ReadIsNotifyOnDone()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689257)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689257)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -352,7 +352,7 @@ public static class SiteSettings
 
     private static bool ReadIsShowThumbnails()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689166)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689166)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -361,7 +361,7 @@ public static class SiteSettings
 
     private static bool ReadIsCompactView()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689205)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689205)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -370,7 +370,7 @@ public static class SiteSettings
 
     private static bool ReadIsConfirmExit()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689512)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689512)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -379,7 +379,7 @@ public static class SiteSettings
 
     private static bool ReadIsLogEnabled()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689928)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689928)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -388,7 +388,7 @@ public static class SiteSettings
 
     private static bool ReadIsNoWatermark()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689553)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689553)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -397,7 +397,7 @@ public static class SiteSettings
 
     private static bool ReadIsPromptOverwrite()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689686)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689686)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -406,7 +406,7 @@ public static class SiteSettings
 
     private static bool ReadIsAutoUpdate()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689968)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689968)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -415,7 +415,7 @@ public static class SiteSettings
 
     private static bool ReadIsNormalizeText()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689700)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689700)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -424,7 +424,7 @@ public static class SiteSettings
 
     private static String ReadUserAgent()
     {
-        String stExt = AppDefaults.aov.bnp(StringResolver.GetString(-128689883)).Trim();
+        String stExt = AppDefaults.Config.GetValue(StringResolver.GetString(-128689883)).Trim();
         if (stExt == String.Empty)
         {
             stExt = StringResolver.GetString(-128702070);
@@ -434,7 +434,7 @@ public static class SiteSettings
 
     private static bool ReadIsAlwaysOnTop()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689125)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689125)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -443,7 +443,7 @@ public static class SiteSettings
 
     public static Rectangle ReadWindowBounds()
     {
-        String stPos = AppDefaults.aov.bnp(StringResolver.GetString(-128689106)).Trim();
+        String stPos = AppDefaults.Config.GetValue(StringResolver.GetString(-128689106)).Trim();
         if (stPos == String.Empty)
         {
             return new Rectangle(0, 0, 0, 0);
@@ -457,14 +457,14 @@ public static class SiteSettings
         {
             pos.X = pos.Y = 0;
         }
-        pos.Width = NumberParser.ahk(list[1], 0);
-        pos.Height = NumberParser.ahk(list[2], 0);
+        pos.Width = NumberParser.ParseInt(list[1], 0);
+        pos.Height = NumberParser.ParseInt(list[2], 0);
         return pos;
     }
 
     public static Point ReadWindowLocation()
     {
-        String stPos = AppDefaults.aov.bnp(StringResolver.GetString(-128689038)).Trim();
+        String stPos = AppDefaults.Config.GetValue(StringResolver.GetString(-128689038)).Trim();
         if (stPos.Trim() == String.Empty)
         {
             return new Point(0, 1100);
@@ -474,13 +474,13 @@ public static class SiteSettings
         {
             pos.X = 1;
         }
-        pos.Y = NumberParser.ahk(list[1], 0);
+        pos.Y = NumberParser.ParseInt(list[1], 0);
         return pos;
     }
 
     private static bool ReadIsProxyEnabled()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128689027)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689027)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -489,14 +489,14 @@ public static class SiteSettings
 
     public static String ReadProxyHost()
     {
-        return AppDefaults.aov.bnp(StringResolver.GetString(-128702016)).Trim();
+        return AppDefaults.Config.GetValue(StringResolver.GetString(-128702016)).Trim();
     }
 
     public static void ReloadSettings()
     {
         IsPreloadEnabled = ReadIsPreloadEnabled();
         Proxy = ReadProxy();
-        DownloadFolder = AppDefaults.aov.bnp(StringResolver.GetString(-128689067));
+        DownloadFolder = AppDefaults.Config.GetValue(StringResolver.GetString(-128689067));
         IsUseProxyLogin = ReadIsUseProxyLogin();
         IsSafeMode = ReadIsSafeMode();
         IsNoWatermark = ReadIsNoWatermark();
@@ -543,7 +543,7 @@ public static class SiteSettings
 
     private static bool ReadIsCheckUpdates()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128701916)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701916)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -554,11 +554,11 @@ public static class SiteSettings
     {
         if (value)
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701916), StringResolver.GetString(-128688041));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701916), StringResolver.GetString(-128688041));
         }
         else
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701916), StringResolver.GetString(-128689988));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701916), StringResolver.GetString(-128689988));
         }
         if (save)
         {
@@ -568,7 +568,7 @@ public static class SiteSettings
 
     private static bool ReadIsStartMinimized()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128701923)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701923)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -579,11 +579,11 @@ public static class SiteSettings
     {
         if (value)
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701923), StringResolver.GetString(-128688041));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701923), StringResolver.GetString(-128688041));
         }
         else
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701923), StringResolver.GetString(-128689988));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701923), StringResolver.GetString(-128689988));
         }
         if (save)
         {
@@ -593,7 +593,7 @@ public static class SiteSettings
 
     private static bool ReadIsRememberLogin()
     {
-        if (AppDefaults.aov.bnp(StringResolver.GetString(-128701853)) == StringResolver.GetString(-128688041))
+        if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701853)) == StringResolver.GetString(-128688041))
         {
             return true;
         }
@@ -604,11 +604,11 @@ public static class SiteSettings
     {
         if (value)
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701853), StringResolver.GetString(-128688041));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701853), StringResolver.GetString(-128688041));
         }
         else
         {
-            AppDefaults.aov.rz(StringResolver.GetString(-128701853), StringResolver.GetString(-128689988));
+            AppDefaults.Config.SetValue(StringResolver.GetString(-128701853), StringResolver.GetString(-128689988));
         }
         if (save)
         {

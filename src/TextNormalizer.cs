@@ -4,8 +4,8 @@ public sealed class TextNormalizer
 {
     public static string NormalizeText(string value)
     {
-        value = TextExtractor.akk(value);
-        if (SiteSettings.IsNormalizeText) value = TextExtractor.akl(value);
+        value = TextExtractor.RemoveSymbols(value);
+        if (SiteSettings.IsNormalizeText) value = TextExtractor.StripNonAscii(value);
         return value;
     }
 }

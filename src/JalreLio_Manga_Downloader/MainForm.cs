@@ -173,7 +173,7 @@ namespace JalreLio_Manga_Downloader
 				if (crackedState.ToLower().Contains("illegal uses")) {
 					this.Close();
 				}
-				string crackValue = AppDefaults.aow.bnp(@"CrackValue");
+				string crackValue = AppDefaults.Instance.GetValue(@"CrackValue");
 				if (crackValue.ToLower().Contains("disable enterprise")) {
 					BlockBlacklisted();
 				}
@@ -185,9 +185,9 @@ namespace JalreLio_Manga_Downloader
 		#region initial startup
 		private void InitializeState()
 		{
-			AppHelpers.bpy();
-			bookmarks = Repository.sb();
-			searchHits = HitRepository.sc();
+			AppHelpers.LoadScrapers();
+			bookmarks = Repository.LoadBookmarks();
+			searchHits = HitRepository.LoadHits();
 			#region start the backup timer
 			backupTimer.Start();
 			#endregion
@@ -214,19 +214,19 @@ namespace JalreLio_Manga_Downloader
 			#region set up watcher functionality
 			WindowHelper.EnableDoubleBuffering(chapterList);
 			#endregion
-			layoutStore.bkj(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
+			layoutStore.Restore(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
 			#region restore the last used filter
 			if (LicenseManager.IsUnlocked) {
-				string savedFilter = AppDefaults.aov.bnp("DownloadsClicked").Trim();
+				string savedFilter = AppDefaults.Config.GetValue("DownloadsClicked").Trim();
 				if (savedFilter != String.Empty) {
-					ListFilter filter = EmptyPlaceholder.hb(savedFilter);
+					ListFilter filter = EmptyPlaceholder.LoadLastFilter(savedFilter);
 					if (filter != null) {
 						ApplyFilter(filter);
 					}
 				}
 			}
 			#endregion
-			BoardBuilder.bka += new BoardBuilder.gc(UpdateDownload);
+			BoardBuilder.Updated += new BoardBuilder.UpdateHandler(UpdateDownload);
 			LoadDownloads();
 			#region if system setting maximized then it will maximize the window
 			if (SiteSettings.IsDarkTheme) {
@@ -238,14 +238,14 @@ namespace JalreLio_Manga_Downloader
 		private void LoadDownloads()
 		{
 			downloads = new List<DownloadJob>();
-			List<ScrapeJob> savedDownloads = downloadStore.sa();
+			List<ScrapeJob> savedDownloads = downloadStore.LoadJobs();
 			DownloadJob job;
 			foreach (ScrapeJob item in savedDownloads) {
 				job = new DownloadJob(item);
 				job.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 				job.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
-				if (item.gy() != Constants.Setting23) {
-					if (item.bmp() == Constants.Setting21) {
+				if (item.get_currentMessage() != Constants.Setting23) {
+					if (item.get_status() == Constants.Setting21) {
 						job.Begin();
 					} else {
 						job.CreateWorker();
@@ -267,8 +267,8 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckAllSites()
 		{
-			if (busyState.anq() == false) {
-				List<SiteScraper3> sites = AppHelpers.bpw();
+			if (busyState.SiteUpdateRunning() == false) {
+				List<SiteScraper3> sites = AppHelpers.GetScrapers();
 				foreach (SiteScraper3 site in sites) {
 					CheckSite(site, SiteSettings.IsNoWatermark, false);
 				}
@@ -278,7 +278,7 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckSite(SiteScraper3 site, bool fromService, bool notify)
 		{
-			busyState.anq(true);
+			busyState.SiteUpdateRunning(true);
 			ToolStripStatusLabel statusLabel = new ToolStripStatusLabel();
 			this.BeginInvoke(new MethodInvoker(delegate () {
 				statusLabel.Text = "Checking for [ " + site.SiteName + " ] latest chapters";
@@ -293,33 +293,33 @@ namespace JalreLio_Manga_Downloader
 				} catch (Exception) {
 				}
 				if (downloaded == string.Empty) {
-					busyState.anq(false);
+					busyState.SiteUpdateRunning(false);
 					this.Invoke(new MethodInvoker(ShowConnectionFailed));
 					this.Invoke(new MethodInvoker(delegate () { statusStrip1.Items.Remove(statusLabel); }));
 					return;
 				}
 				//save to file
-				string saveResult = HttpFetcher.aks("Temp\\" + site.SiteName + ".t3mp", downloaded, SiteSettings.Proxy, true, string.Empty);
+				string saveResult = HttpFetcher.SaveFile("Temp\\" + site.SiteName + ".t3mp", downloaded, SiteSettings.Proxy, true, string.Empty);
 				if (saveResult == "All is well") {
 					//get the local values before proceeding
 					ConfigStore localStore = new ConfigStore("Downloads\\" + site.SiteName + ".t3mp", site.SiteName);
-					List<Chapter> localChapters = localStore.bnq();
+					List<Chapter> localChapters = localStore.LoadChapters();
 					//check first if list has items
 					if (localChapters.Count > 10) {
 						ConfigStore tempStore = new ConfigStore("Temp\\" + site.SiteName + ".t3mp", site.SiteName);
-						List<Chapter> tempChapters = tempStore.bnq();
+						List<Chapter> tempChapters = tempStore.LoadChapters();
 						List<Chapter> newChapters = new List<Chapter>();
 						bool isNew = false;
 						//compare both lists
 						foreach (Chapter tempChapter in tempChapters) {
 							isNew = true;
 							foreach (Chapter localChapter in localChapters) {
-								if (tempChapter.ajs() == localChapter.ajs()) {
+								if (tempChapter.Url() == localChapter.Url()) {
 									isNew = false;
 									//keep the local title
-									if (tempChapter.ajt() != localChapter.ajt()) {
-										tempChapter.ajt(localChapter.ajt());
-										tempStore.sb(tempChapter);
+									if (tempChapter.Title() != localChapter.Title()) {
+										tempChapter.Title(localChapter.Title());
+										tempStore.RenameChapter(tempChapter);
 									}
 									break;
 								}
@@ -339,7 +339,7 @@ namespace JalreLio_Manga_Downloader
 				validOpening = SaveChapters(site.GetItems());
 			}
 			#endregion
-			busyState.anq(false);
+			busyState.SiteUpdateRunning(false);
 			#region remove the status label and notify the user
 			this.BeginInvoke(new MethodInvoker(delegate () {
 				statusStrip1.Items.Remove(statusLabel);
@@ -349,25 +349,34 @@ namespace JalreLio_Manga_Downloader
 			}));
 			#endregion
 		}
+		private void NotifySiteChecked(SiteScraper3 site, bool valid, bool notify)
+		{
+			if (notify && valid) {
+				MessageBox.Show(this, "Update " + site.SiteName + " list successful!", "Sign download", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			}
+			if (currentSite.SiteName == site.SiteName) {
+				ReloadChapterList();
+			}
+		}
 		private void RenameChapter_Click(object sender, EventArgs e)
 		{
 			List<Chapter> selected = GetSelectedChapters();
 			if (selected.Count > 0) {
 				if (selected.Count == 1) {
 					Chapter chapter = selected[0];
-					NameInputDialog dialog = new NameInputDialog("Edit ", chapter.ajt());
+					FrmInput dialog = new FrmInput("Edit ", chapter.Title());
 					if (dialog.ShowDialog(this) == DialogResult.Yes) {
-						chapter.ajt(dialog.ahv.Trim());
+						chapter.Title(dialog.InputValue.Trim());
 						ConfigStore store = new ConfigStore("Downloads\\" + currentSite.SiteName + ".t3mp", currentSite.SiteName);
-						store.sb(chapter);
+						store.RenameChapter(chapter);
 						//also update the bookmarks
 						PostSummary bookmark = new PostSummary(chapter);
-						Repository.sb(bookmark);
-						bookmarks = Repository.sb();
+						Repository.RenameBookmark(bookmark);
+						bookmarks = Repository.LoadBookmarks();
 						#region auto refresh the list
 						ReloadChapterList();
 						string previousKeyword = keywordTextBox.Text;
-						keywordTextBox.Text = chapter.ajt();
+						keywordTextBox.Text = chapter.Title();
 						searchButton_Click(null, null);
 						keywordTextBox.Text = previousKeyword;
 						#endregion
@@ -436,10 +445,10 @@ namespace JalreLio_Manga_Downloader
 				if (fetched == null || fetched.Count < 10) {
 					return false;
 				}
-				SiteScraper3 site = AppHelpers.biz(fetched[0].ajs());
+				SiteScraper3 site = AppHelpers.FindScraper(fetched[0].Url());
 				ConfigStore store = null;
 				store = new ConfigStore("Downloads\\" + site.SiteName + ".t3mp", site.SiteName);
-				List<Chapter> newChapters = store.bnr(fetched);
+				List<Chapter> newChapters = store.MergeChapters(fetched);
 				AddNewHits(newChapters);
 				return true;
 			} catch {
@@ -458,9 +467,9 @@ namespace JalreLio_Manga_Downloader
 						newEntries.Add(new SearchHit(chapter));
 					}
 					foreach (SearchHit hit in newEntries) {
-						HitRepository.rz(hit);
+						HitRepository.SaveHit(hit);
 					}
-					searchHits = HitRepository.sc();
+					searchHits = HitRepository.LoadHits();
 				}
 			} catch {
 			}
@@ -476,7 +485,7 @@ namespace JalreLio_Manga_Downloader
 				chapterList.VirtualListSize = 0;
 				ConfigStore store = new ConfigStore("Downloads\\" + currentSite.SiteName + ".t3mp", currentSite.SiteName);
 				if (store != null) {
-					chapters = store.bnq();
+					chapters = store.LoadChapters();
 					if (chapters.Count < 10 && IsSearchRunning() == false) {
 						DialogResult answer = MessageBox.Show(this, string.Format("Update {0} chapters? It will find the latest chapters added in this site. You can mute this reminder in the options menu", currentSite.SiteName), "Sign download", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 						if (answer == DialogResult.Yes) {
@@ -544,7 +553,7 @@ namespace JalreLio_Manga_Downloader
 		private void siteComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (siteComboBox.SelectedText != Constants.Setting25 && addingAllSitesEntry == false) {
-				List<SiteScraper3> sites = AppHelpers.bpw();
+				List<SiteScraper3> sites = AppHelpers.GetScrapers();
 				foreach (SiteScraper3 site in sites) {
 					if (siteComboBox.Text == site.SiteName) {
 						currentSite = site;
@@ -553,7 +562,7 @@ namespace JalreLio_Manga_Downloader
 				}
 				if (siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25) {
 					siteComboBox.Items.RemoveAt(siteComboBox.Items.Count - 1);
-					activeFilter.bkz(false);
+					activeFilter.AllSites(false);
 				}
 				siteChanged = true;
 				grabSplitButton.ToolTipText = "Signing [ " + siteComboBox.Text + " ] latest chapters";
@@ -573,8 +582,8 @@ namespace JalreLio_Manga_Downloader
 			try {
 				lock (HitRepository) {
 					lock (searchHits) {
-						HitRepository.se(chapter.ajs());
-						searchHits = HitRepository.sc();
+						HitRepository.RemoveHit(chapter.Url());
+						searchHits = HitRepository.LoadHits();
 					}
 				}
 				chapterList.Invalidate();
@@ -593,15 +602,15 @@ namespace JalreLio_Manga_Downloader
 					ListViewItem item = new ListViewItem();
 					Chapter chapter = chapters[e.ItemIndex];
 					SiteScraper3 site;
-					if (activeFilter != null && activeFilter.bqw()) {
-						site = AppHelpers.biz(chapter.ajs());
+					if (activeFilter != null && activeFilter.AllSites()) {
+						site = AppHelpers.FindScraper(chapter.Url());
 						if (site != null) {
-							item.Text = string.Format("{0} ({1}) | {2}", chapter.ajt(), chapter.ajm(), site.SiteName);
+							item.Text = string.Format("{0} ({1}) | {2}", chapter.Title(), chapter.ChapterCount(), site.SiteName);
 						} else {
-							item.Text = string.Format("{0} ({1}) | {2}", chapter.ajt(), chapter.ajm(), "non identified");
+							item.Text = string.Format("{0} ({1}) | {2}", chapter.Title(), chapter.ChapterCount(), "non identified");
 						}
 					} else {
-						item.Text = string.Format("{0} ({1})", chapter.ajt(), chapter.ajm());
+						item.Text = string.Format("{0} ({1})", chapter.Title(), chapter.ChapterCount());
 					}
 					#region highlight the found row
 					if (e.ItemIndex == keywordSearchIndex || e.ItemIndex == randomIndex) {
@@ -611,13 +620,13 @@ namespace JalreLio_Manga_Downloader
 						}
 					}
 					#endregion
-					item.ToolTipText = TextExtractor.aki(chapter.ajo());
+					item.ToolTipText = TextExtractor.NormalizeSeparators(chapter.Summary());
 					//bookmarked entries
 					bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25;
 					foreach (PostSummary bookmark in bookmarks) {
 						if (bookmark.Author() != String.Empty) {
 							if (isAll == false) {
-								if (bookmark.Author() == currentSite.SiteName && chapter.ajt() == bookmark.Title()) {
+								if (bookmark.Author() == currentSite.SiteName && chapter.Title() == bookmark.Title()) {
 									item.ForeColor = Color.YellowGreen;
 									item.Font = new Font(FontFamily.GenericSansSerif, item.Font.Size, FontStyle.Bold);
 								}
@@ -625,7 +634,7 @@ namespace JalreLio_Manga_Downloader
 								int start = item.Text.IndexOf(" | ") + 3;
 								int total = item.Text.Length - start;
 								string siteName = item.Text.Substring(start, total);
-								if (bookmark.Author() == siteName && chapter.ajt() == bookmark.Title()) {
+								if (bookmark.Author() == siteName && chapter.Title() == bookmark.Title()) {
 									item.ForeColor = Color.YellowGreen;
 									item.Font = new Font(FontFamily.GenericSansSerif, item.Font.Size, FontStyle.Bold);
 								}
@@ -636,14 +645,14 @@ namespace JalreLio_Manga_Downloader
 						foreach (SearchHit hit in searchHits) {
 							if (hit.Note() != String.Empty) {
 								if (isAll == false) {
-									if (hit.Note() == currentSite.SiteName && chapter.ajt() == hit.Title()) {
+									if (hit.Note() == currentSite.SiteName && chapter.Title() == hit.Title()) {
 										item.Font = new Font(FontFamily.GenericSansSerif, item.Font.Size, FontStyle.Bold);
 									}
 								} else {
 									int start = item.Text.IndexOf(" | ") + 3;
 									int total = item.Text.Length - start;
 									string siteName = item.Text.Substring(start, total);
-									if (hit.Note() == siteName && chapter.ajt() == hit.Title()) {
+									if (hit.Note() == siteName && chapter.Title() == hit.Title()) {
 										item.Font = new Font(FontFamily.GenericSansSerif, item.Font.Size, FontStyle.Bold);
 									}
 								}
@@ -706,7 +715,7 @@ namespace JalreLio_Manga_Downloader
 			}
 			#endregion
 			for (int i = 0; i < chapters.Count; i++) {
-				if (chapters[i].ajt().ToLower()[0] == letter && i > letterSearchIndex) {
+				if (chapters[i].Title().ToLower()[0] == letter && i > letterSearchIndex) {
 					chapterList.Items[i].Selected = true;
 					chapterList.Items[i].Focused = true;
 					chapterList.Items[i].EnsureVisible();
@@ -726,7 +735,7 @@ namespace JalreLio_Manga_Downloader
 		#region performs check for cloning
 		private bool IsAlreadyRunning()
 		{
-			if (cc.boh(Application.ProductName) > 1) {
+			if (cc.CountProcesses(Application.ProductName) > 1) {
 				MessageBox.Show("Cannot load two instances at the same time. Security failed.");
 				return true;
 			}
@@ -750,7 +759,7 @@ namespace JalreLio_Manga_Downloader
 			}
 			#endregion
 			for (int i = 0; i < chapters.Count; i++) {
-				if (chapters[i].ajt().ToLower().Contains(keyword) && i > keywordSearchIndex) {
+				if (chapters[i].Title().ToLower().Contains(keyword) && i > keywordSearchIndex) {
 					chapterList.Items[i].Selected = true;
 					try {
 						chapterList.TopItem = chapterList.Items[i - 7];
@@ -805,19 +814,19 @@ namespace JalreLio_Manga_Downloader
 
 		private void ApplyFilter(ListFilter filter)
 		{
-			EmptyPlaceholder.bmt(filter.bkx());
-			if (!filter.bqw()) {
+			EmptyPlaceholder.SaveLastFilter(filter.Name());
+			if (!filter.AllSites()) {
 				ConfigStore store = new ConfigStore("Downloads\\" + currentSite.SiteName + ".t3mp", currentSite.SiteName);
 				if (store != null) {
-					chapters = store.bnq();
+					chapters = store.LoadChapters();
 				}
 			} else {
-				List<SiteScraper3> sites = AppHelpers.bpw();
+				List<SiteScraper3> sites = AppHelpers.GetScrapers();
 				ConfigStore store = new ConfigStore("Downloads\\" + sites[0].SiteName + ".t3mp", sites[0].SiteName);
-				chapters = store.bnq();
+				chapters = store.LoadChapters();
 				for (int s = 1; s < sites.Count; s++) {
 					store = new ConfigStore("Downloads\\" + sites[s].SiteName + ".t3mp", sites[s].SiteName);
-					chapters.AddRange(store.bnq());
+					chapters.AddRange(store.LoadChapters());
 				}
 				chapters.Sort(CompareByTitle);
 			}
@@ -833,7 +842,7 @@ namespace JalreLio_Manga_Downloader
 				}
 			}
 			#region a filter over all sites adds the all sites entry
-			if (filter.bqw() && siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() != Constants.Setting25) {
+			if (filter.AllSites() && siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() != Constants.Setting25) {
 				addingAllSitesEntry = true;
 				siteComboBox.Items.Add(Constants.Setting25);
 				siteComboBox.SelectedIndex = siteComboBox.Items.Count - 1;
@@ -847,12 +856,12 @@ namespace JalreLio_Manga_Downloader
 		#region gets filtered search results from manga lists
 		private bool MatchesFilter(Chapter chapter, ListFilter filter, ConfigStore bookmarkFilter, ConfigStore hitFilter)
 		{
-			if (MatchesKeywords(chapter, filter) && MatchesField(chapter.ajq(), filter.blc()) && MatchesField(chapter.ajp(), filter.blb()) && MatchesField(chapter.ajo(), filter.bla()) && MatchesField(chapter.ajn(), filter.bkz()) && MatchesField(chapter.ajt(), filter.bky())) {
-				if (filter.bqu() == true ? bookmarkFilter.bnw(chapter.ajs()) != null : true) {
-					if (filter.bqs() == false) {
+			if (MatchesKeywords(chapter, filter) && MatchesField(chapter.Author(), filter.Author()) && MatchesField(chapter.Artist(), filter.Artist()) && MatchesField(chapter.Summary(), filter.Summary()) && MatchesField(chapter.Status(), filter.Status()) && MatchesField(chapter.Title(), filter.Title())) {
+				if (filter.BookmarkedOnly() == true ? bookmarkFilter.FindBookmark(chapter.Url()) != null : true) {
+					if (filter.NewChaptersOnly() == false) {
 						return true;
 					}
-					return hitFilter.bnx(chapter.ajs()) != null;
+					return hitFilter.FindHit(chapter.Url()) != null;
 				}
 			}
 			return false;
@@ -867,8 +876,8 @@ namespace JalreLio_Manga_Downloader
 		}
 		private bool HasNoExcludedKeyword(Chapter chapter, ListFilter filter)
 		{
-			foreach (string key in filter.bqt()) {
-				if (ContainsKeyword(chapter.ajr(), key)) {
+			foreach (string key in filter.ExcludedGenres()) {
+				if (ContainsKeyword(chapter.Genres(), key)) {
 					return false;
 				}
 			}
@@ -876,18 +885,18 @@ namespace JalreLio_Manga_Downloader
 		}
 		private bool HasIncludedKeywords(Chapter chapter, ListFilter filter)
 		{
-			if (filter.bqr() == ListFilter.bly.bmf) {
+			if (filter.Mode() == MatchMode.ContainsAll) {
 				//all
-				foreach (string key in filter.bqv()) {
-					if (!ContainsKeyword(chapter.ajr(), key)) {
+				foreach (string key in filter.IncludedGenres()) {
+					if (!ContainsKeyword(chapter.Genres(), key)) {
 						return false;
 					}
 				}
 				return true;
 			}
 			//any
-			foreach (string key in filter.bqv()) {
-				if (ContainsKeyword(chapter.ajr(), key)) {
+			foreach (string key in filter.IncludedGenres()) {
+				if (ContainsKeyword(chapter.Genres(), key)) {
 					return true;
 				}
 			}
@@ -895,14 +904,14 @@ namespace JalreLio_Manga_Downloader
 		}
 		private bool ContainsKeyword(String value, String keyword)
 		{
-			return TextExtractor.akg(value, keyword);
+			return TextExtractor.ContainsIgnoringNoise(value, keyword);
 		}
 		#endregion
 
 		//resets the search filter
 		private void resetFilterButton_Click(object sender, EventArgs e)
 		{
-			EmptyPlaceholder.bmt(string.Empty);
+			EmptyPlaceholder.SaveLastFilter(string.Empty);
 			activeFilter = null;
 			filterStatusLabel.Text = "Searching thru list";
 			filterStatusLabel.ForeColor = Color.RoyalBlue;
@@ -937,7 +946,7 @@ namespace JalreLio_Manga_Downloader
 				if (selected.Count > 0) {
 					if (selected.Count == 1) {
 						Chapter chapter = selected[0];
-						ExportSplitForm chapterForm = new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, false, false, false);
+						ExportSplitForm chapterForm = new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, false, false, false);
 						chapterForm.TaskQueued = new ExportSplitForm.TaskQueuedHandler(QueueDownload);
 						chapterForm.ProjectChanged = new ExportSplitForm.ProjectChangedHandler(SetBookmark);
 						chapterForm.ProjectOpened = new ExportSplitForm.ProjectOpenedHandler(MarkChapterRead);
@@ -946,7 +955,7 @@ namespace JalreLio_Manga_Downloader
 							chapterForm.ShowDialog(this);
 							return;
 						}
-						chapterForm.bdp();
+						chapterForm.StopLoading();
 						return;
 					}
 					MessageBox.Show(this, "You can read one at a time.");
@@ -977,7 +986,7 @@ namespace JalreLio_Manga_Downloader
 				List<Chapter> selected = GetSelectedChapters();
 				ExportSplitForm chapterForm;
 				foreach (Chapter chapter in selected) {
-					chapterForm = new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, false, true, false);
+					chapterForm = new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, false, true, false);
 					chapterForm.TaskQueued = new ExportSplitForm.TaskQueuedHandler(QueueDownload);
 					chapterForm.ProjectOpened = new ExportSplitForm.ProjectOpenedHandler(MarkChapterRead);
 					Thread.Sleep(1000);
@@ -987,9 +996,9 @@ namespace JalreLio_Manga_Downloader
 		private void filterMenuItem_Click(object sender, EventArgs e)
 		{
 			List<Chapter> selected = GetSelectedChapters();
-			if (SiteSettings.IsLogEnabled && AppHelpers.bqg(currentSite)) {
+			if (SiteSettings.IsLogEnabled && AppHelpers.HasViewer(currentSite)) {
 				foreach (Chapter chapter in selected) {
-					new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, true, false, false);
+					new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, true, false, false);
 				}
 			} else {
 				foreach (Chapter chapter in selected) {
@@ -998,7 +1007,7 @@ namespace JalreLio_Manga_Downloader
 					} else if (currentSite.SiteName == "MangaPanda") {
 						Process.Start("http://mangapanda.com");
 					} else {
-						Process.Start(chapter.ajs().ToString());
+						Process.Start(chapter.Url().ToString());
 					}
 				}
 			}
@@ -1009,7 +1018,7 @@ namespace JalreLio_Manga_Downloader
 				List<Chapter> selected = GetSelectedChapters();
 				ExportSplitForm chapterForm;
 				foreach (Chapter chapter in selected) {
-					chapterForm = new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, false, false, true);
+					chapterForm = new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, false, false, true);
 					chapterForm.TaskQueued = new ExportSplitForm.TaskQueuedHandler(QueueDownload);
 					chapterForm.ProjectOpened = new ExportSplitForm.ProjectOpenedHandler(MarkChapterRead);
 					Thread.Sleep(1000);
@@ -1022,10 +1031,10 @@ namespace JalreLio_Manga_Downloader
 		{
 			ExportSplitForm chapterForm;
 			if (asWeb) {
-				chapterForm = new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, true, false, false);
+				chapterForm = new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, true, false, false);
 				return;
 			}
-			chapterForm = new ExportSplitForm(chapter, AppHelpers.biz(chapter.ajs()), chapterList, false, false, false);
+			chapterForm = new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, false, false, false);
 			chapterForm.TaskQueued = new ExportSplitForm.TaskQueuedHandler(QueueDownload);
 			chapterForm.ProjectChanged = new ExportSplitForm.ProjectChangedHandler(SetBookmark);
 			chapterForm.ProjectOpened = new ExportSplitForm.ProjectOpenedHandler(MarkChapterRead);
@@ -1033,7 +1042,7 @@ namespace JalreLio_Manga_Downloader
 				chapterForm.ShowDialog(this);
 				return;
 			}
-			chapterForm.bdp();
+			chapterForm.StopLoading();
 		}
 		private void chapterList_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
@@ -1050,7 +1059,7 @@ namespace JalreLio_Manga_Downloader
 			DownloadJob download = new DownloadJob(job);
 			download.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 			download.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
-			if (job.bmp() == Constants.Setting21) {
+			if (job.get_status() == Constants.Setting21) {
 				download.Begin();
 			} else {
 				download.CreateWorker();
@@ -1066,9 +1075,9 @@ namespace JalreLio_Manga_Downloader
 		{
 			int runningDownloads = 0;
 			lock (downloads) {
-				runningDownloads = BoardBuilder.bke(downloads).Count;
+				runningDownloads = BoardBuilder.QueuedJobs(downloads).Count;
 			}
-			job.GetState().gv(runningDownloads + 1);
+			job.GetState().set_queue(runningDownloads + 1);
 			UpdateDownload(job);
 		}
 
@@ -1078,7 +1087,7 @@ namespace JalreLio_Manga_Downloader
 			try {
 				ScrapeJob state = job.GetState();
 				lock (downloadStore) {
-					downloadStore.bnv(state);
+					downloadStore.SaveJob(state);
 				}
 				lock (queueGrid) {
 					queueGrid.BeginInvoke(new MethodInvoker(delegate () {
@@ -1089,23 +1098,39 @@ namespace JalreLio_Manga_Downloader
 				ErrorLog.LogWarning(ex.Message + "|");
 			}
 		}
+		private void RefreshDownloadRow(ScrapeJob state)
+		{
+			int row = WindowHelper.FindDataGridRow(queueGrid, "randomval", state.get_jobId());
+			if (row == -1) {
+				queueGrid.Rows.Add();
+				row = queueGrid.Rows.Count - 1;
+			}
+			queueGrid.Rows[row].Cells["name"].Value = state.get_manga_name();
+			queueGrid.Rows[row].Cells["target"].Value = state.get_mangaEngine() != null ? state.get_mangaEngine().SiteName : String.Empty;
+			queueGrid.Rows[row].Cells["destinationfolder"].Value = state.get_currentMessage();
+			queueGrid.Rows[row].Cells["status"].Value = state.get_status();
+			queueGrid.Rows[row].Cells["chapters"].Value = state.get_queue() > 0 ? string.Format("{0:000}", state.get_queue()) : String.Empty;
+			queueGrid.Rows[row].Cells["actions"].Value = state.get_mangaComplete() > 0.0 ? state.get_mangaComplete() + "%" : "--";
+			queueGrid.Rows[row].Cells["downloadURL"].Value = state.get_manga_location();
+			queueGrid.Rows[row].Cells["randomval"].Value = state.get_jobId();
+		}
 
 		//removes a finished download
 		private void OnDownloadDone(DownloadJob job)
 		{
 			downloads.Remove(job);
-			notifyIcon.ShowBalloonTip(3000, "Sign download", string.Format("{0} has completed downloading", job.GetState().gx()), ToolTipIcon.Info);
+			notifyIcon.ShowBalloonTip(3000, "Sign download", string.Format("{0} has completed downloading", job.GetState().get_manga_name()), ToolTipIcon.Info);
 			//start the next queued downloads
-			if (LicenseManager.IsUnlocked && job.GetState().gv() > 0) {
-				job.GetState().gv(0);
+			if (LicenseManager.IsUnlocked && job.GetState().get_queue() > 0) {
+				job.GetState().set_queue(0);
 				UpdateDownload(job);
-				BoardBuilder.bqq(downloads);
+				BoardBuilder.RenumberQueue(downloads);
 				StartAllDownloadsAsync();
 			}
 			if (SiteSettings.OutputImageMode != 0) {
 				this.BeginInvoke(new MethodInvoker(RestoreFromTray));
 				foreach (DownloadJob other in downloads) {
-					if (other.GetState().gy() != Constants.Setting23) {
+					if (other.GetState().get_currentMessage() != Constants.Setting23) {
 						return;
 					}
 				}
@@ -1149,8 +1174,8 @@ namespace JalreLio_Manga_Downloader
 		private void ShowMassTarget()
 		{
 			if (LicenseManager.IsUnlocked) {
-				cy massTarget = new cy(downloads);
-				massTarget.ame = new cy.dp(ApplyPriorities);
+				QueueManagerForm massTarget = new QueueManagerForm(downloads);
+				massTarget.OrderChanged = new QueueManagerForm.OrderChangedHandler(ApplyPriorities);
 				massTarget.ShowDialog(this);
 				return;
 			}
@@ -1160,10 +1185,10 @@ namespace JalreLio_Manga_Downloader
 		private void ApplyPriorities(Hashtable priorities)
 		{
 			foreach (DownloadJob job in downloads) {
-				if (priorities[job.GetState().gw()] != null) {
-					job.GetState().gv(int.Parse(priorities[job.GetState().gw()].ToString()));
+				if (priorities[job.GetState().get_jobId()] != null) {
+					job.GetState().set_queue(int.Parse(priorities[job.GetState().get_jobId()].ToString()));
 				} else {
-					job.GetState().gv(0);
+					job.GetState().set_queue(0);
 				}
 				UpdateDownload(job);
 			}
@@ -1195,7 +1220,7 @@ namespace JalreLio_Manga_Downloader
 				for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
 					if (queueGrid.SelectedRows[i].Cells["chapters"].Value.ToString() == String.Empty) {
 						string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
-						BoardBuilder.bkf(downloads, key);
+						BoardBuilder.AddToQueue(downloads, key);
 					}
 				}
 				return;
@@ -1208,7 +1233,7 @@ namespace JalreLio_Manga_Downloader
 				for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
 					if (queueGrid.SelectedRows[i].Cells["chapters"].Value.ToString() != String.Empty) {
 						string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
-						BoardBuilder.bkg(downloads, key);
+						BoardBuilder.RemoveFromQueue(downloads, key);
 					}
 				}
 				return;
@@ -1238,7 +1263,7 @@ namespace JalreLio_Manga_Downloader
 				return;
 			}
 			siteComboBox.Items.Clear();
-			List<SiteScraper3> sites = AppHelpers.bpw();
+			List<SiteScraper3> sites = AppHelpers.GetScrapers();
 			foreach (SiteScraper3 site in sites) {
 				siteComboBox.Items.Add(site.SiteName);
 			}
@@ -1359,9 +1384,9 @@ namespace JalreLio_Manga_Downloader
 		private void removeMenuItem_Click(object sender, EventArgs e)
 		{
 			if (confirmRemove && !SiteSettings.IsRememberLogin) {
-				cz confirmDialog = new cz("remove");
+				ConfirmDialog confirmDialog = new ConfirmDialog("remove");
 				if (confirmDialog.ShowDialog(this) == DialogResult.Yes) {
-					SiteSettings.SetIsRememberLogin(confirmDialog.anf, true);
+					SiteSettings.SetIsRememberLogin(confirmDialog.DontAskAgain, true);
 					RemoveSelectedAsync();
 				}
 			} else {
@@ -1381,8 +1406,8 @@ namespace JalreLio_Manga_Downloader
 			string key = string.Empty;
 			foreach (DataGridViewRow row in selectedRows) {
 				key = row.Cells["randomval"].Value.ToString();
-				downloadStore.sc(key);
-				DownloadJob job = BoardBuilder.bqn(downloads, key);
+				downloadStore.RemoveJob(key);
+				DownloadJob job = BoardBuilder.FindByName(downloads, key);
 				if (job != null) {
 					//stop only the downloads that are still going
 					if (job.GetWorker() != null) {
@@ -1395,7 +1420,7 @@ namespace JalreLio_Manga_Downloader
 				}
 			}
 			//rearrange the priority numbers now
-			BoardBuilder.bqq(downloads);
+			BoardBuilder.RenumberQueue(downloads);
 			//destroy only the selected rows
 			lock (queueGrid) {
 				queueGrid.BeginInvoke(new MethodInvoker(delegate () {
@@ -1419,7 +1444,7 @@ namespace JalreLio_Manga_Downloader
 			for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
 				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.Setting22) {
 					string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
-					BoardBuilder.bke(downloads, key);
+					BoardBuilder.Stop(downloads, key);
 				}
 			}
 		}
@@ -1428,19 +1453,19 @@ namespace JalreLio_Manga_Downloader
 		{
 			if (queueGrid.SelectedRows.Count == 1 && queueGrid.SelectedRows[0].Cells["destinationfolder"].Value.ToString() == Constants.Setting24) {
 				string key = queueGrid.SelectedRows[0].Cells["randomval"].Value.ToString();
-				ScrapeJob state = downloadStore.bno(key);
+				ScrapeJob state = downloadStore.FindJob(key);
 				DownloadJob job = new DownloadJob(state);
 				job.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 				job.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
 				job.CreateWorker();
 				downloads.Add(job);
-				BoardBuilder.bkd(downloads, key);
+				BoardBuilder.Resume(downloads, key);
 				return;
 			}
 			for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
 				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.Setting21 && queueGrid.SelectedRows[i].Cells["destinationfolder"].Value.ToString() != Constants.Setting23) {
 					string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
-					BoardBuilder.bkd(downloads, key);
+					BoardBuilder.Resume(downloads, key);
 				}
 			}
 		}
@@ -1450,21 +1475,23 @@ namespace JalreLio_Manga_Downloader
 		{
 			try {
 				string key = queueGrid.SelectedRows[0].Cells["randomval"].Value.ToString();
-				ScrapeJob state = downloadStore.bno(key);
+				ScrapeJob state = downloadStore.FindJob(key);
 				DownloadJob job = new DownloadJob(state);
 				job.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 				job.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
 				job.CreateWorker();
 				downloads.Add(job);
 				this.BeginInvoke(new MethodInvoker(delegate () {
-					BoardBuilder.bkd(downloads, key);
+					ResultDialog resultDialog = new ResultDialog(downloads, key);
+					resultDialog.Confirmed = new ResultDialog.ConfirmHandler(StartDownload);
+					resultDialog.ShowDialog(this);
 				}));
 			} catch {
 			}
 		}
 		private void StartDownload(List<DownloadJob> jobs, string key)
 		{
-			BoardBuilder.bkd(downloads, key);
+			BoardBuilder.Resume(downloads, key);
 		}
 		private void openInFolderMenuItem_Click(object sender, EventArgs e)
 		{
@@ -1484,9 +1511,9 @@ namespace JalreLio_Manga_Downloader
 			for (int i = 0; i < queueGrid.Rows.Count; i++) {
 				if (queueGrid.Rows[i].Cells["destinationfolder"].Value.ToString() == Constants.Setting23) {
 					key = queueGrid.Rows[i].Cells["randomval"].Value.ToString();
-					DownloadJob job = BoardBuilder.bqn(downloads, key);
+					DownloadJob job = BoardBuilder.FindByName(downloads, key);
 					downloads.Remove(job);
-					downloadStore.sc(key);
+					downloadStore.RemoveJob(key);
 					queueGrid.Rows.RemoveAt(i);
 					i--; //reduce the int by 1 to prevent skipping
 				}
@@ -1525,9 +1552,9 @@ namespace JalreLio_Manga_Downloader
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (askOnClose && !SiteSettings.IsCheckUpdates) {
-				cz confirmDialog = new cz("close");
+				ConfirmDialog confirmDialog = new ConfirmDialog("close");
 				if (confirmDialog.ShowDialog(this) == DialogResult.Yes) {
-					SiteSettings.kk(confirmDialog.anf, true);
+					SiteSettings.SetIsCheckUpdates(confirmDialog.DontAskAgain, true);
 					ShutDown();
 					return;
 				}
@@ -1539,12 +1566,12 @@ namespace JalreLio_Manga_Downloader
 		private void ShutDown()
 		{
 			#region clear temporary values
-			FileHelper.ago(Constants.Setting02, string.Empty);
+			FileHelper.WriteFile(Constants.Setting02, string.Empty);
 			this.WindowState = FormWindowState.Normal;
 			#endregion
-			layoutStore.bkk(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
+			layoutStore.Save(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
 			AbortDownloads();
-			cc.aif(this.Text);
+			cc.RemoveTrayIcon(this.Text);
 		}
 		//make sure we can immediately exit the application when closing
 		private void AbortDownloads()
@@ -1574,7 +1601,7 @@ namespace JalreLio_Manga_Downloader
 		private void storeToolStripButton_Click(object sender, EventArgs e)
 		{
 			AboutForm about = new AboutForm();
-			about.ResultHandler = new AboutForm.ResultCallback(QueueDownloads);
+			about.ResultHandler = new AboutForm.ResultCallback(ShowUpdateNotice);
 			about.ShowDialog(this);
 		}
 		private void aboutToolStripButton_Click(object sender, EventArgs e)
@@ -1596,9 +1623,9 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckAnnouncements()
 		{
-			string response = HttpFetcher.aks(Constants.Setting29, null, SiteSettings.Proxy, false, false);
+			string response = HttpFetcher.DownloadPage(Constants.Setting29, null, SiteSettings.Proxy, false, false);
 			if (response != string.Empty && !response.Contains("Timeout while reaching API")) {
-				string[] entries = AppHelpers.bqa(response);
+				string[] entries = AppHelpers.SplitLines(response);
 				//version details are always last
 				if (entries != null && entries[entries.Length - 1] != Constants.Setting20) {
 					ShowUpdateNotice(entries);
@@ -1607,7 +1634,7 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void ShowUpdateNotice(string[] entries)
 		{
-			int index = TextExtractor.akg(entries, Constants.Setting20, true);
+			int index = TextExtractor.IndexOfValue(entries, Constants.Setting20, true);
 			if (index == -1) {
 				return;
 			}
@@ -1619,8 +1646,8 @@ namespace JalreLio_Manga_Downloader
 				changes = changes.Remove(changes.Length - 3, 3);
 			}
 			//save the downloaded values to the html file
-			FileHelper.ago(Application.StartupPath + "\\EModal.html", changes);
-			string monthlyChanges = HttpFetcher.aks(string.Format("http://{0}/applications/main/monthlyupdates/{0}.html", Constants.Setting20), null, SiteSettings.Proxy, false, false);
+			FileHelper.WriteFile(Application.StartupPath + "\\EModal.html", changes);
+			string monthlyChanges = HttpFetcher.DownloadPage(string.Format("http://{0}/applications/main/monthlyupdates/{0}.html", Constants.Setting20), null, SiteSettings.Proxy, false, false);
 			string message = string.Format("A new version {0} is available.", entries[entries.Length - 1]);
 			if (monthlyChanges != String.Empty && !monthlyChanges.Contains("Timeout while reaching API")) {
 				message += @"#CurMonthChangesLinkModal";
@@ -1649,7 +1676,7 @@ namespace JalreLio_Manga_Downloader
 		private void DownloadUpdater()
 		{
 			try {
-				HttpFetcher.aks(Application.StartupPath + "\\FormMaster.exe", Constants.Setting30, SiteSettings.Proxy, false, string.Empty);
+				HttpFetcher.SaveFile(Application.StartupPath + "\\FormMaster.exe", Constants.Setting30, SiteSettings.Proxy, false, string.Empty);
 			} catch (Exception ex) {
 				MessageBox.Show(string.Format("Failed verifying auto-updater. {0}", ex.Message), "Errors", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -1674,7 +1701,7 @@ namespace JalreLio_Manga_Downloader
 				foreach (Chapter chapter in selected) {
 					bookmark = new PostSummary(chapter);
 					try {
-						Repository.sa(bookmark);
+						Repository.SaveBookmark(bookmark);
 						RefreshBookmarks();
 					} catch (Exception ex) {
 						MessageBox.Show(ex.Message);
@@ -1691,7 +1718,7 @@ namespace JalreLio_Manga_Downloader
 				List<Chapter> selected = GetSelectedChapters();
 				foreach (Chapter chapter in selected) {
 					try {
-						Repository.sd(chapter.ajs());
+						Repository.RemoveBookmark(chapter.Url());
 						RefreshBookmarks();
 					} catch (Exception ex) {
 						MessageBox.Show(ex.Message);
@@ -1705,9 +1732,9 @@ namespace JalreLio_Manga_Downloader
 		{
 			if (toAdd) {
 				PostSummary bookmark = new PostSummary(chapter);
-				Repository.sa(bookmark);
+				Repository.SaveBookmark(bookmark);
 			} else {
-				Repository.sd(chapter.ajs());
+				Repository.RemoveBookmark(chapter.Url());
 			}
 			RefreshBookmarks();
 		}
@@ -1717,7 +1744,7 @@ namespace JalreLio_Manga_Downloader
 			if (LicenseManager.IsUnlocked) {
 				ItemBrowserForm browser = new ItemBrowserForm();
 				browser.ItemSelected = new ItemBrowserForm.ItemSelectedHandler(RefreshBookmarks);
-				browser.ItemInvoked = new ItemBrowserForm.ItemInvokedHandler(StartDownload);
+				browser.ItemInvoked = new ItemBrowserForm.ItemInvokedHandler(OpenChapter);
 				browser.ShowDialog(this);
 				return;
 			}
@@ -1725,8 +1752,8 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void RefreshBookmarks()
 		{
-			bookmarks = Repository.sb(); //refresh bookmarks
-			searchHits = HitRepository.sc();
+			bookmarks = Repository.LoadBookmarks(); //refresh bookmarks
+			searchHits = HitRepository.LoadHits();
 			chapterList.Invalidate();
 		}
 		private void internalDownloaderMenuItem_Click(object sender, EventArgs e)
@@ -1751,24 +1778,24 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckBookmarks()
 		{
-			if (busyState.anp() == false) {
-				busyState.anp(true);
+			if (busyState.BookmarkCheckRunning() == false) {
+				busyState.BookmarkCheckRunning(true);
 				ToolStripStatusLabel statusLabel = new ToolStripStatusLabel();
 				this.BeginInvoke(new MethodInvoker(delegate () {
 					statusLabel.Text = "Checking bookmarks for latest chapters";
 					statusStrip1.Items.Add(statusLabel);
 				}));
-				List<PostSummary> savedBookmarks = Repository.sb();
+				List<PostSummary> savedBookmarks = Repository.LoadBookmarks();
 				List<Chapter> updatedChapters = new List<Chapter>();
 				List<int> newCounts = new List<int>();
 				List<Chapter> fetchedChapters = new List<Chapter>();
 				//fetch the latest details of every bookmark
 				foreach (PostSummary bookmark in savedBookmarks) {
-					SiteScraper3 site = AppHelpers.biz(bookmark.Url());
+					SiteScraper3 site = AppHelpers.FindScraper(bookmark.Url());
 					Chapter fetched = new Chapter();
 					if (site != null) {
-						fetched.ajt(bookmark.Title());
-						fetched.ajs(bookmark.Url());
+						fetched.Title(bookmark.Title());
+						fetched.Url(bookmark.Url());
 						string title = bookmark.Title();
 						this.BeginInvoke(new MethodInvoker(delegate () {
 							statusLabel.Text = "Checking [ " + title + " ] latest chapters";
@@ -1780,18 +1807,18 @@ namespace JalreLio_Manga_Downloader
 				for (int b = 0; b < savedBookmarks.Count; b++) {
 					Chapter fetched = fetchedChapters[b];
 					PostSummary bookmark = savedBookmarks[b];
-					SiteScraper3 site = AppHelpers.biz(bookmark.Url());
-					if (site != null && fetched != null && fetched.boj().Count > 0) {
+					SiteScraper3 site = AppHelpers.FindScraper(bookmark.Url());
+					if (site != null && fetched != null && fetched.Chapters().Count > 0) {
 						int newCount = 0;
 						if (site.SiteName == "MangaReader" || site.SiteName == "MangaPanda") {
 							string readLinks = FileHelper.ReadFile(Constants.Setting18);
-							foreach (LinkItem link in fetched.boj()) {
-								if (!readLinks.Contains(link.ahi())) {
+							foreach (LinkItem link in fetched.Chapters()) {
+								if (!readLinks.Contains(link.Url())) {
 									newCount++;
 								}
 							}
 						} else {
-							newCount = NumberParser.ahk(fetched.ajm(), 0) - NumberParser.ahk(bookmark.Replies(), 0);
+							newCount = NumberParser.ParseInt(fetched.ChapterCount(), 0) - NumberParser.ParseInt(bookmark.Replies(), 0);
 						}
 						if (newCount != 0) {
 							if (newCount > 0) {
@@ -1799,29 +1826,29 @@ namespace JalreLio_Manga_Downloader
 								newCounts.Add(newCount);
 							}
 							ConfigStore store = new ConfigStore("Downloads\\" + site.SiteName + ".t3mp", site.SiteName);
-							store.sa(fetched);
+							store.SaveChapter(fetched);
 							Chapter listed = null;
 							lock (chapters) {
-								listed = bm.ahc(chapters, fetched.ajt());
+								listed = ChapterIndex.FindByTitle(chapters, fetched.Title());
 								if (listed != null) {
 									lock (listed) {
-										listed.ajm(fetched.ajm());
+										listed.ChapterCount(fetched.ChapterCount());
 									}
 								}
 							}
-							bookmark.Replies(fetched.ajm());
-							Repository.sa(bookmark);
-							bookmarks = Repository.sb();
+							bookmark.Replies(fetched.ChapterCount());
+							Repository.SaveBookmark(bookmark);
+							bookmarks = Repository.LoadBookmarks();
 						}
-						if (SiteSettings.IsConfirmExit && fetched.ajn().ToLower().Contains("readonline")) {
+						if (SiteSettings.IsConfirmExit && fetched.Status().ToLower().Contains("readonline")) {
 							//unsubscribe from read online only entries
-							Repository.sd(fetched.ajs());
-							bookmarks = Repository.sb();
+							Repository.RemoveBookmark(fetched.Url());
+							bookmarks = Repository.LoadBookmarks();
 						}
 					}
 				}
 				chapterList.Invalidate();
-				busyState.anp(false);
+				busyState.BookmarkCheckRunning(false);
 				this.BeginInvoke(new MethodInvoker(delegate () {
 					statusStrip1.Items.Remove(statusLabel);
 				}));
@@ -1841,15 +1868,15 @@ namespace JalreLio_Manga_Downloader
 				string report = string.Empty;
 				for (int r = 0; r < updatedChapters.Count; r++) {
 					string siteName = string.Empty;
-					SiteScraper3 site = AppHelpers.biz(updatedChapters[r].ajs());
+					SiteScraper3 site = AppHelpers.FindScraper(updatedChapters[r].Url());
 					if (site != null) {
 						siteName = site.SiteName;
 					}
-					report += string.Format("<h1>{0}</h1><br>{1} | {2}<br/>", updatedChapters[r].ajt(), siteName, newCounts[r].ToString());
+					report += string.Format("<h1>{0}</h1><br>{1} | {2}<br/>", updatedChapters[r].Title(), siteName, newCounts[r].ToString());
 				}
 				if (report != string.Empty) {
-					cx reportDialog = new cx(report, updatedChapters, newCounts);
-					reportDialog.alu = new cx.dn(OpenChapter);
+					NewChaptersForm reportDialog = new NewChaptersForm(report, updatedChapters, newCounts);
+					reportDialog.TasksQueued = new NewChaptersForm.TasksQueuedHandler(QueueDownloads);
 					if (SiteSettings.IsShowHidden) {
 						reportDialog.ShowDialog();
 						return;
@@ -1869,8 +1896,8 @@ namespace JalreLio_Manga_Downloader
 		#region licence check
 		private void clearTempFolderToolStripButton_Click(object sender, EventArgs e)
 		{
-			cd pingTest = new cd();
-			pingTest.aih = new cd.ct(UpdateLicenseStatus);
+			RegisterForm pingTest = new RegisterForm();
+			pingTest.Registered = new RegisterForm.RegisteredHandler(UpdateLicenseStatus);
 			pingTest.ShowDialog(this);
 		}
 		private void UpdateLicenseStatus(bool checkOnline)
@@ -1895,10 +1922,10 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckLicense()
 		{
-			AppHelpers.bpy();
+			AppHelpers.LoadScrapers();
 			try {
 				string serial = LicenseManager.GetStoredKey();
-				string response = HttpFetcher.aks(string.Format("https://licensing.example/cgi-bin/profileManagement/sub1.py?serialNo={0}", HttpUtility.UrlEncode(serial)), null, SiteSettings.Proxy, false, true);
+				string response = HttpFetcher.DownloadPage(string.Format("https://licensing.example/cgi-bin/profileManagement/sub1.py?serialNo={0}", HttpUtility.UrlEncode(serial)), null, SiteSettings.Proxy, false, true);
 				if (response == string.Empty || response == "Sorry") {
 					LicenseManager.IsUnlocked = true;
 				} else if (response == "Expired") {
@@ -1961,7 +1988,7 @@ namespace JalreLio_Manga_Downloader
 			}
 			bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25;
 			foreach (PostSummary bookmark in bookmarks) {
-				string site = AppHelpers.bpz(bookmark.Url()); //get first the specific site
+				string site = AppHelpers.GetSiteName(bookmark.Url()); //get first the specific site
 				if (site != string.Empty) {
 					if (isAll == false) {
 						if (site == currentSite.SiteName) {
@@ -1972,7 +1999,7 @@ namespace JalreLio_Manga_Downloader
 								font = new Font(FontFamily.GenericSansSerif, font.Size, FontStyle.Bold);
 							}
 						}
-					} else if (site == TextExtractor.boq(chapterList.Items[e.Index].ToString(), " | ") && TextExtractor.boq(chapterList.Items[e.Index].ToString(), " | ").Trim() == bookmark.Title()) {
+					} else if (site == TextExtractor.MatchFirstGroup(chapterList.Items[e.Index].ToString(), " | ") && TextExtractor.MatchFirstGroup(chapterList.Items[e.Index].ToString(), " | ").Trim() == bookmark.Title()) {
 						foreBrush = new SolidBrush(Color.YellowGreen);
 						font = new Font(FontFamily.GenericSansSerif, font.Size, FontStyle.Bold);
 					}
@@ -1980,7 +2007,7 @@ namespace JalreLio_Manga_Downloader
 			}
 			if (SiteSettings.IsAutoUpdate) {
 				foreach (SearchHit hit in searchHits) {
-					string site = AppHelpers.bpz(hit.Url()); //get first the specific site
+					string site = AppHelpers.GetSiteName(hit.Url()); //get first the specific site
 					if (site != string.Empty) {
 						if (isAll == false) {
 							if (site == currentSite.SiteName) {
@@ -1990,7 +2017,7 @@ namespace JalreLio_Manga_Downloader
 									font = new Font(FontFamily.GenericSansSerif, font.Size, FontStyle.Bold);
 								}
 							}
-						} else if (site == TextExtractor.boq(chapterList.Items[e.Index].ToString(), " | ") && TextExtractor.boq(chapterList.Items[e.Index].ToString(), " | ").Trim() == hit.Title()) {
+						} else if (site == TextExtractor.MatchFirstGroup(chapterList.Items[e.Index].ToString(), " | ") && TextExtractor.MatchFirstGroup(chapterList.Items[e.Index].ToString(), " | ").Trim() == hit.Title()) {
 							font = new Font(FontFamily.GenericSansSerif, font.Size, FontStyle.Bold);
 						}
 					}
@@ -2005,7 +2032,7 @@ namespace JalreLio_Manga_Downloader
 		{
 			int max = chapterList.Items.Count;
 			if (max > 0) {
-				randomIndex = AppHelpers.bix(0, max);
+				randomIndex = AppHelpers.GetRandom(0, max);
 				chapterList.Items[randomIndex].Selected = true;
 				chapterList.Items[randomIndex].EnsureVisible();
 				highlightCleared = false;
@@ -2068,11 +2095,11 @@ namespace JalreLio_Manga_Downloader
 			DirectoryInfo[] chapterFolders = directory.GetDirectories();
 			foreach (DirectoryInfo chapterFolder in chapterFolders) {
 				if (format == OutputFormat.ZIP) {
-					ZipHelper.aga(chapterFolder.FullName, chapterFolder.FullName + ".zip");
+					ZipHelper.ZipDirectory(chapterFolder.FullName, chapterFolder.FullName + ".zip");
 				} else if (format == OutputFormat.CBZ) {
-					ZipHelper.aga(chapterFolder.FullName, chapterFolder.FullName + ".cbz");
+					ZipHelper.ZipDirectory(chapterFolder.FullName, chapterFolder.FullName + ".cbz");
 				} else if (format == OutputFormat.PDF) {
-					PdfUtil.ahs(chapterFolder.FullName, chapterFolder.FullName + ".pdf");
+					PdfUtil.CompileFolder(chapterFolder.FullName, chapterFolder.FullName + ".pdf");
 				}
 				FileHelper.DeleteDirectory(chapterFolder.FullName);
 			}
@@ -2119,28 +2146,28 @@ namespace JalreLio_Manga_Downloader
 					string siteName = item.ToString();
 					if (siteName != siteComboBox.SelectedItem.ToString()) {
 						ConfigStore store = new ConfigStore("Downloads\\" + siteName + ".t3mp", siteName);
-						otherChapters.AddRange(store.bnq());
+						otherChapters.AddRange(store.LoadChapters());
 					}
 				}
-				selectedTitle = chapters[chapterList.SelectedIndices[0]].ajt();
+				selectedTitle = chapters[chapterList.SelectedIndices[0]].Title();
 			}));
 			foreach (Chapter chapter in otherChapters) {
 				bool isMatch = false;
 				if (exactMatch) {
-					if (string.Compare(chapter.ajt(), selectedTitle, true) == 0) {
+					if (string.Compare(chapter.Title(), selectedTitle, true) == 0) {
 						isMatch = true;
 					}
-				} else if (chapter.ajt().ToLower().Contains(selectedTitle.ToLower()) || selectedTitle.ToLower().Contains(chapter.ajt().ToLower())) {
+				} else if (chapter.Title().ToLower().Contains(selectedTitle.ToLower()) || selectedTitle.ToLower().Contains(chapter.Title().ToLower())) {
 					isMatch = true;
 				}
 				if (isMatch) {
-					SiteScraper3 site = AppHelpers.biz(chapter.ajs());
+					SiteScraper3 site = AppHelpers.FindScraper(chapter.Url());
 					if (site != null) {
 						Chapter details = site.FillDetails(chapter, false);
-						if (details != null && details.boj().Count > 0) {
+						if (details != null && details.Chapters().Count > 0) {
 							ConfigStore store = new ConfigStore("Downloads\\" + site.SiteName + ".t3mp", site.SiteName);
-							store.sa(details);
-							report += string.Format("<h1>{0}</h1><br>{1} | {2}<br>Source : <a target=\"_blank\" href=\"{3}\">{3}</a><br>", details.ajt(), details.ajm(), site.SiteName, details.boj()[0].ahj());
+							store.SaveChapter(details);
+							report += string.Format("<h1>{0}</h1><br>{1} | {2}<br>Source : <a target=\"_blank\" href=\"{3}\">{3}</a><br>", details.Title(), details.ChapterCount(), site.SiteName, details.Chapters()[0].Title());
 						}
 					}
 				}
@@ -2160,7 +2187,7 @@ namespace JalreLio_Manga_Downloader
 			tickCount++;
 			if (tickCount % 30 == 0) {
 				lock (downloadStore) {
-					List<ScrapeJob> savedDownloads = downloadStore.sa();
+					List<ScrapeJob> savedDownloads = downloadStore.LoadJobs();
 					if (savedDownloads.Count > 0) {
 						//save it as a backup
 						FileHelper.CopyFile(Constants.Setting06, Constants.Setting06 + ".bak");
@@ -2259,11 +2286,11 @@ namespace JalreLio_Manga_Downloader
 				Repository = new ConfigStore(Constants.Setting08, Constants.Setting09);
 			}
 			lock (bookmarks) {
-				bookmarks = Repository.sb(); //update the Bookmarks menu
+				bookmarks = Repository.LoadBookmarks(); //update the Bookmarks menu
 			}
 			chapterList.Invalidate();
-			lock (AppDefaults.aov) {
-				AppDefaults.aov = new ConfigStore(Constants.Setting04, Constants.Setting05);
+			lock (AppDefaults.Config) {
+				AppDefaults.Config = new ConfigStore(Constants.Setting04, Constants.Setting05);
 			}
 			SiteSettings.ReloadSettings(); //auto reload the settings
 			ReloadSites(false);
@@ -2285,7 +2312,7 @@ namespace JalreLio_Manga_Downloader
 				return;
 			}
 			string folder = queueGrid.SelectedRows[0].Cells["downloadURL"].Value.ToString();
-			AppHelpers.bja(folder);
+			AppHelpers.GetLocation(folder);
 		}
 		private void ShowFileSelect()
 		{
@@ -3371,7 +3398,7 @@ namespace JalreLio_Manga_Downloader
 		}
 		private static int CompareByTitle(Chapter first, Chapter second)
 		{
-			return first.ajt().CompareTo(second.ajt());
+			return first.Title().CompareTo(second.Title());
 		}
 		//shows the window again when it is in the tray
 		private void RestoreFromTray()
@@ -3395,11 +3422,11 @@ namespace JalreLio_Manga_Downloader
 
 		private void StartDownloads()
 		{
-			BoardBuilder.bkd(downloads, SiteSettings.RetryCount);
+			BoardBuilder.StartQueue(downloads, SiteSettings.RetryCount);
 		}
 		private void StartQueuedDownloads()
 		{
-			BoardBuilder.bkd(downloads);
+			BoardBuilder.StopQueue(downloads);
 		}
 		private void CloseForm()
 		{
