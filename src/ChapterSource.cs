@@ -176,7 +176,7 @@ public sealed class ChapterSource : SiteScraper3
             List<LinkItem> lstChapters = new List<LinkItem>();
 
             LinkItem csChapter = new LinkItem();
-            csChapter.Url("http://readcomiconline.li" + TextExtractor.MatchFirstGroup(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""").Trim());
+            csChapter.Url("http://readcomiconline.li" + TextExtractor.MatchFirstGroup(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""([^""]+)""").Trim());
             csChapter.Title(bkObj.Title());
 
             lstChapters.Add(csChapter);

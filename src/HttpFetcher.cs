@@ -414,28 +414,9 @@ public sealed class HttpFetcher
 
 	public static CookieContainer retrieveWebPageNoHistoryCookie(string url, CookieContainer cookies, WebProxy proxy, NetworkCredential credentials, int maxRedirects)
 	{
-		int redirectCount = 1;
-		string location = url;
 		try
 		{
-			do
-			{
-				RelaxUriParsing();
-				HttpWebRequest request = (HttpWebRequest.Create(location) as HttpWebRequest);
-				request.CookieContainer = cookies;
-				request.AllowAutoRedirect = false;
-				request.Proxy = proxy;
-				request.Credentials = credentials;
-				HttpWebResponse response = (request.GetResponse() as HttpWebResponse);
-				response.Close();
-
-				if (response.StatusCode != HttpStatusCode.Found && response.StatusCode != HttpStatusCode.MovedPermanently)
-				{
-					break;
-				}
-				location = response.Headers[StringResolver.GetString(-128620229)];
-			}
-			while (redirectCount++ <= maxRedirects);
+			FollowRedirects(url, cookies, proxy, credentials, maxRedirects);
 		}
 		catch
 		{

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[Collection("Program state")]
+public class SiteTests
+{
+    [Fact]
+    public void GetScrapersListsEverySiteWhoseConstructorRuns()
+    {
+        List<Type> all = typeof(SiteScraper3).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(SiteScraper3))).ToList();
+        List<string> throwing = all.Where(t => { try { Activator.CreateInstance(t); return false; } catch { return true; } })
+            .Select(t => t.Name).OrderBy(n => n).ToList();
+        Assert.Equal(42, all.Count);
+        // Encoding names and cookie domains from StringResolver are placeholders, so these nine throw.
+        Assert.Equal(new[] { "AlphabetIndexSource", "AltSiteScraper", "ComicSiteScraper", "CookieScraper", "EncodingScraper",
+            "ForumScraper2", "GalleryScraper", "HtmlAgilitySite", "ReaderSiteScraper" }, throwing);
+        Assert.Equal(all.Select(t => t.Name).Except(throwing).OrderBy(n => n),
+            AppHelpers.GetScrapers().Select(s => s.GetType().Name).OrderBy(n => n));
+    }
+
+    [Theory]
+    [InlineData("http://www.affordablemanga.com/manga/x/", "SiteScraper2")]
+    [InlineData("http://SAYO-YOSHINO.jp/zatsuki/2019/a.html", "SiteAdapterTwo")]
+    [InlineData("http://unknown.example/manga/x/", null)]
+    [InlineData("not a url", null)]
+    public void FindScraperMapsAMangaUrlToItsSiteByHost(string url, string site)
+    {
+        SiteScraper3 found = AppHelpers.FindScraper(url);
+        Assert.Equal(site, found == null ? null : found.GetType().Name);
+    }
+
+    [Theory]
+    [InlineData("MirrorListingProvider", "<li>\n <span>\n <span class=\"linktitle\"><a rel=\"nofollow\" href=\"http://mangafox.me/manga/ab/v01/c001/1.html\" class=\"tips\">Ab 1 title</a>",
+        "http://mangafox.me/manga/ab/v01/c001/1.html|Ab 1 title")]
+    [InlineData("AltChapterSource", "<a href=\"/read/ab/en/0/1/\"> Chapter 1 </a><a href=\"/read/ab/en/0/2/\">Chapter 2</a>",
+        "http://reader.allthefallens.se/read/ab/en/0/1/|Chapter 1;http://reader.allthefallens.se/read/ab/en/0/2/|Chapter 2")]
+    [InlineData("ForumListingProvider", "<li class=\"invert\">\n<a href=\"http://www.severseveragency.com/view.php?id=7\">x</a>\n<h3><a href=\"#\">\nEp 1 title\n</a></h3>",
+        "http://www.severseveragency.com/view.php?id=7|Ep 1 title")]
+    [InlineData("SiteAdapterTwo", "<a href=\"/zatsuki/a.html\" title=\" A &amp; B\"><img src=\"a.jpg\"><a href=\"/zatsuki/b.html\" title=\" C\"><img src=\"b.jpg\">",
+        "http://sayo-yoshino.jp/zatsuki/b.html|C;http://sayo-yoshino.jp/zatsuki/a.html|A & B")]
+    [InlineData("SiteScraper2", "<h3><a href=\"http://www.affordablemanga.com/ab/1/\" title=\"Read Ab 1 online\">Ab 1</a></h3>",
+        "http://www.affordablemanga.com/ab/1/|Ab 1")]
+    public void NormalizeUrlReadsTheChapterLinksOfADetailsPage(string site, string html, string expected)
+    {
+        bool thumbnails = SiteSettings.IsShowThumbnails;
+        SiteSettings.IsShowThumbnails = false; // SiteScraper2's plain pattern; the other one is hidden
+        try
+        {
+            SiteScraper3 scraper = (SiteScraper3)Activator.CreateInstance(typeof(SiteScraper3).Assembly.GetType(site));
+            Assert.Equal(expected, string.Join(";", scraper.NormalizeUrl(html).Select(l => l.Url() + "|" + l.Title())));
+        }
+        finally
+        {
+            SiteSettings.IsShowThumbnails = thumbnails;
+        }
+    }
+
+    [Fact]
+    public void ChapterSourceMakesOneChapterFromTheReadLink()
+    {
+        Chapter comic = new Chapter();
+        comic.Title("Ab");
+        List<LinkItem> links = new ChapterSource().CreateResultItem("<span>Info</span>\n</li>\n<li>\n<a href=\"/Comic/Ab/Issue-1?id=5\">Read</a>", comic);
+        Assert.Equal("http://readcomiconline.li/Comic/Ab/Issue-1?id=5|Ab", string.Join(";", links.Select(l => l.Url() + "|" + l.Title())));
+    }
+
+    [Fact]
+    public void GetDownloadLinksReadsTheImageLinksOfChapterPages()
+    {
+        Dictionary<string, string> pages = new Dictionary<string, string>
+        {
+            { "/fs/7", "<ul><li><a href=\"http://img.example/1.jpg\"></li><li><a href=\"http://img.example/2.jpg\"></li></ul>" },
+            { "/sy/a.html", "<img src=\"top.png\"><div id=\"main\"><img src=\"/img/a 1.jpg\"><img src=\"/img/a2.jpg\"></div><div id=\"pagetop\"><img src=\"x.png\">" },
+            { "/rc/Page-0", "<select id=\"selectPage\">2</select>" },
+            { "/rc/Page-0.html", "<img id=\"img\" src=\"/i/1.jpg\">" },
+            { "/rc/Page-1.html", "<img id=\"img\" src=\"/i/2.jpg\">" },
+        };
+        HttpListener listener = Serve(pages);
+        string root = listener.Prefixes.First().TrimEnd('/');
+        try
+        {
+            Assert.Equal(new[] { "http://img.example/1.jpg", "http://img.example/2.jpg" }, new ForumListingProvider().GetDownloadLinks(Link(root + "/fs/7")));
+            Assert.Equal(new[] { "/img/a1.jpg", "/img/a2.jpg" }, new SiteAdapterTwo().GetDownloadLinks(Link(root + "/sy/a.html")));
+            Assert.Equal(new[] { "http://readcomiconline.li/i/1.jpg", "http://readcomiconline.li/i/2.jpg" }, new ChapterSource().GetDownloadLinks(Link(root + "/rc/Page-0")));
+        }
+        finally
+        {
+            listener.Close();
+        }
+    }
+
+    private static LinkItem Link(string url)
+    {
+        LinkItem link = new LinkItem();
+        link.Url(url);
+        return link;
+    }
+
+    private static HttpListener Serve(Dictionary<string, string> pages)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        new Thread(() =>
+        {
+            try
+            {
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    string body;
+                    context.Response.StatusCode = pages.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
+                    byte[] data = Encoding.UTF8.GetBytes(body ?? string.Empty);
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                    context.Response.Close();
+                }
+            }
+            catch
+            {
+            }
+        }) { IsBackground = true }.Start();
+        return listener;
+    }
+}
