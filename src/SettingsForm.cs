@@ -35,27 +35,27 @@ public sealed class SettingsForm : System.Windows.Forms.Form
 
             if (chkStockDownloads.Checked)
             {
-                lst1.Add(Path.Combine(Application.StartupPath, Constants.Setting08));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting08));
             }
 
             if (chkMangaInfo.Checked)
             {
-                lst1.Add(Path.Combine(Application.StartupPath, Constants.Setting04));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting04));
             }
 
             if (chkMangaChapters.Checked)
             {
-                lst1.Add(Path.Combine(Application.StartupPath, Constants.Setting18));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting18));
             }
 
             if (chkFoundChapters.Checked)
             {
-                lst1.Add(Path.Combine(Application.StartupPath, Constants.Setting12));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting12));
             }
 
             if (chkConfiguration.Checked)
             {
-                lst1.Add(Path.Combine(Application.StartupPath, Constants.Setting06));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting06));
             }
 
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
@@ -84,7 +84,7 @@ public sealed class SettingsForm : System.Windows.Forms.Form
         {
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                ZipHelper.UnzipArchive(openFileDialog1.FileName, Application.StartupPath);
+                ZipHelper.UnzipArchive(openFileDialog1.FileName, Environment.CurrentDirectory);
                 MessageBox.Show("Loading Configuration Successful !");
                 this.Close();
             }
