@@ -218,7 +218,7 @@ public sealed class FileDownloader
             int num2 = 0;
             byte[] buffer = new byte[4096];
             long num3 = contentLength + (long)num;
-            if (num3 == -1L)
+            if (contentLength == -1L)
             {
                 while ((num2 = stream2.Read(buffer, 0, buffer.Length)) > 0)
                 {
