@@ -340,10 +340,9 @@ public sealed class ConfigStore
     {
         XmlDocument document = this.Open();
         XmlElement element = this.Put(document, "bookmark", bookmark.Url());
-        SiteScraper3 site = AppHelpers.FindScraper(bookmark.Url());
         element.SetAttribute("title", bookmark.Title());
         element.SetAttribute("replies", bookmark.Replies());
-        element.SetAttribute("site", site == null ? string.Empty : site.SiteName);
+        element.SetAttribute("site", AppHelpers.GetSiteName(bookmark.Url()));
         this.Save(document);
     }
 
@@ -380,9 +379,8 @@ public sealed class ConfigStore
     {
         XmlDocument document = this.Open();
         XmlElement element = this.Put(document, "hit", hit.Url());
-        SiteScraper3 site = AppHelpers.FindScraper(hit.Url());
         element.SetAttribute("title", hit.Title());
-        element.SetAttribute("site", site == null ? string.Empty : site.SiteName);
+        element.SetAttribute("site", AppHelpers.GetSiteName(hit.Url()));
         this.Save(document);
     }
 

@@ -6,8 +6,7 @@ public static class EntryFactory
     {
         foreach (PostSummary entry in entries)
         {
-            SiteScraper3 scraper = AppHelpers.FindScraper(entry.Url());
-            if (scraper != null && scraper.SiteName.ToUpper() == site.ToUpper() && string.Format(StringResolver.GetString(-128702736), entry.Title(), entry.Replies()) == text)
+            if (entry.Author() != string.Empty && entry.Author().ToUpper() == site.ToUpper() && string.Format(StringResolver.GetString(-128702736), entry.Title(), entry.Replies()) == text)
             {
                 return entry;
             }
@@ -19,8 +18,7 @@ public static class EntryFactory
     {
         foreach (PostSummary entry in entries)
         {
-            SiteScraper3 scraper = AppHelpers.FindScraper(entry.Url());
-            if (scraper != null && string.Format(StringResolver.GetString(-128710058), entry.Title(), entry.Replies(), scraper.SiteName) == text)
+            if (entry.Author() != string.Empty && string.Format(StringResolver.GetString(-128710058), entry.Title(), entry.Replies(), entry.Author()) == text)
             {
                 return entry;
             }
