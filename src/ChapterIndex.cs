@@ -24,7 +24,8 @@ public static class ChapterIndex
             string title = listText.Substring(0, index);
             title = title.Substring(0, title.LastIndexOf("(")).Trim();
             ConfigStore store = new ConfigStore(StringResolver.GetString(-128710682) + site + StringResolver.GetString(-128710702), site);
-            return FindByTitle(store.LoadChapters(), title);
+            List<Chapter> found = store.LoadChapters().FindAll(chapter => chapter.Title() == title);
+            return found.Count == 1 ? found[0] : null;
         }
         catch
         {

@@ -12,6 +12,10 @@ public sealed class ConfigStore
     {
         this.path = path;
         this.rootName = XmlConvert.EncodeLocalName(rootName);
+        if (!File.Exists(path))
+        {
+            this.Save(this.Open());
+        }
     }
 
     private XmlDocument Open()

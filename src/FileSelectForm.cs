@@ -30,7 +30,7 @@ public sealed partial class FileSelectForm : Form
 
     private void btnExit_Click(object sender, EventArgs e)
     {
-        reg.SetValue("ManagaLocation", this.txtLocation.Text);
+        reg.SetValue(StringResolver.GetString(-128702016), this.txtLocation.Text);
         SiteSettings.ReloadSettings();
         AppHelpers.GetLocation(path);
         this.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace JalreLio_Manga_Downloader
@@ -10,6 +11,7 @@ namespace JalreLio_Manga_Downloader
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			Application.ThreadException += delegate (object sender, ThreadExceptionEventArgs e) { ErrorLog.LogError(e.Exception.ToString()); };
 			Application.Run(new MainForm());
 		}
 	}

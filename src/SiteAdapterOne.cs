@@ -172,7 +172,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         try
         {
             List<LinkItem> list = new List<LinkItem>();
-            string pattern = "<a href=\"(.*?)\">\\s*\\T.*?<div class=\"articleCardList___content\">\\s*<h3 class=\"heading heading__size-4 articleCardList___heading\">(.*?)</h3>";
+            string pattern = "<a href=\"(.*?)\">\\s*\\t.*?<div class=\"articleCardList___content\">\\s*<h3 class=\"heading heading__size-4 articleCardList___heading\">(.*?)</h3>";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
             {
@@ -211,7 +211,7 @@ public sealed class SiteAdapterOne : SiteScraper3
             }
             List<string> list = new List<string>();
             text = TextExtractor.ExtractBetween(text, "id=\"pagenavi\">", "/select");
-            string pattern = "<option value=\"(.*?)\"[\\s|\\T]?.*?>";
+            string pattern = "<option value=\"(.*?)\"[\\s|\\t]?.*?>";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             for (Match match = regex.Match(text); match.Success; match = match.NextMatch())
             {

@@ -950,7 +950,7 @@ namespace JalreLio_Manga_Downloader
 						chapterForm.TaskQueued = new ExportSplitForm.TaskQueuedHandler(QueueDownload);
 						chapterForm.ProjectChanged = new ExportSplitForm.ProjectChangedHandler(SetBookmark);
 						chapterForm.ProjectOpened = new ExportSplitForm.ProjectOpenedHandler(MarkChapterRead);
-						chapterForm.Closed = new ExportSplitForm.ClosedHandler(OpenNextChapter);
+						chapterForm.Closed = delegate () { BeginInvoke(new MethodInvoker(OpenNextChapter)); };
 						if (chapterForm.IsFinished) {
 							chapterForm.ShowDialog(this);
 							return;
@@ -1119,7 +1119,7 @@ namespace JalreLio_Manga_Downloader
 		private void OnDownloadDone(DownloadJob job)
 		{
 			downloads.Remove(job);
-			notifyIcon.ShowBalloonTip(3000, "Sign download", string.Format("{0} has completed downloading", job.GetState().get_manga_name()), ToolTipIcon.Info);
+			this.BeginInvoke(new MethodInvoker(delegate () { notifyIcon.ShowBalloonTip(3000, "Sign download", string.Format("{0} has completed downloading", job.GetState().get_manga_name()), ToolTipIcon.Info); }));
 			//start the next queued downloads
 			if (LicenseManager.IsUnlocked && job.GetState().get_queue() > 0) {
 				job.GetState().set_queue(0);
