@@ -16,6 +16,7 @@ public class MainWindowTests : IDisposable
 	readonly string oldDir = Environment.CurrentDirectory;
 	readonly string dir = Path.Combine(Path.GetTempPath(), "mainwindow_" + Guid.NewGuid().ToString("N"));
 	readonly List<Form> dialogs = new List<Form>();
+	LocalSite server;
 	Func<Form, bool> answer = f => false;
 
 	public MainWindowTests()
@@ -26,7 +27,9 @@ public class MainWindowTests : IDisposable
 
 	public void Dispose()
 	{
+		if (server != null) server.Dispose();
 		Environment.CurrentDirectory = oldDir;
+		SiteSettings.ReloadSettings(); // back to the settings a new start reads (no proxy, options unset)
 		try { Directory.Delete(dir, true); } catch { }
 	}
 
@@ -62,19 +65,39 @@ public class MainWindowTests : IDisposable
 		return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 	}
 
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+	}
+
+	static void WaitFor(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(30);
+		while (!done()) {
+			Assert.True(DateTime.Now < end, "timed out");
+			Application.DoEvents();
+			Thread.Sleep(20);
+		}
+	}
+
 	static SiteScraper3 FirstSite()
 	{
 		return AppHelpers.GetScrapers()[0];
 	}
 
-	// Twelve entries in the first site's list store, so MainForm does not offer a list update.
-	static void SeedList(params string[] extraTitles)
+	static SiteScraper3 Comics()
 	{
-		ConfigStore store = new ConfigStore("Downloads\\" + FirstSite().SiteName + ".t3mp", FirstSite().SiteName);
+		return AppHelpers.GetScrapers().Find(s => s is ChapterSource);
+	}
+
+	// Twelve entries (titles "Title i", urls root + i) in a site's list store, so MainForm does not offer a list update.
+	static void SeedList(SiteScraper3 site, string root, params string[] extraTitles)
+	{
+		ConfigStore store = new ConfigStore("Downloads\\" + site.SiteName + ".t3mp", site.SiteName);
 		List<string> titles = Enumerable.Range(0, 12).Select(i => "Title " + i).Concat(extraTitles).ToList();
 		for (int i = 0; i < titles.Count; i++) {
 			Chapter chapter = new Chapter();
-			chapter.Url(FirstSite().BaseUrl + "manga/" + i);
+			chapter.Url(root + i);
 			chapter.Title(titles[i]);
 			chapter.ChapterCount("3");
 			store.SaveChapter(chapter);
@@ -116,7 +139,7 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void StoredSiteListShowsAndSearchFindsAnEntry()
 	{
-		SeedList("Needle Story");
+		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/", "Needle Story");
 		OnUiThread(() => {
 			MainForm form = Open();
 			ListView list = Find<ListView>(form, "bookmarkslist");
@@ -136,7 +159,7 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void RenameChangesTheListTheStoreAndTheBookmark()
 	{
-		SeedList("Old Name");
+		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/", "Old Name");
 		string url = FirstSite().BaseUrl + "manga/12";
 		PostSummary bookmark = new PostSummary();
 		bookmark.Url(url);
@@ -167,7 +190,7 @@ public class MainWindowTests : IDisposable
 	public void UnlicensedUserIsRefusedTheFilterAndTheBookmark()
 	{
 		Assert.False(LicenseManager.IsUnlocked);
-		SeedList();
+		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/");
 		OnUiThread(() => {
 			MainForm form = Open();
 			Find<Button>(form, "button3").PerformClick();
@@ -232,7 +255,7 @@ public class MainWindowTests : IDisposable
 			foreach (string box in new[] { "chkMangaInfo", "chkMangaChapters", "chkFoundChapters", "chkConfiguration" }) {
 				Find<CheckBox>(backup, box).Checked = false;
 			}
-			((FileDialog)typeof(SettingsForm).GetField("saveFileDialog1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(backup)).FileName = hwr;
+			Field<FileDialog>(backup, "saveFileDialog1").FileName = hwr;
 			backup.Show();
 			Find<Button>(backup, "cmdCache").PerformClick();
 			Assert.True(backup.IsDisposed);
@@ -241,12 +264,239 @@ public class MainWindowTests : IDisposable
 
 			SettingsForm restore = new SettingsForm();
 			restore.CompletedHandler = () => reloaded++;
-			((FileDialog)typeof(SettingsForm).GetField("openFileDialog1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(restore)).FileName = hwr;
+			Field<FileDialog>(restore, "openFileDialog1").FileName = hwr;
 			restore.Show();
 			Find<Button>(restore, "cmdLoad").PerformClick();
 			Assert.True(restore.IsDisposed);
 		});
 		Assert.Equal(1, reloaded);
 		Assert.Equal("Kept", bookmarks.LoadBookmarks().Single().Title());
+	}
+
+	const string ComicsRoot = "http://readcomiconline.li/Comic/T-";
+
+	// ReadComicOnline's pages in the site's own shape: a list of `count` comics, and for comic i its page (name
+	// "Comic i", one chapter) and the chapter's two pages with their images. The site is reached through the proxy.
+	void ServeComics(int count)
+	{
+		Dictionary<string, string> pages = new Dictionary<string, string>();
+		pages["/ComicList"] = string.Concat(Enumerable.Range(0, count).Select(i => "<td>\n<a href=\"/Comic/T-" + i + "\" title=\"x\">Title " + i + "</a>\n</td>"));
+		for (int i = 0; i < 2; i++) {
+			pages["/Comic/T-" + i] = "<title>Comic " + i + " Comic - Read Comic</title><span>Info</span>\n</li>\n<li>\n<a href=\"/Comic/T-" + i + "/Page-0\">Read</a>";
+			pages["/Comic/T-" + i + "/Page-0"] = "<select id=\"selectPage\">2</select>";
+			pages["/Comic/T-" + i + "/Page-0.html"] = "<img id=\"img\" src=\"/i/1.png\">";
+			pages["/Comic/T-" + i + "/Page-1.html"] = "<img id=\"img\" src=\"/i/2.png\">";
+		}
+		server = new LocalSite(pages);
+		SiteSettings.Proxy = new System.Net.WebProxy(server.Root);
+	}
+
+	MainForm OpenComics()
+	{
+		MainForm form = Open();
+		Find<ComboBox>(form, "cboxsearch").SelectedItem = Comics().SiteName;
+		Application.DoEvents();
+		return form;
+	}
+
+	[Fact]
+	public void UpdateItemFetchesTheSiteListFromTheSite()
+	{
+		ServeComics(11);
+		OnUiThread(() => {
+			MainForm form = OpenComics();
+			ListView list = Find<ListView>(form, "bookmarkslist");
+			Assert.Equal(2, dialogs.Count); // both empty lists offered an update; answered No
+			((ToolStripSplitButton)form.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStrip1").Items["toolStripDropDownButton1"]).PerformButtonClick();
+			WaitFor(() => list.VirtualListSize == 11);
+			Assert.Equal(3, dialogs.Count); // "list successful"
+			Assert.Equal("Title 10 ()", list.Items[10].Text);
+			Close(form);
+		});
+		Assert.Equal(ComicsRoot + "10", new ConfigStore("Downloads\\" + Comics().SiteName + ".t3mp", Comics().SiteName).LoadChapters()[10].Url());
+	}
+
+	[Fact]
+	public void DetailsWindowShowsTheMangaFromItsSiteAndCloseOpensTheNext()
+	{
+		SeedList(Comics(), ComicsRoot);
+		ServeComics(0);
+		List<string> shown = new List<string>();
+		answer = f => {
+			if (f is ProgressForm) return true; // the details window closes it once the page is read
+			if (!(f is ExportSplitForm)) return false;
+			shown.Add(Field<Label>(f, "nameValueLabel").Text + "|" + Field<Label>(f, "authorValueLabel").Text + "|" +
+				string.Join(",", Field<ListView>(f, "chaptersListView").Items.Cast<ListViewItem>().Select(i => i.Text)));
+			if (shown.Count == 1) {
+				f.BeginInvoke((MethodInvoker)Field<Button>(f, "closeButton").PerformClick); // a click, as from the mouse
+			} else {
+				f.DialogResult = DialogResult.Cancel;
+			}
+			return true;
+		};
+		OnUiThread(() => {
+			MainForm form = OpenComics();
+			Find<ListView>(form, "bookmarkslist").ContextMenuStrip.Items["directToToolStripMenuItem"].PerformClick();
+			WaitFor(() => shown.Count == 2);
+			Assert.True(form.Enabled);
+			Close(form);
+		});
+		Assert.Equal(new[] { "Title 0|Comic 0|Title 0", "Title 1|Comic 1|Title 1" }, shown);
+	}
+
+	[Fact]
+	public void ReadOnlineShowsTheChaptersPages()
+	{
+		SeedList(Comics(), ComicsRoot);
+		ServeComics(0);
+		answer = f => f is ProgressForm;
+		OnUiThread(() => {
+			MainForm form = OpenComics();
+			SiteSettings.IsLogEnabled = true; // the reader option
+			Find<ListView>(form, "bookmarkslist").ContextMenuStrip.Items["filterToolStripMenuItem"].PerformClick();
+			FrmReadOnline reader = null;
+			WaitFor(() => (reader = Application.OpenForms.OfType<FrmReadOnline>().FirstOrDefault()) != null);
+			Field<ToolStripComboBox>(reader, "cbbChapters").SelectedIndex = 1; // the chapter, after "--"
+			WaitFor(() => Field<Panel>(reader, "pnlMain").Controls.OfType<PictureBox>().Count(p => p.Image != null && p.Image.Width == 4) == 2);
+			Assert.Equal("2", Field<ToolStripLabel>(reader, "lbTotalPages").Text);
+			reader.Dispose();
+			Close(form);
+		});
+		Assert.Contains("/i/2.png", server.Requested);
+	}
+
+	// A task whose one chapter page failed, as the task store keeps it.
+	void SaveFailedTask()
+	{
+		LinkItem chapter = new LinkItem();
+		chapter.Url(ComicsRoot + "0/Page-0");
+		chapter.Title("Issue 1");
+		chapter.set_imagelocation(new List<string> { "http://readcomiconline.li/i/1.png" });
+		Directory.CreateDirectory(Path.Combine(dir, "out"));
+		ScrapeJob failed = new ScrapeJob("job1", "Title 0", Comics(), Path.Combine(dir, "out"), Constants.Setting24, 0, new List<LinkItem> { chapter }, Constants.Setting22, 0);
+		new ConfigStore(Constants.Setting06, Constants.Setting07).SaveJob(failed);
+	}
+
+	// A right click on the task's row, which enables the task menu's items that fit its state.
+	static ContextMenuStrip RightClickTask(MainForm form)
+	{
+		DataGridView grid = Descendants(form).OfType<DataGridView>().Single();
+		typeof(MainForm).GetMethod("queueGrid_CellMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+		return grid.ContextMenuStrip;
+	}
+
+	[Fact]
+	public void FailedTaskShowsItsErrorsAndIsRetried()
+	{
+		ServeComics(0);
+		SaveFailedTask();
+		string errors = null;
+		answer = f => {
+			if (!(f is ResultDialog)) return false;
+			errors = Field<TextBox>(f, "updateOutputTextbox").Text;
+			f.BeginInvoke((MethodInvoker)Field<Button>(f, "updateStartButton").PerformClick);
+			return true;
+		};
+		OnUiThread(() => {
+			MainForm form = Open();
+			RightClickTask(form).Items["showInFolderToolStripMenuItem"].PerformClick();
+			// Redownload runs the task again to its end (here it fails again: page file names rest on hidden strings)
+			WaitFor(() => errors != null && server.Requested.Contains("/i/1.png")
+				&& new ConfigStore(Constants.Setting06, Constants.Setting07).FindJob("job1").get_status() == Constants.Setting22);
+			Close(form);
+		});
+		Assert.Contains("Issue 1", errors);
+		Assert.Contains("http://readcomiconline.li/i/1.png", errors);
+	}
+
+	[Fact]
+	public void ReadAsksForTheViewerOnceAndOpensTheTasksFolderInIt()
+	{
+		SaveFailedTask();
+		string viewer = Path.Combine(dir, "viewer.sh"), opened = Path.Combine(dir, "opened.txt");
+		File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+		answer = f => {
+			if (!(f is FileSelectForm)) return false;
+			Field<TextBox>(f, "txtLocation").Text = viewer;
+			f.BeginInvoke((MethodInvoker)Field<Button>(f, "btnExit").PerformClick);
+			return true;
+		};
+		OnUiThread(() => {
+			MainForm form = Open();
+			for (int read = 1; read <= 2; read++) {
+				RightClickTask(form).Items["fileViewerOpenClipboardToolStripMenuItem"].PerformClick();
+				WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Length == read);
+			}
+			Close(form);
+		});
+		Assert.Single(dialogs.OfType<FileSelectForm>());
+		Assert.Equal(new[] { Path.Combine(dir, "out"), Path.Combine(dir, "out") }, File.ReadAllLines(opened));
+	}
+
+	[Fact]
+	public void OptionsAreKeptAfterARestart()
+	{
+		bool? ticked = null;
+		answer = f => {
+			if (!(f is SettingsForm2)) return false;
+			CheckBox reader = Field<CheckBox>(f, "logCheck");
+			if (ticked == null) {
+				ticked = false;
+				reader.Checked = true;
+				Field<TextBox>(f, "downloadFolder").Text = dir;
+				f.BeginInvoke((MethodInvoker)Field<Button>(f, "generalOkButton").PerformClick);
+			} else {
+				ticked = reader.Checked;
+				f.DialogResult = DialogResult.Cancel;
+			}
+			return true;
+		};
+		for (int start = 0; start < 2; start++) {
+			OnUiThread(() => {
+				MainForm form = Open();
+				form.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStrip1").Items["toolStripButton1"].PerformClick();
+				Close(form);
+			});
+			SiteSettings.IsLogEnabled = false; // a new start reads the options again
+			SiteSettings.ReloadSettings();
+		}
+		Assert.True(ticked);
+		Assert.True(SiteSettings.IsLogEnabled);
+		Assert.Equal(dir, SiteSettings.DownloadFolder);
+	}
+
+	[Fact]
+	public void AnExceptionInAWindowEventGoesToTheErrorLogAndTheWindowStays()
+	{
+		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/");
+		bool stayed = false, thrown = false;
+		string logged = null;
+		OnUiThread(() => {
+			System.Windows.Forms.Timer poke = new System.Windows.Forms.Timer { Interval = 300 };
+			int ticks = 0;
+			poke.Tick += delegate {
+				MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+				if (form == null) return;
+				if (ticks++ == 0) {
+					Button search = Find<Button>(form, "button2");
+					PaintEventHandler fail = null;
+					fail = delegate { search.Paint -= fail; thrown = true; throw new InvalidOperationException("thrown while painting"); };
+					search.Paint += fail;
+					search.Invalidate();
+				}
+				if (!thrown && ticks < 30) return;
+				poke.Stop();
+				stayed = form.Visible;
+				logged = ErrorLog.ReadErrorLog(); // the program's error log, cleared when it closes
+				form.Close();
+			};
+			poke.Start();
+			typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+		});
+		Assert.True(thrown);
+		Assert.True(stayed);
+		Assert.Contains("thrown while painting", logged);
 	}
 }

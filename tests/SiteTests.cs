@@ -44,6 +44,8 @@ public class SiteTests
         "http://www.severseveragency.com/view.php?id=7|Ep 1 title")]
     [InlineData("SiteAdapterTwo", "<a href=\"/zatsuki/a.html\" title=\" A &amp; B\"><img src=\"a.jpg\"><a href=\"/zatsuki/b.html\" title=\" C\"><img src=\"b.jpg\">",
         "http://sayo-yoshino.jp/zatsuki/b.html|C;http://sayo-yoshino.jp/zatsuki/a.html|A & B")]
+    [InlineData("SiteAdapterOne", "<a href=\"/comic/1/\">\n\t<img src=\"a.jpg\"><div class=\"articleCardList___content\">\n<h3 class=\"heading heading__size-4 articleCardList___heading\">Ep 1</h3>",
+        "https://www.lovelive-anime.jp/comic/1/|Ep 1")]
     [InlineData("SiteScraper2", "<h3><a href=\"http://www.affordablemanga.com/ab/1/\" title=\"Read Ab 1 online\">Ab 1</a></h3>",
         "http://www.affordablemanga.com/ab/1/|Ab 1")]
     public void NormalizeUrlReadsTheChapterLinksOfADetailsPage(string site, string html, string expected)
@@ -81,17 +83,12 @@ public class SiteTests
             { "/rc/Page-0.html", "<img id=\"img\" src=\"/i/1.jpg\">" },
             { "/rc/Page-1.html", "<img id=\"img\" src=\"/i/2.jpg\">" },
         };
-        HttpListener listener = Serve(pages);
-        string root = listener.Prefixes.First().TrimEnd('/');
-        try
+        using (LocalSite site = new LocalSite(pages))
         {
+            string root = site.Root;
             Assert.Equal(new[] { "http://img.example/1.jpg", "http://img.example/2.jpg" }, new ForumListingProvider().GetDownloadLinks(Link(root + "/fs/7")));
             Assert.Equal(new[] { "/img/a1.jpg", "/img/a2.jpg" }, new SiteAdapterTwo().GetDownloadLinks(Link(root + "/sy/a.html")));
             Assert.Equal(new[] { "http://readcomiconline.li/i/1.jpg", "http://readcomiconline.li/i/2.jpg" }, new ChapterSource().GetDownloadLinks(Link(root + "/rc/Page-0")));
-        }
-        finally
-        {
-            listener.Close();
         }
     }
 
@@ -100,35 +97,5 @@ public class SiteTests
         LinkItem link = new LinkItem();
         link.Url(url);
         return link;
-    }
-
-    private static HttpListener Serve(Dictionary<string, string> pages)
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        HttpListener listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        new Thread(() =>
-        {
-            try
-            {
-                while (true)
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    string body;
-                    context.Response.StatusCode = pages.TryGetValue(context.Request.Url.AbsolutePath, out body) ? 200 : 404;
-                    byte[] data = Encoding.UTF8.GetBytes(body ?? string.Empty);
-                    context.Response.OutputStream.Write(data, 0, data.Length);
-                    context.Response.Close();
-                }
-            }
-            catch
-            {
-            }
-        }) { IsBackground = true }.Start();
-        return listener;
     }
 }

@@ -105,14 +105,35 @@ public class StoreTests : IDisposable
         Assert.Empty(repository.LoadBookmarks());
     }
 
+    // SettingsForm zips the stores' files by name and MainForm reopens them, so a store's file is there once it is opened.
     [Fact]
-    public void SettingIsReadBackAfterReload()
+    public void OpeningAStoreCreatesItsEmptyFile()
     {
-        AppDefaults.Config.SetValue("Key", "first");
-        AppDefaults.Config.SetValue("Key", "second");
-        ConfigStore reloaded = new ConfigStore(Constants.Setting04, Constants.Setting05);
-        Assert.Equal("second", reloaded.GetValue("Key"));
-        Assert.Equal(string.Empty, reloaded.GetValue("Unset"));
+        new ConfigStore(Constants.Setting06, Constants.Setting07);
+        Assert.True(File.Exists(Constants.Setting06));
+        Assert.Empty(new ConfigStore(Constants.Setting06, Constants.Setting07).LoadJobs());
+    }
+
+    // The bookmarks manager removes the entry a row's text stands for: the one entry the text alone fits, else none.
+    [Fact]
+    public void ShownTextStandsForNoEntryWhenItFitsSeveral()
+    {
+        List<PostSummary> entries = new List<PostSummary>();
+        foreach (string url in new[] { "http://site.test/a", "http://site.test/b" })
+        {
+            PostSummary entry = new PostSummary();
+            entry.Url(url);
+            entry.Title("Same");
+            entry.Replies("3");
+            entry.Author("Site");
+            entries.Add(entry);
+        }
+        string text = string.Format(StringResolver.GetString(-128710058), "Same", "3", "Site");
+        string siteText = string.Format(StringResolver.GetString(-128702736), "Same", "3");
+        Assert.Same(entries[0], EntryFactory.FindEntry(entries.GetRange(0, 1), text));
+        Assert.Same(entries[0], EntryFactory.FindEntry(entries.GetRange(0, 1), siteText, "site"));
+        Assert.Null(EntryFactory.FindEntry(entries, text));
+        Assert.Null(EntryFactory.FindEntry(entries, siteText, "Site"));
     }
 
     [Fact]

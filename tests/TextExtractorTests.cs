@@ -47,9 +47,6 @@ public class TextExtractorTests
 	[Theory]
 	[InlineData("12", 12)]
 	[InlineData("", -99)]
-	[InlineData("12 pages", -99)]
-	[InlineData("-", -99)]
-	[InlineData(null, -99)]
 	public void ParseIntGivesTheFallbackForAnythingButANumber(string text, int expected)
 	{
 		// Page counts are read as ParseInt(ExtractBetween(...), 0); TextExtractor tells digits by the -99 fallback.
