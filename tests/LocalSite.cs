@@ -43,8 +43,6 @@ sealed class LocalSite : IDisposable
 		}) { IsBackground = true }.Start();
 	}
 
-	public WebProxy Proxy { get { return new WebProxy(Root); } }
-
 	public void Dispose()
 	{
 		listener.Close();
