@@ -392,9 +392,11 @@ public class MainWindowTests : IDisposable
 		ServeComics(0);
 		SaveFailedTask();
 		string errors = null;
+		List<DownloadJob> retried = null;
 		answer = f => {
 			if (!(f is ResultDialog)) return false;
 			errors = Field<TextBox>(f, "updateOutputTextbox").Text;
+			retried = Field<List<DownloadJob>>(f, "mainRepositoryList").ToList();
 			f.BeginInvoke((MethodInvoker)Field<Button>(f, "updateStartButton").PerformClick);
 			return true;
 		};
@@ -402,8 +404,7 @@ public class MainWindowTests : IDisposable
 			MainForm form = Open();
 			RightClickTask(form).Items["showInFolderToolStripMenuItem"].PerformClick();
 			// Redownload runs the task again to its end (here it fails again: page file names rest on hidden strings)
-			WaitFor(() => errors != null && server.Requested.Contains("/i/1.png")
-				&& new ConfigStore(Constants.Setting06, Constants.Setting07).FindJob("job1").get_status() == Constants.Setting22);
+			WaitFor(() => retried != null && server.Requested.Contains("/i/1.png") && retried.All(j => !j.GetWorker().IsAlive));
 			Close(form);
 		});
 		Assert.Contains("Issue 1", errors);
@@ -477,7 +478,7 @@ public class MainWindowTests : IDisposable
 			System.Windows.Forms.Timer poke = new System.Windows.Forms.Timer { Interval = 300 };
 			int ticks = 0;
 			poke.Tick += delegate {
-				MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+				MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => !f.InvokeRequired);
 				if (form == null) return;
 				if (ticks++ == 0) {
 					Button search = Find<Button>(form, "button2");
