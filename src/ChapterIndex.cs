@@ -24,8 +24,7 @@ public static class ChapterIndex
             string title = listText.Substring(0, index);
             title = title.Substring(0, title.LastIndexOf("(")).Trim();
             ConfigStore store = new ConfigStore(StringResolver.GetString(-128710682) + site + StringResolver.GetString(-128710702), site);
-            List<Chapter> found = store.LoadChapters().FindAll(chapter => chapter.Title() == title);
-            return found.Count == 1 ? found[0] : null;
+            return EntryFactory.TheOneThatFits(store.LoadChapters(), chapter => chapter.Title() == title);
         }
         catch
         {

@@ -220,7 +220,7 @@ public class MainWindowTests : IDisposable
 			MainForm form = Open();
 			LicenseManager.IsUnlocked = true; // must be re-evaluated by the register dialog
 			try {
-				form.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStrip1").Items["clearTempFolderToolStripButton"].PerformClick();
+				Field<ToolStrip>(form, "toolStrip1").Items["clearTempFolderToolStripButton"].PerformClick();
 				Application.DoEvents();
 				Assert.False(LicenseManager.IsUnlocked);
 				Assert.Equal(Constants.Setting20 + " - Service Not activated", form.Text);
@@ -307,7 +307,7 @@ public class MainWindowTests : IDisposable
 			MainForm form = OpenComics();
 			ListView list = Find<ListView>(form, "bookmarkslist");
 			Assert.Equal(2, dialogs.Count); // both empty lists offered an update; answered No
-			((ToolStripSplitButton)form.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStrip1").Items["toolStripDropDownButton1"]).PerformButtonClick();
+			((ToolStripSplitButton)Field<ToolStrip>(form, "toolStrip1").Items["toolStripDropDownButton1"]).PerformButtonClick();
 			WaitFor(() => list.VirtualListSize == 11);
 			Assert.Equal(3, dialogs.Count); // "list successful"
 			Assert.Equal("Title 10 ()", list.Items[10].Text);
@@ -457,7 +457,7 @@ public class MainWindowTests : IDisposable
 		for (int start = 0; start < 2; start++) {
 			OnUiThread(() => {
 				MainForm form = Open();
-				form.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStrip1").Items["toolStripButton1"].PerformClick();
+				Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
 				Close(form);
 			});
 			SiteSettings.IsLogEnabled = false; // a new start reads the options again
