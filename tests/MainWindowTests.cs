@@ -8,6 +8,9 @@ using System.Windows.Forms;
 using JalreLio_Manga_Downloader;
 using Xunit;
 
+// Mono can crash when several tests start at once and load assemblies together, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The main window and its dialogs, run on their own UI thread in a temporary current directory.
 // A timer answers every modal window that opens: `answer` may handle it, else ConfirmDialog gets Yes and any other gets No.
 [Collection("Program state")]
