@@ -306,6 +306,7 @@ public sealed class DownloadJob
                 // In case it somehow gets empty through all the URL cleaning process
                 if (String.Empty == urlList[i])
                 {
+                    orderDownloaded.RemoveAt(i);
                     urlList.RemoveAt(i);
                     i--;
                 }
@@ -467,7 +468,10 @@ public sealed class DownloadJob
                 }
             }
         }
-        catch { }
+        catch (Exception e)
+        {
+            ErrorLog.LogWarning(e.Message);
+        }
     }
 
     private static int Compare(FileInfo x, FileInfo y)
