@@ -207,6 +207,10 @@ public sealed class FileDownloader
             long contentLength = httpWebResponse.ContentLength;
             stream2 = httpWebResponse.GetResponseStream();
             stream2.ReadTimeout = 60000;
+            if (httpWebResponse.StatusCode != HttpStatusCode.PartialContent)
+            {
+                num = 0;
+            }
             if (num == 0)
             {
                 stream = new FileStream(localPath, FileMode.Create, FileAccess.Write, FileShare.None);
@@ -252,7 +256,7 @@ public sealed class FileDownloader
         {
             if (ex.Message.Contains("The operation has timed out"))
             {
-                result = "Download Completed";
+                result = "Incomplete download";
             }
             else if (returnError)
             {
