@@ -89,8 +89,10 @@ public sealed class FileHelper
             }
             else
             {
-                String tmpPath = path.Substring(0, path.LastIndexOf("\\"));
-                String tmpPath2 = path.Replace(tmpPath, String.Empty);
+                String trimmedPath = path.TrimEnd('\\');
+                int sep = trimmedPath.LastIndexOf("\\");
+                String tmpPath = sep < 0 ? Directory.GetCurrentDirectory() : trimmedPath.Substring(0, sep);
+                String tmpPath2 = sep < 0 ? trimmedPath : trimmedPath.Replace(tmpPath, String.Empty);
                 tmpPath2 = tmpPath2.Replace(@"\", String.Empty);
                 tmpPath2 = TextExtractor.RemoveSymbols(tmpPath2);
                 DirectoryInfo info = new DirectoryInfo(tmpPath);
