@@ -456,7 +456,9 @@ public sealed class FrmBookmarks : Form
             if (i == lstBookmarkedManga.Items.Count - 1 && found)
             {
                 lastFoundIndex = -1;
+                found = false;
                 btnSearchOneManga_Click(this, null);
+                return;
             }
         }
         // The loop stopped before the end only because of a break on a match.
