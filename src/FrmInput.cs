@@ -43,7 +43,7 @@ public sealed class FrmInput : Form
 		}
 	}
 
-	private void txtInput_KeyUp(object sender, KeyEventArgs e)
+	private void txtInput_KeyDown(object sender, KeyEventArgs e)
 	{
 		if (e.KeyCode == Keys.Return)
 		{
@@ -71,7 +71,7 @@ public sealed class FrmInput : Form
 		txtInput.Name = "txtInput";
 		txtInput.Size = new System.Drawing.Size(261, 20);
 		txtInput.TabIndex = 0;
-		txtInput.KeyUp += new System.Windows.Forms.KeyEventHandler(txtInput_KeyUp);
+		txtInput.KeyDown += new System.Windows.Forms.KeyEventHandler(txtInput_KeyDown);
 		btnOK.Location = new System.Drawing.Point(104, 36);
 		btnOK.Name = "btnOK";
 		btnOK.Size = new System.Drawing.Size(75, 23);
