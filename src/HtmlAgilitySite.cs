@@ -258,7 +258,8 @@ public sealed class HtmlAgilitySite : SiteScraper3
                 {
                     LinkItem link = new LinkItem();
                     link.Url(HttpUtility.HtmlDecode(linkNodes[index].GetAttributeValue(StringResolver.GetString(-128708407), String.Empty)).Trim());
-                    link.Title(HttpUtility.HtmlDecode(linkNodes[index].SelectSingleNode(StringResolver.GetString(-128620839)).InnerText).Trim());
+                    HtmlAgilityPack.HtmlNode titleNode = linkNodes[index].SelectSingleNode(StringResolver.GetString(-128620839)) ?? linkNodes[index];
+                    link.Title(HttpUtility.HtmlDecode(titleNode.InnerText).Trim());
                     links.Add(link);
                 }
             }
