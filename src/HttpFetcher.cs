@@ -294,9 +294,13 @@ public sealed class HttpFetcher
 			if (returnError)
 			{
 				// When the failure carried no HTTP response, ex.Response is null and the exception
-				// from the next line leaves the method. Errors other than WebException are not
+				// text is returned instead. Errors other than WebException are not
 				// caught here at all.
 				response = (HttpWebResponse)ex.Response;
+				if (response == null)
+				{
+					return ex.Message;
+				}
 				reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 				return reader.ReadToEnd();
 			}
@@ -633,11 +637,15 @@ public sealed class HttpFetcher
 			request.AddRange(existingLength);
 			request.Timeout = 30000;
 			response = (HttpWebResponse)request.GetResponse();
+			if (response.StatusCode != HttpStatusCode.PartialContent)
+			{
+				existingLength = 0;
+			}
 			long contentLength = response.ContentLength;
 			responseStream = response.GetResponseStream();
 			responseStream.ReadTimeout = 30000;
-			// A missing or empty file is created fresh; otherwise new bytes are appended after the
-			// existing ones.
+			// A missing or empty file, or a response that is not partial content, is written fresh;
+			// otherwise new bytes are appended after the existing ones.
 			if (existingLength == 0)
 			{
 				fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None);
@@ -648,12 +656,11 @@ public sealed class HttpFetcher
 			}
 			int bytesRead = 0;
 			byte[] buffer = new byte[4096];
-			// ContentLength is -1 when the server sends none. The sum is -1 only when nothing was
-			// on disk, and only then does the read-to-end loop run. With 1000 bytes on disk and a
-			// 500-byte response, totalLength is 1500, and reading continues until the file holds
-			// 1500 bytes.
+			// ContentLength is -1 when the server sends none; then the response is read to its end.
+			// With 1000 bytes on disk and a 500-byte response, totalLength is 1500, and reading
+			// continues until the file holds 1500 bytes.
 			long totalLength = contentLength + existingLength;
-			if (totalLength == -1L)
+			if (contentLength == -1L)
 			{
 				while ((bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0)
 				{
