@@ -465,7 +465,9 @@ public sealed class ItemBrowserForm : Form
             if( i == listBoxItems.Items.Count - 1 && searchFound )
             {
                 lastFoundIndex = -1;
+                searchFound = false;
                 buttonSearch_Click( this, null );
+                return;
             }
         }
 
@@ -520,6 +522,7 @@ public sealed class ItemBrowserForm : Form
         ProfileSyncForm form = new ProfileSyncForm();
         form.refreshCallback = new ProfileSyncForm.RefreshHandler( ItemSelected.Invoke );
         form.ShowDialog( this );
+        form.Dispose();
         Close();
     }
 
