@@ -379,6 +379,7 @@ namespace JalreLio_Manga_Downloader
                             }
                         }
                     }));
+                    backgroundState.method_3(false);
                     return;
                 }
 
@@ -1014,7 +1015,9 @@ namespace JalreLio_Manga_Downloader
                 else if (i == mangaList.Count - 1 && searchFound)
                 {
                     searchIndex = -1;
+                    searchFound = false;
                     btnSearchOneManga_Click(this, null);
+                    return;
                 }
             }
 
@@ -1168,14 +1171,16 @@ namespace JalreLio_Manga_Downloader
                 }
                 return true;
             }
+            Boolean anyIncluded = false;
             foreach (string text2 in filter.method_12())
             {
+                anyIncluded = true;
                 if (ContainsGenre(manga.method_12(), text2))
                 {
                     return true;
                 }
             }
-            return false;
+            return !anyIncluded;
         }
 
         private Boolean ContainsGenre(String genres, String genre)
@@ -2776,6 +2781,7 @@ namespace JalreLio_Manga_Downloader
             if (!directoryInfo.Exists)
             {
                 MessageBox.Show(saveLocation + @" does not exist!");
+                this.dgvDownloading.Invoke(new MethodInvoker(delegate { row.Cells["colStatus"].Value = oldStatus; }));
                 return;
             }
             DirectoryInfo[] directories = directoryInfo.GetDirectories();
@@ -3147,7 +3153,12 @@ namespace JalreLio_Manga_Downloader
             e.Cancel = true;
             WebBrowser webBrowser = (WebBrowser)sender;
             HtmlElement link = webBrowser.Document.ActiveElement;
-            Process.Start(link.GetAttribute("href"));
+            Uri uri;
+            if (Uri.TryCreate(link.GetAttribute("href"), UriKind.Absolute, out uri) &&
+                (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+            {
+                Process.Start(uri.AbsoluteUri);
+            }
         }
         #endregion
 
