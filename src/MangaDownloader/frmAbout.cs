@@ -40,6 +40,7 @@ namespace MangaDownloader
             this.lblVersion.Text = this.lblVersion.Text + GClass90.string_19;
             // While the check runs, the dialog stays responsive and shows "Connecting... Please
             // wait!".
+            this.CreateHandle();
             Thread thread1 = new Thread(new ThreadStart(this.CheckLatestVersion));
             thread1.Start();
         }
