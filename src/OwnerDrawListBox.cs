@@ -18,7 +18,10 @@ public sealed class OwnerDrawListBox : ListBox
             if (this.Items.Count > 0)
             {
                 e.DrawBackground();
-                e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, new SolidBrush(this.ForeColor), new PointF(e.Bounds.X, e.Bounds.Y));
+                using (SolidBrush foreBrush = new SolidBrush(this.ForeColor))
+                {
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, foreBrush, new PointF(e.Bounds.X, e.Bounds.Y));
+                }
             }
 
             base.OnDrawItem(e);
@@ -28,7 +31,10 @@ public sealed class OwnerDrawListBox : ListBox
     protected override void OnPaint(PaintEventArgs e)
     {
         Region region = new Region(e.ClipRectangle);
-        e.Graphics.FillRegion(new SolidBrush(this.BackColor), region);
+        using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+        {
+            e.Graphics.FillRegion(backBrush, region);
+        }
 
         if (this.Items.Count > 0)
         {
@@ -53,6 +59,7 @@ public sealed class OwnerDrawListBox : ListBox
             }
         }
 
+        region.Dispose();
         base.OnPaint(e);
     }
 }
