@@ -2469,7 +2469,7 @@ public sealed class SettingsForm2 : Form
                 foreach (Control control2 in control.Controls)
                 {
                     CheckBox box = control2 as CheckBox;
-                    if ((box != null) && SiteSettings.UserAgent.Contains(box.Text))
+                    if ((box != null) && (Array.IndexOf(SiteSettings.UserAgent.Split(new string[] { StringResolver.GetString(-128689859) }, StringSplitOptions.None), box.Text) >= 0))
                     {
                         box.Checked = true;
                     }
