@@ -181,8 +181,9 @@ public sealed class SiteAdapterTwo : SiteScraper3
             }
             return list;
         }
-        catch
+        catch (Exception ex)
         {
+            ErrorLog.LogError(string.Format("Unable to stream images of {0} from {1}: {2}", bnTitleM.Url(), this.SiteName, ex.Message));
         }
         return null;
     }
