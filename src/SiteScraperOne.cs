@@ -200,8 +200,9 @@ public sealed class SiteScraperOne : SiteScraper3
 
             return imageUrls;
         }
-        catch
+        catch (Exception ex)
         {
+            ErrorLog.LogError(link.Url() + ": " + ex.ToString());
             return null;
         }
     }
