@@ -449,6 +449,10 @@ public static class SiteSettings
             return new Rectangle(0, 0, 0, 0);
         }
         String[] list = stPos.Split(new String[] { StringResolver.GetString(-128689114) }, StringSplitOptions.RemoveEmptyEntries); Rectangle pos = new Rectangle();
+        if (list.Length < 3)
+        {
+            return new Rectangle(0, 0, 0, 0);
+        }
         if (list[0] == StringResolver.GetString(-128688041))
         {
             pos.X = pos.Y = 1;
@@ -470,6 +474,10 @@ public static class SiteSettings
             return new Point(0, 1100);
         }
         String[] list = stPos.Split(new String[] { StringResolver.GetString(-128689114) }, StringSplitOptions.RemoveEmptyEntries); Point pos = new Point(0, 0);
+        if (list.Length < 2)
+        {
+            return new Point(0, 1100);
+        }
         if (list[0] == StringResolver.GetString(-128688041))
         {
             pos.X = 1;
