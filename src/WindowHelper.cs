@@ -118,7 +118,7 @@ public sealed class WindowHelper
         int index = -1;
         lock (lbx)
         {
-            lbx.BeginInvoke(new MethodInvoker(delegate
+            lbx.Invoke(new MethodInvoker(delegate
             {
                 for (int i = 0; i < lbx.Items.Count; i++)
                 {
@@ -159,6 +159,10 @@ public sealed class WindowHelper
             WindowHelper.ShowWindow(processesByName[0].MainWindowHandle, 9);
             WindowHelper.SetForegroundWindow(processesByName[0].MainWindowHandle);
         }
+        foreach (Process p in processesByName)
+        {
+            p.Dispose();
+        }
     }
 
     public static void FocusProcessByTitle(string windowsName)
@@ -179,6 +183,10 @@ public sealed class WindowHelper
         {
             WindowHelper.ShowWindow(process.MainWindowHandle, 9);
             WindowHelper.SetForegroundWindow(process.MainWindowHandle);
+        }
+        foreach (Process p in processes)
+        {
+            p.Dispose();
         }
     }
 
