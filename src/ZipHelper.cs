@@ -12,7 +12,8 @@ internal sealed class ZipHelper
     /// </summary>
     public static void ZipFiles(List<String> fileList, String outPathname)
     {
-        ICSharpCode.SharpZipLib.Zip.ZipOutputStream fileOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(outPathname));
+        using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream fileOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(outPathname)))
+        {
 
         fileOutputStream.SetLevel(9);
 
@@ -20,7 +21,8 @@ internal sealed class ZipHelper
         {
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileString);
             ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(fileInfo.Name);
-            System.IO.FileStream fs = System.IO.File.OpenRead(fileString);
+            using (System.IO.FileStream fs = System.IO.File.OpenRead(fileString))
+            {
 
             byte[] buffer = new byte[Convert.ToInt32(fs.Length)];
             fs.Read(buffer, 0, (int)fs.Length);
@@ -30,9 +32,11 @@ internal sealed class ZipHelper
             fs.Close();
             fileOutputStream.PutNextEntry(entry);
             fileOutputStream.Write(buffer, 0, buffer.Length);
+            }
         }
         fileOutputStream.Finish();
         fileOutputStream.Close();
+        }
     }
 
     /// <summary>
@@ -43,12 +47,15 @@ internal sealed class ZipHelper
         DateTime startTime = DateTime.Now;
 
         ICSharpCode.SharpZipLib.Zip.ZipOutputStream fileOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(outPathname));
+        using (fileOutputStream)
+        {
 
         ZipDirectoryEntries(inPathname, inPathname, ref fileOutputStream);
 
         fileOutputStream.Finish();
         fileOutputStream.Flush();
         fileOutputStream.Close();
+        }
 
         DateTime endTime = DateTime.Now;
         TimeSpan duration = endTime - startTime;
@@ -76,10 +83,11 @@ internal sealed class ZipHelper
             }
             else
             {
-                entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(inPathname.Remove(0, basePath.Length + 1) + "/" + fileInfo.Name);
+                entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(inPathname.Remove(0, basePath.Length).TrimStart(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + "/" + fileInfo.Name);
             }
 
-            System.IO.FileStream fs = System.IO.File.OpenRead(filename);
+            using (System.IO.FileStream fs = System.IO.File.OpenRead(filename))
+            {
 
             byte[] buffer = new byte[Convert.ToInt32(fs.Length)];
             fs.Read(buffer, 0, (int)fs.Length);
@@ -90,6 +98,7 @@ internal sealed class ZipHelper
             fileOutputStream.PutNextEntry(entry);
             fileOutputStream.Write(buffer, 0, buffer.Length);
             buffer = null;
+            }
         }
 
         String[] directories = System.IO.Directory.GetDirectories(inPathname);
@@ -106,7 +115,8 @@ internal sealed class ZipHelper
     {
         DateTime startTime = DateTime.Now;
 
-        ICSharpCode.SharpZipLib.Zip.ZipInputStream inputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(System.IO.File.OpenRead(inPathname));
+        using (ICSharpCode.SharpZipLib.Zip.ZipInputStream inputStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(System.IO.File.OpenRead(inPathname)))
+        {
 
         ICSharpCode.SharpZipLib.Zip.ZipEntry zipEntry;
         while ((zipEntry = inputStream.GetNextEntry()) != null)
@@ -116,14 +126,25 @@ internal sealed class ZipHelper
             {
                 continue;
             }
+            if (zipEntry.IsDirectory)
+            {
+                System.IO.Directory.CreateDirectory(filePathname);
+                continue;
+            }
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePathname);
             if (!System.IO.Directory.Exists(fileInfo.DirectoryName))
             {
                 System.IO.Directory.CreateDirectory(fileInfo.DirectoryName);
             }
-            System.IO.FileStream fileOutputStream = System.IO.File.Create(filePathname);
+            using (System.IO.FileStream fileOutputStream = System.IO.File.Create(filePathname))
+            {
 
             long size = zipEntry.Size;
+            if (size < 0)
+            {
+                inputStream.CopyTo(fileOutputStream);
+                size = 0;
+            }
             byte[] data = new byte[size];
             while (true)
             {
@@ -138,6 +159,8 @@ internal sealed class ZipHelper
                 }
             }
             fileOutputStream.Close();
+            }
+        }
         }
 
         DateTime endTime = DateTime.Now;
