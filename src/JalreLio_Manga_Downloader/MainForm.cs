@@ -775,7 +775,9 @@ namespace JalreLio_Manga_Downloader
 					if (i == chapters.Count - 1 && keywordFound == true) {
 						//start from 0 again
 						keywordSearchIndex = -1;
+						keywordFound = false;
 						searchButton_Click(this, null);
+						return;
 					}
 				}
 			}
@@ -900,7 +902,7 @@ namespace JalreLio_Manga_Downloader
 					return true;
 				}
 			}
-			return false;
+			return filter.IncludedGenres().Count == 0;
 		}
 		private bool ContainsKeyword(String value, String keyword)
 		{
