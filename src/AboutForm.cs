@@ -34,6 +34,7 @@ public sealed class AboutForm : Form {
 
 		label_JalreLioInc.Text += Constants.Setting20;
 
+		this.CreateHandle();
 		Thread thread = new Thread(CheckVersion);
 		thread.Start();
 	}
