@@ -20,6 +20,7 @@ public class DownloadTests : IDisposable
 	private readonly int poll = Constants.PollIntervalMs;
 	private int cutFirstAt = -1;
 	private bool chunkedResume;
+	private bool ignoreRange;
 
 	public DownloadTests()
 	{
@@ -62,7 +63,7 @@ public class DownloadTests : IDisposable
 					response.Close();
 					continue;
 				}
-				int from = range == null ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
+				int from = range == null || ignoreRange ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
 				if (from > 0)
 				{
 					response.StatusCode = 206;
@@ -123,6 +124,19 @@ public class DownloadTests : IDisposable
 		Assert.Equal(image, File.ReadAllBytes(path));
 		Assert.Equal(2, ranges.Count);
 		Assert.Equal("bytes=8192-", ranges[1]);
+	}
+
+	[Fact]
+	public void APartFileIsWrittenAfreshWhenTheSiteSendsTheWholeImage()
+	{
+		ignoreRange = true;
+		string path = Path.Combine(folder, "004.png");
+		File.WriteAllBytes(path, new byte[5000]);
+
+		Assert.True(Download("chapter/page.png", path));
+
+		Assert.Equal(image, File.ReadAllBytes(path));
+		Assert.Equal("bytes=5000-", ranges[0]);
 	}
 
 	[Fact]

@@ -160,6 +160,27 @@ public class MainWindowTests : IDisposable
 	}
 
 	[Fact]
+	public void NameFilterInAnyGenreModeKeepsItsMatchesAndASearchForAFilteredOutEntryFindsNone()
+	{
+		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/", "Needle Story");
+		ListFilter filter = new ListFilter();
+		filter.Mode(MatchMode.ContainsAny);
+		filter.Title("Title 1");
+		OnUiThread(() => {
+			MainForm form = Open();
+			ListView list = Find<ListView>(form, "bookmarkslist");
+			Find<TextBox>(form, "keyword").Text = "needle";
+			Find<Button>(form, "button2").PerformClick();
+			// the filter window is behind the licence; its callback is called here as the window calls it
+			typeof(MainForm).GetMethod("ApplyFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { filter });
+			Assert.Equal(3, list.VirtualListSize); // Title 1, Title 10, Title 11
+			Find<Button>(form, "button2").PerformClick();
+			Assert.Single(dialogs); // "No results found"
+			Close(form);
+		});
+	}
+
+	[Fact]
 	public void RenameChangesTheListTheStoreAndTheBookmark()
 	{
 		SeedList(FirstSite(), FirstSite().BaseUrl + "manga/", "Old Name");
