@@ -118,11 +118,11 @@ namespace JalreLio_Manga_Downloader
 		#endregion
 		private List<Chapter> chapters = new List<Chapter>();
 		private List<DownloadJob> downloads = new List<DownloadJob>();
-		private fx layoutStore = new fx();
+		private LayoutStore layoutStore = new LayoutStore();
 		private JalreLioServices.Service service = new JalreLioServices.Service();
 		private ConfigStore downloadStore = new ConfigStore(Constants.Setting06, Constants.Setting07);
 		#region for main app search
-		private db busyState = new db();
+		private BusyState busyState = new BusyState();
 		private int letterSearchIndex = -1;
 		private char lastLetter = '-';
 		private bool highlightCleared = true;
@@ -735,7 +735,7 @@ namespace JalreLio_Manga_Downloader
 		#region performs check for cloning
 		private bool IsAlreadyRunning()
 		{
-			if (cc.CountProcesses(Application.ProductName) > 1) {
+			if (ProcessHelper.CountProcesses(Application.ProductName) > 1) {
 				MessageBox.Show("Cannot load two instances at the same time. Security failed.");
 				return true;
 			}
@@ -1573,7 +1573,7 @@ namespace JalreLio_Manga_Downloader
 			#endregion
 			layoutStore.Save(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
 			AbortDownloads();
-			cc.RemoveTrayIcon(this.Text);
+			ProcessHelper.RemoveTrayIcon(this.Text);
 		}
 		//make sure we can immediately exit the application when closing
 		private void AbortDownloads()

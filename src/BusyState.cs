@@ -1,4 +1,4 @@
-public sealed class db
+public sealed class BusyState
 {
     private bool bookmarkCheckRunning;
     private bool siteUpdateRunning;

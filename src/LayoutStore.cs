@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public sealed class fx
+public sealed class LayoutStore
 {
     private string separator = StringResolver.GetString(-128689114);
 

@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 
-public static class cc
+public static class ProcessHelper
 {
     public static int CountProcesses(string name)
     {
