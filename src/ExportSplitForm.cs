@@ -279,7 +279,7 @@ public sealed class ExportSplitForm : Form
             List<LinkItem> links = new List<LinkItem>();
             for (int index = 0; index < selectedListBox.Items.Count; index++)
             {
-                LinkItem link = LegacyPlaceholder.Resolve(chapter.Chapters(), selectedListBox.Items[index].ToString());
+                LinkItem link = LinkLookup.FindByTitle(chapter.Chapters(), selectedListBox.Items[index].ToString());
                 links.Add(link);
                 if (!downloadedLog.Contains(link.Url() + StringResolver.GetString(-128702765)))
                 {
@@ -1261,7 +1261,7 @@ public sealed class ExportSplitForm : Form
             }
             chaptersListView.Items.Clear();
             selectedListBox.Items.Clear();
-            chapter.ChapterCount(LegacyPlaceholder.Resolve(chapter.Chapters()));
+            chapter.ChapterCount(LinkLookup.CountText(chapter.Chapters()));
             foreach (LinkItem link in chapter.Chapters())
             {
                 ListViewItem item = chaptersListView.Items.Add(link.Title());

@@ -54,7 +54,7 @@ public sealed class FrmReadOnline : Form
     private SiteScraper3 source;
     /// <summary>
     /// Its Chapters list supplies the chapter entries for the combo; chapters are looked up again
-    /// from the selected name through LegacyPlaceholder.Resolve.
+    /// from the selected name through LinkLookup.FindByTitle.
     /// </summary>
     private Chapter manga;
     /// <summary>
@@ -594,7 +594,7 @@ public sealed class FrmReadOnline : Form
             this.BeginInvoke(new MethodInvoker(this.ShowLoadingStatus));
             // The page list may already be filled by an earlier load or by the prefetch chain;
             // otherwise it is fetched here and stored on the chapter.
-            LinkItem chapter = LegacyPlaceholder.Resolve(this.manga.Chapters(), chapterName);
+            LinkItem chapter = LinkLookup.FindByTitle(this.manga.Chapters(), chapterName);
             if (chapter.get_imagelocation() == null)
             {
                 chapter.set_imagelocation(this.source.GetDownloadLinks(chapter));
@@ -1910,7 +1910,7 @@ public sealed class FrmReadOnline : Form
             if (this.state.form.cbbChapters.Items.Count > (this.state.chapterIndex + 1))
             {
                 string chapterName = this.state.form.cbbChapters.Items[this.state.chapterIndex + 1].ToString();
-                LinkItem chapter = LegacyPlaceholder.Resolve(this.state.form.manga.Chapters(), chapterName);
+                LinkItem chapter = LinkLookup.FindByTitle(this.state.form.manga.Chapters(), chapterName);
                 if (chapter.get_imagelocation() == null)
                 {
                     object[] args = new object[] { chapter, this.state.chapterIndex };

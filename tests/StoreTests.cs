@@ -173,13 +173,13 @@ public class StoreTests : IDisposable
             AppDefaults.FilterProfiles.RemoveProfile(filter.Name());
             AppDefaults.FilterProfiles.SaveProfile(filter);
         }
-        EmptyPlaceholder.SaveLastFilter(filter.Name());
+        LastFilter.SaveLastFilter(filter.Name());
 
         string saved = new ConfigStore(Constants.Setting04, Constants.Setting05).GetValue("DownloadsClicked").Trim();
-        ListFilter loaded = EmptyPlaceholder.LoadLastFilter(saved);
+        ListFilter loaded = LastFilter.LoadLastFilter(saved);
         Assert.Single(AppDefaults.FilterProfiles.LoadProfiles());
         Assert.Equal(new object[] { Constants.Setting31, "Someone", MatchMode.ContainsAny, "Action", "Drama", true, false },
             new object[] { loaded.Name(), loaded.Author(), loaded.Mode(), loaded.IncludedGenres()[0], loaded.ExcludedGenres()[0], loaded.BookmarkedOnly(), loaded.AllSites() });
-        Assert.Null(EmptyPlaceholder.LoadLastFilter("Other"));
+        Assert.Null(LastFilter.LoadLastFilter("Other"));
     }
 }

@@ -219,7 +219,7 @@ namespace JalreLio_Manga_Downloader
 			if (LicenseManager.IsUnlocked) {
 				string savedFilter = AppDefaults.Config.GetValue("DownloadsClicked").Trim();
 				if (savedFilter != String.Empty) {
-					ListFilter filter = EmptyPlaceholder.LoadLastFilter(savedFilter);
+					ListFilter filter = LastFilter.LoadLastFilter(savedFilter);
 					if (filter != null) {
 						ApplyFilter(filter);
 					}
@@ -816,7 +816,7 @@ namespace JalreLio_Manga_Downloader
 
 		private void ApplyFilter(ListFilter filter)
 		{
-			EmptyPlaceholder.SaveLastFilter(filter.Name());
+			LastFilter.SaveLastFilter(filter.Name());
 			if (!filter.AllSites()) {
 				ConfigStore store = new ConfigStore("Downloads\\" + currentSite.SiteName + ".t3mp", currentSite.SiteName);
 				if (store != null) {
@@ -913,7 +913,7 @@ namespace JalreLio_Manga_Downloader
 		//resets the search filter
 		private void resetFilterButton_Click(object sender, EventArgs e)
 		{
-			EmptyPlaceholder.SaveLastFilter(string.Empty);
+			LastFilter.SaveLastFilter(string.Empty);
 			activeFilter = null;
 			filterStatusLabel.Text = "Searching thru list";
 			filterStatusLabel.ForeColor = Color.RoyalBlue;

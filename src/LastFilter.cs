@@ -5,9 +5,9 @@ using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using PdfSharp.Pdf.Filters;
 using ICSharpCode.SharpZipLib.Checksum;
 
-public sealed class EmptyPlaceholder
+public sealed class LastFilter
 {
-	public EmptyPlaceholder()
+	public LastFilter()
 	{
 	}
 

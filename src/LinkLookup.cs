@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Web;
 
-public sealed class LegacyPlaceholder
+public sealed class LinkLookup
 {
-	public LegacyPlaceholder()
+	public LinkLookup()
 	{
 	}
 
-	public static LinkItem Resolve(List<LinkItem> links, string title)
+	public static LinkItem FindByTitle(List<LinkItem> links, string title)
 	{
 		foreach (LinkItem link in links)
 		{
@@ -19,7 +19,7 @@ public sealed class LegacyPlaceholder
 		return null;
 	}
 
-	public static string Resolve(List<LinkItem> links)
+	public static string CountText(List<LinkItem> links)
 	{
 		return links.Count.ToString();
 	}
