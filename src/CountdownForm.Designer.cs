@@ -42,7 +42,7 @@ public sealed partial class CountdownForm : Form
     {
         InitializeComponent();
         tmastart.Start();
-        ShowUpdateMessage();
+        ShowShutdownMessage();
     }
 
     #endregion
@@ -63,31 +63,31 @@ public sealed partial class CountdownForm : Form
     /// <summary>
     /// Display the message.
     /// </summary>
-    private void ShowUpdateMessage()
+    private void ShowShutdownMessage()
     {
         // we set main sentence
-        string ggj = string.Empty;
+        string actionText = string.Empty;
 
         // then we update the splashscreen message
-        if (SiteSettings.OutputImageMode == ImageMode.UpdateAvailable)
+        if (SiteSettings.ShutdownWhenDone == ShutdownMode.ShutDown)
         {
-            ggj = StringResolver.GetString(-128658594);
+            actionText = StringResolver.GetString(-128658594);
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.PremiumUpdateAvailable)
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Restart)
         {
-            ggj = StringResolver.GetString(-128658610);
+            actionText = StringResolver.GetString(-128658610);
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.CriticalUpdate)
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Hibernate)
         {
-            ggj = StringResolver.GetString(-128658504);
+            actionText = StringResolver.GetString(-128658504);
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.CriticalPremiumUpdate)
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Standby)
         {
-            ggj = StringResolver.GetString(-128658518);
+            actionText = StringResolver.GetString(-128658518);
         }
 
-        lblCouldHaveUpdates.Text = string.Format(StringResolver.GetString(-128658534), ggj);
-        lblCouldHaveUpdates.Left = (this.Width - lblCouldHaveUpdates.Width) / 2;
+        lblShutdownMessage.Text = string.Format(StringResolver.GetString(-128658534), actionText);
+        lblShutdownMessage.Left = (this.Width - lblShutdownMessage.Width) / 2;
     }
 
     // ---------------------- Event
@@ -103,7 +103,7 @@ public sealed partial class CountdownForm : Form
         {
             tmastart.Stop();
             Close();
-            LaunchUpdate();
+            LaunchShutdown();
         }
     }
 
@@ -118,34 +118,31 @@ public sealed partial class CountdownForm : Form
     }
 
     /// <summary>
-    /// Run the updater depending on the situation.
+    /// Run the power action that the shutdown setting chooses.
     /// </summary>
-    private void LaunchUpdate()
+    private void LaunchShutdown()
     {
-        // if we require an update, we run it !
-        if (SiteSettings.OutputImageMode == ImageMode.UpdateAvailable) // normal update
+        if (SiteSettings.ShutdownWhenDone == ShutdownMode.ShutDown)
         {
-            // we launch the function that install the updater
+            // the program closes without asking first
             fallbackCallback();
 
-            // then we run the updater
-            ActionRunner.RunUpdate();
+            ActionRunner.ShutDown();
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.PremiumUpdateAvailable) // premium update
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Restart)
         {
-            // we launch the function that install the updater
+            // the program closes without asking first
             fallbackCallback();
 
-            // then we run the updater
-            ActionRunner.RunPremiumUpdate();
+            ActionRunner.Restart();
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.CriticalUpdate) // mandatory update
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Hibernate)
         {
-            ActionRunner.RunCriticalUpdate();
+            ActionRunner.Hibernate();
         }
-        else if (SiteSettings.OutputImageMode == ImageMode.CriticalPremiumUpdate) // mandatory premium update
+        else if (SiteSettings.ShutdownWhenDone == ShutdownMode.Standby)
         {
-            ActionRunner.RunCriticalPremiumUpdate();
+            ActionRunner.Standby();
         }
     }
 

@@ -6,7 +6,7 @@ public sealed partial class CountdownForm : Form
     private System.ComponentModel.IContainer components;
     private Button btnCancel;
     private Label lblSeconds;
-    private Label lblCouldHaveUpdates;
+    private Label lblShutdownMessage;
     private Timer tmastart;
     private ToolTip tiptooltip;
 
@@ -15,7 +15,7 @@ public sealed partial class CountdownForm : Form
         components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CountdownForm));
         btnCancel = new System.Windows.Forms.Button();
-        lblCouldHaveUpdates = new System.Windows.Forms.Label();
+        lblShutdownMessage = new System.Windows.Forms.Label();
         lblSeconds = new System.Windows.Forms.Label();
         tmastart = new System.Windows.Forms.Timer(components);
         tiptooltip = new System.Windows.Forms.ToolTip(components);
@@ -31,15 +31,15 @@ public sealed partial class CountdownForm : Form
         btnCancel.UseVisualStyleBackColor = true;
         btnCancel.Click += new System.EventHandler(btnCancel_Click);
         // 
-        // lblCouldHaveUpdates
+        // lblShutdownMessage
         // 
-        lblCouldHaveUpdates.AutoSize = true;
-        lblCouldHaveUpdates.Location = new System.Drawing.Point(38, 8);
-        lblCouldHaveUpdates.Name = StringResolver.GetString(-128711578);
-        lblCouldHaveUpdates.Size = new System.Drawing.Size(232, 13);
-        lblCouldHaveUpdates.TabIndex = 1;
-        lblCouldHaveUpdates.Text = StringResolver.GetString(-128658692);
-        tiptooltip.SetToolTip(lblCouldHaveUpdates, StringResolver.GetString(-128658636));
+        lblShutdownMessage.AutoSize = true;
+        lblShutdownMessage.Location = new System.Drawing.Point(38, 8);
+        lblShutdownMessage.Name = StringResolver.GetString(-128711578);
+        lblShutdownMessage.Size = new System.Drawing.Size(232, 13);
+        lblShutdownMessage.TabIndex = 1;
+        lblShutdownMessage.Text = StringResolver.GetString(-128658692);
+        tiptooltip.SetToolTip(lblShutdownMessage, StringResolver.GetString(-128658636));
         // 
         // lblSeconds
         // 
@@ -68,7 +68,7 @@ public sealed partial class CountdownForm : Form
         this.BackColor = System.Drawing.SystemColors.ButtonHighlight;
         this.ClientSize = new System.Drawing.Size(309, 83);
         this.Controls.Add(lblSeconds);
-        this.Controls.Add(lblCouldHaveUpdates);
+        this.Controls.Add(lblShutdownMessage);
         this.Controls.Add(btnCancel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringResolver.GetString(-128690218))));

@@ -7,13 +7,13 @@ public enum OutputFormat
     HTML
 }
 
-public enum ImageMode
+public enum ShutdownMode
 {
-    Unknown = 0,
-    UpdateAvailable,
-    PremiumUpdateAvailable,
-    CriticalUpdate,
-    CriticalPremiumUpdate
+    NoShutdown = 0,
+    ShutDown,
+    Restart,
+    Hibernate,
+    Standby
 }
 
 public enum StartTab

@@ -18,7 +18,7 @@ public sealed class SettingsForm2 : Form
     private TabPage siteTab;
     private TabPage outputTab;
     private Label imageModeLabel;
-    private ComboBox imageModeCombo;
+    private ComboBox shutdownModeCombo;
     private PictureBox outputInfoPicture;
     private RadioButton formatCbzRadio;
     private RadioButton formatZipRadio;
@@ -209,12 +209,12 @@ public sealed class SettingsForm2 : Form
     public SettingsForm2(StartTab e)
     {
         InitializeComponent();
-        imageModeCombo.Items.Add(StringResolver.GetString(-128690138));
-        imageModeCombo.Items.Add(StringResolver.GetString(-128690153));
-        imageModeCombo.Items.Add(StringResolver.GetString(-128690169));
-        imageModeCombo.Items.Add(StringResolver.GetString(-128690063));
-        imageModeCombo.Items.Add(StringResolver.GetString(-128690077));
-        imageModeCombo.SelectedIndex = 0;
+        shutdownModeCombo.Items.Add(StringResolver.GetString(-128690138));
+        shutdownModeCombo.Items.Add(StringResolver.GetString(-128690153));
+        shutdownModeCombo.Items.Add(StringResolver.GetString(-128690169));
+        shutdownModeCombo.Items.Add(StringResolver.GetString(-128690063));
+        shutdownModeCombo.Items.Add(StringResolver.GetString(-128690077));
+        shutdownModeCombo.SelectedIndex = 0;
         FillSiteGroups();
         LoadSettings();
         if (e == StartTab.HIDE_ENTRY)
@@ -348,7 +348,7 @@ public sealed class SettingsForm2 : Form
         formatPdfRadio = new RadioButton();
         formatCbzRadio = new RadioButton();
         imageModeLabel = new Label();
-        imageModeCombo = new ComboBox();
+        shutdownModeCombo = new ComboBox();
         maxConnectionsHintLabel = new Label();
         maxConnections = new NumericUpDown();
         timeoutGroup = new GroupBox();
@@ -1516,7 +1516,7 @@ public sealed class SettingsForm2 : Form
         // outputTab
         outputTab.Controls.Add(formatGroup);
         outputTab.Controls.Add(imageModeLabel);
-        outputTab.Controls.Add(imageModeCombo);
+        outputTab.Controls.Add(shutdownModeCombo);
         outputTab.Controls.Add(maxConnectionsHintLabel);
         outputTab.Controls.Add(maxConnections);
         outputTab.Controls.Add(timeoutGroup);
@@ -1600,13 +1600,13 @@ public sealed class SettingsForm2 : Form
         imageModeLabel.Size = new Size(101, 13);
         imageModeLabel.TabIndex = 37;
         imageModeLabel.Text = StringResolver.GetString(-128693221);
-        // imageModeCombo
-        imageModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-        imageModeCombo.FormattingEnabled = true;
-        imageModeCombo.Location = new Point(13, 16);
-        imageModeCombo.Name = StringResolver.GetString(-128693135);
-        imageModeCombo.Size = new Size(92, 21);
-        imageModeCombo.TabIndex = 36;
+        // shutdownModeCombo
+        shutdownModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+        shutdownModeCombo.FormattingEnabled = true;
+        shutdownModeCombo.Location = new Point(13, 16);
+        shutdownModeCombo.Name = StringResolver.GetString(-128693135);
+        shutdownModeCombo.Size = new Size(92, 21);
+        shutdownModeCombo.TabIndex = 36;
         // maxConnectionsHintLabel
         maxConnectionsHintLabel.AutoSize = true;
         maxConnectionsHintLabel.ForeColor = SystemColors.ControlText;
@@ -2540,7 +2540,7 @@ public sealed class SettingsForm2 : Form
         {
             maxConnections.Value = (decimal)SiteSettings.MaxConnections;
         }
-        imageModeCombo.SelectedIndex = (int)SiteSettings.OutputImageMode;
+        shutdownModeCombo.SelectedIndex = (int)SiteSettings.ShutdownWhenDone;
         if (SiteSettings.ArchiveType == OutputFormat.NONE)
         {
             formatFolderRadio.Checked = true;
@@ -2652,7 +2652,7 @@ public sealed class SettingsForm2 : Form
         SaveFlag(-128689415, singleInstanceCheck.Checked);
         config.SetValue(StringResolver.GetString(-128689445), threadCount.Value.ToString());
         SaveFlag(-128689357, fullScreenCheck.Checked);
-        config.SetValue(StringResolver.GetString(-128689367), imageModeCombo.SelectedIndex.ToString());
+        config.SetValue(StringResolver.GetString(-128689367), shutdownModeCombo.SelectedIndex.ToString());
         string formatKey = StringResolver.GetString(-128689408);
         if (formatFolderRadio.Checked)
         {

@@ -37,7 +37,7 @@ public static class SiteSettings
     public static String DownloadFolder = AppDefaults.Config.GetValue(StringResolver.GetString(-128689067));
     public static int RetryCount = ReadRetryCount();
     public static bool IsUseProxyLogin = ReadIsUseProxyLogin();
-    public static ImageMode OutputImageMode = ReadOutputImageMode();
+    public static ShutdownMode ShutdownWhenDone = ReadShutdownWhenDone();
     public static bool IsKeepOriginal = ReadIsKeepOriginal();
     public static bool IsConvertImages = ReadIsConvertImages();
     public static bool IsSkipExisting = ReadIsSkipExisting();
@@ -107,25 +107,25 @@ public static class SiteSettings
         return false;
     }
 
-    private static ImageMode ReadOutputImageMode()
+    private static ShutdownMode ReadShutdownWhenDone()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128688041))
         {
-            return ImageMode.UpdateAvailable;
+            return ShutdownMode.ShutDown;
         }
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689293))
         {
-            return ImageMode.PremiumUpdateAvailable;
+            return ShutdownMode.Restart;
         }
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689285))
         {
-            return ImageMode.CriticalUpdate;
+            return ShutdownMode.Hibernate;
         }
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689367)) == StringResolver.GetString(-128689309))
         {
-            return ImageMode.CriticalPremiumUpdate;
+            return ShutdownMode.Standby;
         }
-        return ImageMode.Unknown;
+        return ShutdownMode.NoShutdown;
     }
 
     private static int ReadTimeoutSeconds()
@@ -515,7 +515,7 @@ public static class SiteSettings
         IsFullScreen = ReadIsFullScreen();
         IsSingleInstance = ReadIsSingleInstance();
         IsConfirmExit = ReadIsConfirmExit();
-        OutputImageMode = ReadOutputImageMode();
+        ShutdownWhenDone = ReadShutdownWhenDone();
         IsCacheEnabled = ReadIsCacheEnabled();
         IsDarkTheme = ReadIsDarkTheme();
         IsKeepOriginal = ReadIsKeepOriginal();

@@ -1129,7 +1129,7 @@ namespace JalreLio_Manga_Downloader
 				BoardBuilder.RenumberQueue(downloads);
 				StartAllDownloadsAsync();
 			}
-			if (SiteSettings.OutputImageMode != 0) {
+			if (SiteSettings.ShutdownWhenDone != ShutdownMode.NoShutdown) {
 				this.BeginInvoke(new MethodInvoker(RestoreFromTray));
 				foreach (DownloadJob other in downloads) {
 					if (other.GetState().get_currentMessage() != Constants.Setting23) {
