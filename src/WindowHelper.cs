@@ -47,7 +47,7 @@ public sealed class WindowHelper
         }
     }
 
-    public static void SelectListBoxItem(ListBox lbx, string str1, string cap1)
+    public static void ReplaceListBoxItem(ListBox lbx, string str1, string cap1)
     {
         int caption = WindowHelper.FindListBoxItemIndex(lbx, str1);
         if (caption != -1)
@@ -65,7 +65,7 @@ public sealed class WindowHelper
         }
     }
 
-    public static void ShowListBoxItem(ListBox lbx, string cap1)
+    public static void RemoveListBoxItem(ListBox lbx, string cap1)
     {
         int itemIndex = WindowHelper.FindListBoxItemIndex(lbx, cap1);
         if (itemIndex != -1)
@@ -95,7 +95,7 @@ public sealed class WindowHelper
         return -1;
     }
 
-    public static void ShowListViewItem(ListView lbx, string cap1)
+    public static void RemoveListViewItem(ListView lbx, string cap1)
     {
         int itemIndex = WindowHelper.FindListViewItemIndex(lbx, cap1);
         if (itemIndex != -1)
@@ -133,7 +133,7 @@ public sealed class WindowHelper
         return index;
     }
 
-    public static void SelectListViewItem(ListView lbx, string str1, string cap1)
+    public static void ReplaceListViewItem(ListView lbx, string str1, string cap1)
     {
         int caption = WindowHelper.FindListViewItemIndex(lbx, str1);
         if (caption != -1)
