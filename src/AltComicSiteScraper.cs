@@ -55,7 +55,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter manga, bool isSilent)
+    public override Chapter FillDetails(Chapter manga, bool showErrors)
     {
         //Get HTML code
         String stMangaPage = HttpFetcher.DownloadPage(manga.Url(), null, SiteSettings.Proxy, true, SaveCookies);
@@ -63,7 +63,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
         if (stMangaPage == String.Empty)
         {
             stMsg = String.Format(StringResolver.GetString(-128687567), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }
@@ -76,7 +76,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
         if (stMangaPage.Contains(Constants.Setting26))
         {
             stMsg = String.Format(StringResolver.GetString(-128687608), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }
@@ -110,7 +110,7 @@ public sealed class AltComicSiteScraper : SiteScraper3
         catch
         {
             stMsg = String.Format(StringResolver.GetString(-128687005), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }

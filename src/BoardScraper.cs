@@ -51,7 +51,7 @@ public sealed class BoardScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
+    public override Chapter FillDetails(Chapter item, bool showErrors)
     {
         String webPage = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String loginUrl;
@@ -67,7 +67,7 @@ public sealed class BoardScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -78,7 +78,7 @@ public sealed class BoardScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -110,7 +110,7 @@ public sealed class BoardScraper : SiteScraper3
         catch
         {
             error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);

@@ -66,7 +66,7 @@ public sealed class CatalogScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
+    public override Chapter FillDetails(Chapter item, bool showErrors)
     {
         String webPage = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String error = String.Empty;
@@ -74,7 +74,7 @@ public sealed class CatalogScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -85,7 +85,7 @@ public sealed class CatalogScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -108,7 +108,7 @@ public sealed class CatalogScraper : SiteScraper3
         catch
         {
             error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);

@@ -86,7 +86,7 @@ public sealed class ChapterSource : SiteScraper3
     /// </summary>
     /// <param name="bkObj"></param>
     /// <returns></returns>
-    public override Chapter FillDetails(Chapter bkObj, bool updateMode)
+    public override Chapter FillDetails(Chapter bkObj, bool showErrors)
     {
         string strHtmlCode = HttpFetcher.DownloadPage(bkObj.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string strOutput = string.Empty;
@@ -94,7 +94,7 @@ public sealed class ChapterSource : SiteScraper3
         {
             strOutput = string.Format("Failed to download html code for {0} on {1} !", bkObj.Title(), SiteName);
 
-            if (!updateMode)
+            if (!showErrors)
                 ErrorLog.LogError(strOutput);
             else
                 ErrorLog.ShowMessage(strOutput);
@@ -106,7 +106,7 @@ public sealed class ChapterSource : SiteScraper3
         {
             strOutput = string.Format("{0} in {1} is geo-blocked !", bkObj.Title(), SiteName);
 
-            if (!updateMode)
+            if (!showErrors)
                 ErrorLog.LogError(strOutput);
             else
                 ErrorLog.ShowMessage(strOutput);
@@ -143,7 +143,7 @@ public sealed class ChapterSource : SiteScraper3
         {
             strOutput = string.Format("Failed to load information for {0} on {1} !", bkObj.Title(), SiteName);
 
-            if (!updateMode)
+            if (!showErrors)
                 ErrorLog.LogError(strOutput);
             else
                 ErrorLog.ShowMessage(strOutput);

@@ -50,14 +50,14 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter manga, bool isSilent)
+    public override Chapter FillDetails(Chapter manga, bool showErrors)
     {
         String stMangaPage = HttpFetcher.DownloadPage(manga.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String stMsg = String.Empty;
         if (stMangaPage == String.Empty)
         {
             stMsg = String.Format(StringResolver.GetString(-128687567), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }
@@ -70,7 +70,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         if (stMangaPage.Contains(Constants.Setting26))
         {
             stMsg = String.Format(StringResolver.GetString(-128687608), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }
@@ -95,7 +95,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
         catch
         {
             stMsg = String.Format(StringResolver.GetString(-128687005), manga.Title(), SiteName);
-            if (!isSilent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(stMsg);
             }

@@ -75,14 +75,14 @@ public sealed class CookieScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter chapter, bool silent)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
         var text = HttpFetcher.DownloadPage(ReplaceBaseUrl(chapter.Url()), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
             text2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -97,7 +97,7 @@ public sealed class CookieScraper : SiteScraper3
         if (text.Contains(Constants.Setting26))
         {
             text2 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -124,7 +124,7 @@ public sealed class CookieScraper : SiteScraper3
         catch
         {
             text2 = string.Format(StringResolver.GetString(-128687005), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }

@@ -76,7 +76,7 @@ public sealed class EncodingScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter chapter, bool silent)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
         var flag = false;
         var text = chapter.Url();
@@ -91,7 +91,7 @@ public sealed class EncodingScraper : SiteScraper3
         if (text2 == string.Empty)
         {
             text3 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text3);
             }
@@ -106,7 +106,7 @@ public sealed class EncodingScraper : SiteScraper3
         if (text2.Contains(Constants.Setting26))
         {
             text3 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text3);
             }
@@ -168,7 +168,7 @@ public sealed class EncodingScraper : SiteScraper3
         catch
         {
             text3 = string.Format(StringResolver.GetString(-128687005), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text3);
             }

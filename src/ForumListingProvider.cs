@@ -80,14 +80,14 @@ public sealed class ForumListingProvider : SiteScraper3 {
 		}
 	}
 
-	public override Chapter FillDetails(Chapter comicJob, bool retry) {
+	public override Chapter FillDetails(Chapter comicJob, bool showErrors) {
 		string html;
 		string message;
 		html = HttpFetcher.PostPage(comicJob.Url(), "<ul class=\"figures\">[\\s]+([\\d\\D]+)[\\s]+</ul>[\\s]+</div>", Cookies, SiteSettings.Proxy, true, SaveCookies);
 
 		if (html == string.Empty){
 			message = string.Format("Error( Open {0} in {1} site ): - Web Access Problem -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}
 			else{
@@ -98,7 +98,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 
 		if(html.Contains(Constants.Setting26)){
 			message = string.Format("Error( Open {0} in {1} site ): - Not available -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}
 			else{
@@ -117,7 +117,7 @@ public sealed class ForumListingProvider : SiteScraper3 {
 		}
 		catch{
 			message = string.Format("Error( Open {0} in {1} site ): - Page format problem -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}
 			else{

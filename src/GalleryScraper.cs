@@ -54,7 +54,7 @@ public sealed class GalleryScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter item, bool ignoreDataKnownErrorMessage)
+    public override Chapter FillDetails(Chapter item, bool showErrors)
     {
         String webPage = HttpFetcher.DownloadPageEncoded(item.Url(), null, SiteSettings.Proxy, true, SaveCookies, pageEncoding);
         String error = String.Empty;
@@ -62,7 +62,7 @@ public sealed class GalleryScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687567), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -73,7 +73,7 @@ public sealed class GalleryScraper : SiteScraper3
         {
             error = String.Format(StringResolver.GetString(-128687608), item.Title(), SiteName);
 
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);
@@ -104,7 +104,7 @@ public sealed class GalleryScraper : SiteScraper3
         catch
         {
             error = String.Format(StringResolver.GetString(-128687005), item.Title(), SiteName);
-            if (!ignoreDataKnownErrorMessage)
+            if (!showErrors)
                 ErrorLog.LogError(error);
             else
                 ErrorLog.ShowMessage(error);

@@ -79,9 +79,9 @@ public sealed class GalleryScraper2 : SiteScraper3
     /// Download and search the list of chapters for a selected manga.
     /// </summary>
     /// <param name="serie">Manga to search.</param>
-    /// <param name="silentMode">If we are in silentmode or not.</param>
+    /// <param name="showErrors">Whether errors are shown in a message box or only logged.</param>
     /// <returns>List of chapters for the selected manga.</returns>
-    public override Chapter FillDetails(Chapter serie, bool silentMode)
+    public override Chapter FillDetails(Chapter serie, bool showErrors)
     {
         // we download the content of the series link
         string tocdl = HttpFetcher.DownloadPage(serie.Url(), null, SiteSettings.Proxy, true, SaveCookies);
@@ -94,7 +94,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         {
             // we warn the user
             ermes = string.Format(StringResolver.GetString(-128687567) , serie.Title() , SiteName);
-            if (!silentMode)
+            if (!showErrors)
             {
                 ErrorLog.LogError(ermes);
             }
@@ -112,7 +112,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         {
             // we warn the user
             ermes = string.Format(StringResolver.GetString(-128687608) , serie.Title() , SiteName);
-            if (!silentMode)
+            if (!showErrors)
             {
                 ErrorLog.LogError(ermes);
             }
@@ -165,7 +165,7 @@ public sealed class GalleryScraper2 : SiteScraper3
         {
             // we warn the user
             ermes = string.Format(StringResolver.GetString(-128687005) , serie.Title() , SiteName);
-            if (!silentMode)
+            if (!showErrors)
             {
                 ErrorLog.LogError(ermes);
             }

@@ -46,14 +46,14 @@ public sealed class ListingScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter chapter, bool silent)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
         var text = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
             text2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -68,7 +68,7 @@ public sealed class ListingScraper : SiteScraper3
         if (text == Constants.Setting26)
         {
             text2 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -94,7 +94,7 @@ public sealed class ListingScraper : SiteScraper3
         catch
         {
             text2 = string.Format(StringResolver.GetString(-128687005), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }

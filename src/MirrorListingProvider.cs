@@ -84,13 +84,13 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 		}
 	}
 
-	public override Chapter FillDetails(Chapter comicJob, bool retry){
+	public override Chapter FillDetails(Chapter comicJob, bool showErrors){
 		string html = HttpFetcher.DownloadPage(comicJob.Url() + "/", null, SiteSettings.Proxy, true, SaveCookies);
 		string message = string.Empty;
 
 		if (html == string.Empty){
 			message = string.Format("Error( Open {0} in {1} site ): - Web Access Problem -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}
 			else{
@@ -101,7 +101,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 
 		if(html.Contains(Constants.Setting26)){
 			message = string.Format("Error( Open {0} in {1} site ): - Not available -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}
 			else{
@@ -124,7 +124,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 		}
 		catch{
 			message = string.Format("Error( Open {0} in {1} site ): - Page format problem -", comicJob.Title(), SiteName);
-			if (!retry){
+			if (!showErrors){
 				ErrorLog.LogError(message);
 			}else{
 				ErrorLog.ShowMessage(message);

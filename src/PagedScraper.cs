@@ -48,14 +48,14 @@ public sealed class PagedScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter chapter, bool silent)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
         var text = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         var text2 = string.Empty;
         if (text == string.Empty)
         {
             text2 = string.Format(StringResolver.GetString(-128687567), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -70,7 +70,7 @@ public sealed class PagedScraper : SiteScraper3
         if (text.Contains(Constants.Setting26))
         {
             text2 = string.Format(StringResolver.GetString(-128687608), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -97,7 +97,7 @@ public sealed class PagedScraper : SiteScraper3
         catch
         {
             text2 = string.Format(StringResolver.GetString(-128687005), chapter.Title(), SiteName);
-            if (!silent)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }

@@ -102,13 +102,13 @@ public sealed class SiteAdapterOne : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter cgParentM, bool bgF)
+    public override Chapter FillDetails(Chapter cgParentM, bool showErrors)
     {
         string text = HttpFetcher.DownloadPageEncoded(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
         if (text == string.Empty)
         {
             string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -121,7 +121,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         if (text.Contains(Constants.Setting26))
         {
             string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -154,7 +154,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         catch
         {
             string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }

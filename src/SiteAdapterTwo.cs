@@ -73,13 +73,13 @@ public sealed class SiteAdapterTwo : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter cgParentM, bool bgF)
+    public override Chapter FillDetails(Chapter cgParentM, bool showErrors)
     {
         string text = HttpFetcher.DownloadPage(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (text == string.Empty)
         {
             string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -92,7 +92,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
         if (text.Contains(Constants.Setting26))
         {
             string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }
@@ -125,7 +125,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
         catch
         {
             string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
-            if (!bgF)
+            if (!showErrors)
             {
                 ErrorLog.LogError(text2);
             }

@@ -53,14 +53,14 @@ public sealed class SiteScraper2 : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter si, bool wait)
+    public override Chapter FillDetails(Chapter si, bool showErrors)
     {
         string document = HttpFetcher.DownloadPage(si.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string result = string.Empty;
         if (document == string.Empty)
         {
             result = string.Format("Failed to download comic information for {0}. ({1})", si.Title(), SiteName);
-            if (!wait)
+            if (!showErrors)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
@@ -69,7 +69,7 @@ public sealed class SiteScraper2 : SiteScraper3
         else if (document.Contains(Constants.Setting26))
         {
             result = string.Format("{0} has an error on its host server. ({1})", si.Title(), SiteName);
-            if (!wait)
+            if (!showErrors)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
@@ -91,7 +91,7 @@ public sealed class SiteScraper2 : SiteScraper3
         catch
         {
             result = string.Format("Failed to get comic information for {0}. ({1})", si.Title(), SiteName);
-            if (!wait)
+            if (!showErrors)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
