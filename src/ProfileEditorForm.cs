@@ -51,11 +51,11 @@ public sealed class ProfileEditorForm : Form
     private CheckBox genreCheckBox5;
     private ToolTip toolTip;
     private GroupBox detailsGroupBox;
-    private TextBox yearTextBox;
+    private TextBox artistTextBox;
     private Label yearLabel;
     private TextBox authorTextBox;
     private Label authorLabel;
-    private TextBox artistTextBox;
+    private TextBox summaryTextBox;
     private Label artistLabel;
     private ComboBox statusComboBox;
     private Label statusLabel;
@@ -137,9 +137,9 @@ public sealed class ProfileEditorForm : Form
         if (filter != null)
         {
             titleTextBox.Text = filter.Title();
-            yearTextBox.Text = filter.Artist();
+            artistTextBox.Text = filter.Artist();
             authorTextBox.Text = filter.Author();
-            artistTextBox.Text = filter.Summary();
+            summaryTextBox.Text = filter.Summary();
             statusComboBox.Text = filter.Status();
             optionCheckBox1.Checked = filter.BookmarkedOnly();
             optionCheckBox2.Checked = filter.NewChaptersOnly();
@@ -228,9 +228,9 @@ public sealed class ProfileEditorForm : Form
         }
 
         currentFilter.Title(titleTextBox.Text.Trim());
-        currentFilter.Artist(yearTextBox.Text.Trim());
+        currentFilter.Artist(artistTextBox.Text.Trim());
         currentFilter.Author(authorTextBox.Text.Trim());
-        currentFilter.Summary(artistTextBox.Text.Trim());
+        currentFilter.Summary(summaryTextBox.Text.Trim());
         currentFilter.Status(statusComboBox.Text);
         currentFilter.BookmarkedOnly(optionCheckBox1.Checked);
         currentFilter.AllSites(optionCheckBox3.Checked);
@@ -486,9 +486,9 @@ public sealed class ProfileEditorForm : Form
         this.optionCheckBox1 = new CheckBox();
         this.statusComboBox = new ComboBox();
         this.statusLabel = new Label();
-        this.artistTextBox = new TextBox();
+        this.summaryTextBox = new TextBox();
         this.artistLabel = new Label();
-        this.yearTextBox = new TextBox();
+        this.artistTextBox = new TextBox();
         this.yearLabel = new Label();
         this.authorTextBox = new TextBox();
         this.authorLabel = new Label();
@@ -1152,9 +1152,9 @@ public sealed class ProfileEditorForm : Form
         this.detailsGroupBox.Controls.Add(this.optionCheckBox1);
         this.detailsGroupBox.Controls.Add(this.statusComboBox);
         this.detailsGroupBox.Controls.Add(this.statusLabel);
-        this.detailsGroupBox.Controls.Add(this.artistTextBox);
+        this.detailsGroupBox.Controls.Add(this.summaryTextBox);
         this.detailsGroupBox.Controls.Add(this.artistLabel);
-        this.detailsGroupBox.Controls.Add(this.yearTextBox);
+        this.detailsGroupBox.Controls.Add(this.artistTextBox);
         this.detailsGroupBox.Controls.Add(this.yearLabel);
         this.detailsGroupBox.Controls.Add(this.authorTextBox);
         this.detailsGroupBox.Controls.Add(this.authorLabel);
@@ -1229,11 +1229,11 @@ public sealed class ProfileEditorForm : Form
         this.statusLabel.TabIndex = 6;
         this.statusLabel.Text = StringResolver.GetString(-128712379);
 
-        this.artistTextBox.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.artistTextBox.Location = new Point(371, 26);
-        this.artistTextBox.Name = StringResolver.GetString(-128662668);
-        this.artistTextBox.Size = new Size(148, 21);
-        this.artistTextBox.TabIndex = 5;
+        this.summaryTextBox.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.summaryTextBox.Location = new Point(371, 26);
+        this.summaryTextBox.Name = StringResolver.GetString(-128662668);
+        this.summaryTextBox.Size = new Size(148, 21);
+        this.summaryTextBox.TabIndex = 5;
 
         this.artistLabel.AutoSize = true;
         this.artistLabel.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -1244,11 +1244,11 @@ public sealed class ProfileEditorForm : Form
         this.artistLabel.TabIndex = 4;
         this.artistLabel.Text = StringResolver.GetString(-128679466);
 
-        this.yearTextBox.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.yearTextBox.Location = new Point(371, 59);
-        this.yearTextBox.Name = StringResolver.GetString(-128679484);
-        this.yearTextBox.Size = new Size(148, 21);
-        this.yearTextBox.TabIndex = 3;
+        this.artistTextBox.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.artistTextBox.Location = new Point(371, 59);
+        this.artistTextBox.Name = StringResolver.GetString(-128679484);
+        this.artistTextBox.Size = new Size(148, 21);
+        this.artistTextBox.TabIndex = 3;
 
         this.yearLabel.AutoSize = true;
         this.yearLabel.Font = new Font(StringResolver.GetString(-128680316), 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
