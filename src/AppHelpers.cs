@@ -168,7 +168,7 @@ public static class AppHelpers
 
     public static void GetLocation(string folder)
     {
-        Process.Start(SiteSettings.ProxyHost, "\"" + folder + "\"");
+        Process.Start(SiteSettings.ExternalViewerPath, "\"" + folder + "\"");
     }
 
     public static string GetSalt()
@@ -209,12 +209,12 @@ public static class AppHelpers
 
     public static void ProcessFileOptionB(string path)
     {
-        ImageTools.ResizeFile(path, new Rectangle(0, 0, SiteSettings.WindowBounds.Width, SiteSettings.WindowBounds.Height));
+        ImageTools.ResizeFile(path, new Rectangle(0, 0, SiteSettings.ImageResize.Width, SiteSettings.ImageResize.Height));
     }
 
     public static void ProcessFileOptionC(string path)
     {
-        ImageTools.CropFileBottom(path, SiteSettings.WindowLocation.Y);
+        ImageTools.CropFileBottom(path, SiteSettings.ImageCropBottom.Y);
     }
 
     public static string ResolveText(string text)

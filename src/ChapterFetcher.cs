@@ -29,7 +29,7 @@ public sealed class ChapterFetcher
             pending = pageUrls.Count;
             foreach (string url in pageUrls)
             {
-                FetchWorker worker = new FetchWorker(string.Empty, pattern, url, SiteSettings.TimeoutSeconds, site.SaveCookies, site.Cookies);
+                FetchWorker worker = new FetchWorker(string.Empty, pattern, url, SiteSettings.RetryAttempts, site.SaveCookies, site.Cookies);
                 worker.Callback = new FetchWorker.CompletedHandler(OnFetched);
                 workers.Add(worker);
                 worker.Start();

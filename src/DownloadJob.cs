@@ -86,7 +86,7 @@ public sealed class DownloadJob
     {
         if (GetState().get_mangaEngine() != null)
         {
-            int attempts = SiteSettings.TimeoutSeconds;
+            int attempts = SiteSettings.RetryAttempts;
             for (int i = 0; i < GetState().get_manga_map().Count; i++)
             {
                 String manga_location = GetState().get_manga_map()[i].Title();
@@ -101,7 +101,7 @@ public sealed class DownloadJob
                     manga_location = TextExtractor.CollapseWhitespace(manga_location).Trim();
                 }
 
-                if (SiteSettings.IsSkipExisting)
+                if (SiteSettings.IsPrefixChapterWithMangaTitle)
                 {
                     String domainIndex = GetState().get_manga_name().Substring(0, GetState().get_manga_name().IndexOf(StringResolver.GetString(-128652521)));
                     manga_location = domainIndex + StringResolver.GetString(-128709956) + manga_location;
@@ -119,17 +119,17 @@ public sealed class DownloadJob
                     if (GetState().get_manga_map()[i].get_imagelocation() == null || GetState().get_manga_map()[i].get_imagelocation().Count == 0)
                     {
                         attempts--;
-                        if (attempts >= 0 || SiteSettings.TimeoutSeconds == -1)
+                        if (attempts >= 0 || SiteSettings.RetryAttempts == -1)
                         {
                             i--;
                             Thread.Sleep(Constants.PollIntervalMs);
                             continue;
                         }
-                        attempts = SiteSettings.TimeoutSeconds;
+                        attempts = SiteSettings.RetryAttempts;
                     }
                     else
                     {
-                        attempts = SiteSettings.TimeoutSeconds;
+                        attempts = SiteSettings.RetryAttempts;
                     }
                 }
                 else
@@ -187,7 +187,7 @@ public sealed class DownloadJob
     private String GetOutputFolder()
     {
         String folderOutput = string.Empty;
-        if (!SiteSettings.IsKeepOriginal)
+        if (!SiteSettings.IsNoChapterFolders)
         {
             DirectoryInfo info = new DirectoryInfo(GetState().get_manga_location());
             try
@@ -217,7 +217,7 @@ public sealed class DownloadJob
         String fileName = TextExtractor.TextAfterLastSeparator(imagelocation);
         fileName = TextExtractor.EnsureDotExtension(fileName);
         Boolean save_as_chapter = true;
-        if (SiteSettings.IsPromptOverwrite || GetState().get_mangaEngine().FollowRedirects)
+        if (SiteSettings.IsNumberFileNames || GetState().get_mangaEngine().FollowRedirects)
         {
             try
             {
@@ -249,7 +249,7 @@ public sealed class DownloadJob
 
         try
         {
-            if (SiteSettings.IsConvertImages)
+            if (SiteSettings.IsPrefixFileNamesWithChapter)
             {
                 fileName = TextExtractor.ShortenPath(fileName, mangaDownloadFolderName, folderOutput);
             }
@@ -414,7 +414,7 @@ public sealed class DownloadJob
             if (SiteSettings.ArchiveType != OutputFormat.NONE)
             {
                 Boolean zipChapterNon = true;
-                if (SiteSettings.IsKeepOriginal)
+                if (SiteSettings.IsNoChapterFolders)
                 {
                     zipChapterNon = false;
                     if (urlList.Count == 0 && GetState().get_manga_map().Count == 1)
@@ -434,7 +434,7 @@ public sealed class DownloadJob
                         GetState().set_currentMessage(StringResolver.GetString(-128710725));
                         Updated(this);
                         ZipHelper.ZipDirectory(folderOutput, folderOutput + ".zip");
-                        if (!SiteSettings.IsKeepOriginal)
+                        if (!SiteSettings.IsNoChapterFolders)
                         {
                             FileHelper.DeleteDirectory(folderOutput);
                         }
@@ -444,7 +444,7 @@ public sealed class DownloadJob
                         GetState().set_currentMessage(StringResolver.GetString(-128710768));
                         Updated(this);
                         ZipHelper.ZipDirectory(folderOutput, folderOutput + ".cbz");
-                        if (!SiteSettings.IsKeepOriginal)
+                        if (!SiteSettings.IsNoChapterFolders)
                         {
                             FileHelper.DeleteDirectory(folderOutput);
                         }
@@ -454,7 +454,7 @@ public sealed class DownloadJob
                         GetState().set_currentMessage(StringResolver.GetString(-128652304));
                         Updated(this);
                         PdfUtil.CompileFolder(folderOutput, folderOutput + ".pdf");
-                        if (!SiteSettings.IsKeepOriginal)
+                        if (!SiteSettings.IsNoChapterFolders)
                         {
                             FileHelper.DeleteDirectory(folderOutput);
                         }

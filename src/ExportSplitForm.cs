@@ -132,7 +132,7 @@ public sealed class ExportSplitForm : Form
         folderTextBox.Text = SiteSettings.DownloadFolder;
 
         if(chapter != null)
-            if (SiteSettings.IsUseProxyLogin)
+            if (SiteSettings.IsMangaSubfolder)
                 folderTextBox.Text += StringResolver.GetString(-128700719) + TextNormalizer.NormalizeText(chapter.Title());
 
         folderTextBox.Text = folderTextBox.Text.Replace(StringResolver.GetString(-128647261), StringResolver.GetString(-128700719));
@@ -560,7 +560,7 @@ public sealed class ExportSplitForm : Form
 
     private void SiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        if (SiteSettings.IsLogEnabled && AppHelpers.HasViewer(scraper))
+        if (SiteSettings.IsUseBuiltInReader && AppHelpers.HasViewer(scraper))
         {
             FrmReadOnline viewer = new FrmReadOnline(AppHelpers.GetSiteFolder(scraper.SiteName), chapter);
             viewer.Show();
@@ -1210,7 +1210,7 @@ public sealed class ExportSplitForm : Form
 
     private void OpenViewer()
     {
-        if (!SiteSettings.IsPreloadEnabled)
+        if (!SiteSettings.IsKeepSiteChapterOrder)
         {
             chapter.Chapters().Reverse();
         }
@@ -1255,7 +1255,7 @@ public sealed class ExportSplitForm : Form
     {
         if (chapter.Chapters().Count > 0)
         {
-            if (!SiteSettings.IsPreloadEnabled || autoStart || autoStartAdvanced)
+            if (!SiteSettings.IsKeepSiteChapterOrder || autoStart || autoStartAdvanced)
             {
                 chapter.Chapters().Reverse();
             }
@@ -1269,7 +1269,7 @@ public sealed class ExportSplitForm : Form
 
                 if (downloadedLog.Contains(link.Url() + StringResolver.GetString(-128702765)))
                     if (LicenseManager.IsUnlocked)
-                        if (SiteSettings.IsTrayMinimized)
+                        if (SiteSettings.IsMarkDownloadedChapters)
                         {
                             chaptersListView.Items[chaptersListView.Items.Count - 1].BackColor = System.Drawing.Color.FromArgb(221, 221, 221);
                         }

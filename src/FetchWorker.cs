@@ -107,7 +107,7 @@ public sealed class FetchWorker
 
     public void Run()
     {
-        int attempts = SiteSettings.TimeoutSeconds;
+        int attempts = SiteSettings.RetryAttempts;
         String result = String.Empty;
         String html;
         Boolean found = false;

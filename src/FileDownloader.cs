@@ -85,7 +85,7 @@ public sealed class FileDownloader
 
     private void DownloadLoop()
     {
-        int num = SiteSettings.TimeoutSeconds;
+        int num = SiteSettings.RetryAttempts;
         while (true)
         {
             string text = this.DownloadFile(this.GetFilePath(), this.GetUrl(), SiteSettings.Proxy, true, this.GetReferer());
@@ -95,7 +95,7 @@ public sealed class FileDownloader
                 {
                     break;
                 }
-                if (text == "Download Completed" && SiteSettings.IsRememberWindow && (this.GetReferer().Contains("artstation.") || this.GetReferer().Contains("gumroad.")) && LicenseManager.IsUnlocked)
+                if (text == "Download Completed" && SiteSettings.IsCropArtSiteImages && (this.GetReferer().Contains("artstation.") || this.GetReferer().Contains("gumroad.")) && LicenseManager.IsUnlocked)
                 {
                     ImageType pDFPageSize = ImageClassifier.ClassifyImage(this.GetFilePath());
                     if (pDFPageSize == ImageType.Small)
@@ -120,15 +120,15 @@ public sealed class FileDownloader
                 {
                     flag = true;
                 }
-                if (!flag && SiteSettings.IsAlwaysOnTop)
+                if (!flag && SiteSettings.IsConvertToRgb24)
                 {
                     AppHelpers.ProcessFileOptionA(this.GetFilePath());
                 }
-                if (!flag && SiteSettings.WindowBounds.X == 1)
+                if (!flag && SiteSettings.ImageResize.X == 1)
                 {
                     AppHelpers.ProcessFileOptionB(this.GetFilePath());
                 }
-                if (!flag && SiteSettings.WindowLocation.X == 1)
+                if (!flag && SiteSettings.ImageCropBottom.X == 1)
                 {
                     AppHelpers.ProcessFileOptionC(this.GetFilePath());
                 }
@@ -138,7 +138,7 @@ public sealed class FileDownloader
             else
             {
                 num--;
-                if (num < 0 && SiteSettings.TimeoutSeconds > -1)
+                if (num < 0 && SiteSettings.RetryAttempts > -1)
                 {
                     this.Completed(this, this.GetUrl(), false);
                     return;

@@ -778,18 +778,18 @@ public sealed class FrmReadOnline : Form
     }
 
     /// <summary>
-    /// When SiteSettings.IsStartMinimized is false the user must confirm. A refusal cancels the close; a yes
-    /// passes the dialog's DontAskAgain to SiteSettings.SetIsStartMinimized before the workers are stopped. Otherwise
+    /// When SiteSettings.IsDontAskOnReaderClose is false the user must confirm. A refusal cancels the close; a yes
+    /// passes the dialog's DontAskAgain to SiteSettings.SetIsDontAskOnReaderClose before the workers are stopped. Otherwise
     /// the workers are stopped without asking.
     /// </summary>
     private void FrmReadOnline_FormClosing(object sender, FormClosingEventArgs e)
     {
-        if (!SiteSettings.IsStartMinimized)
+        if (!SiteSettings.IsDontAskOnReaderClose)
         {
             ConfirmDialog confirm = new ConfirmDialog("Are you sure you want to exit?");
             if (confirm.ShowDialog(this) == DialogResult.Yes)
             {
-                SiteSettings.SetIsStartMinimized(confirm.DontAskAgain, true);
+                SiteSettings.SetIsDontAskOnReaderClose(confirm.DontAskAgain, true);
                 this.StopThreads();
             }
             else

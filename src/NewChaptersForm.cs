@@ -44,7 +44,7 @@ public sealed class NewChaptersForm : Form
 			List<LinkItem> links = chapter.Chapters().GetRange(0, Math.Min(counts[i], chapter.Chapters().Count));
 			links.Reverse();
 			string folder = SiteSettings.DownloadFolder;
-			if (SiteSettings.IsUseProxyLogin)
+			if (SiteSettings.IsMangaSubfolder)
 			{
 				folder = Path.Combine(folder, TextNormalizer.NormalizeText(chapter.Title()));
 			}

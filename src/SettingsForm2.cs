@@ -2447,12 +2447,12 @@ public sealed class SettingsForm2 : Form
             Label label = logSizeLabel;
             label.Text = label.Text + (info.Length / 1024L).ToString() + StringResolver.GetString(-128690093);
         }
-        cacheCheck.Checked = SiteSettings.IsCacheEnabled;
-        darkThemeCheck.Checked = SiteSettings.IsDarkTheme;
-        trayMinimizedCheck.Checked = SiteSettings.IsTrayMinimized;
-        autoUpdateCheck.Checked = SiteSettings.IsAutoUpdate;
-        logCheck.Checked = SiteSettings.IsLogEnabled;
-        if (SiteSettings.IsPreloadEnabled)
+        cacheCheck.Checked = SiteSettings.IsMinimizeToTray;
+        darkThemeCheck.Checked = SiteSettings.IsStartMaximized;
+        trayMinimizedCheck.Checked = SiteSettings.IsMarkDownloadedChapters;
+        autoUpdateCheck.Checked = SiteSettings.IsHighlightNewEntries;
+        logCheck.Checked = SiteSettings.IsUseBuiltInReader;
+        if (SiteSettings.IsKeepSiteChapterOrder)
         {
             preloadOnRadio.Checked = true;
             preloadOffRadio.Checked = false;
@@ -2469,7 +2469,7 @@ public sealed class SettingsForm2 : Form
                 foreach (Control control2 in control.Controls)
                 {
                     CheckBox box = control2 as CheckBox;
-                    if ((box != null) && (Array.IndexOf(SiteSettings.UserAgent.Split(new string[] { StringResolver.GetString(-128689859) }, StringSplitOptions.None), box.Text) >= 0))
+                    if ((box != null) && (Array.IndexOf(SiteSettings.EnabledSiteNames.Split(new string[] { StringResolver.GetString(-128689859) }, StringSplitOptions.None), box.Text) >= 0))
                     {
                         box.Checked = true;
                     }
@@ -2490,23 +2490,23 @@ public sealed class SettingsForm2 : Form
             useProxy.Checked = true;
         }
         downloadFolder.Text = SiteSettings.DownloadFolder;
-        useProxyLoginCheck.Checked = SiteSettings.IsUseProxyLogin;
-        keepOriginalCheck.Checked = SiteSettings.IsKeepOriginal;
-        convertImagesCheck.Checked = SiteSettings.IsConvertImages;
-        skipExistingCheck.Checked = SiteSettings.IsSkipExisting;
+        useProxyLoginCheck.Checked = SiteSettings.IsMangaSubfolder;
+        keepOriginalCheck.Checked = SiteSettings.IsNoChapterFolders;
+        convertImagesCheck.Checked = SiteSettings.IsPrefixFileNamesWithChapter;
+        skipExistingCheck.Checked = SiteSettings.IsPrefixChapterWithMangaTitle;
         verboseOutputCheck.Checked = SiteSettings.IsVerboseOutput;
         logToFileCheck.Checked = SiteSettings.IsLoggingToFile;
-        promptOverwriteCheck.Checked = SiteSettings.IsPromptOverwrite;
+        promptOverwriteCheck.Checked = SiteSettings.IsNumberFileNames;
         normalizeTextCheck.Checked = SiteSettings.IsNormalizeText;
         useCacheCheck.Checked = SiteSettings.IsUseCache;
-        debugModeCheck.Checked = SiteSettings.IsDebugMode;
-        safeModeCheck.Checked = SiteSettings.IsSafeMode;
-        noWatermarkCheck.Checked = SiteSettings.IsNoWatermark;
-        sortByDateCheck.Checked = SiteSettings.IsSortByDate;
+        debugModeCheck.Checked = SiteSettings.IsCheckForUpdatesOnStart;
+        safeModeCheck.Checked = SiteSettings.IsCheckAllSitesOnStart;
+        noWatermarkCheck.Checked = SiteSettings.IsFetchListsFromService;
+        sortByDateCheck.Checked = SiteSettings.IsCheckBookmarksOnStart;
         showHiddenCheck.Checked = SiteSettings.IsShowHidden;
-        confirmExitCheck.Checked = SiteSettings.IsConfirmExit;
-        threadCount.Value = (decimal)SiteSettings.ThreadCount;
-        if (SiteSettings.IsFullScreen)
+        confirmExitCheck.Checked = SiteSettings.IsRemoveReadOnlineBookmarks;
+        threadCount.Value = (decimal)SiteSettings.BookmarkCheckMinutes;
+        if (SiteSettings.IsAutoCheckBookmarks)
         {
             fullScreenCheck.Checked = true;
             threadCount.Enabled = true;
@@ -2516,13 +2516,13 @@ public sealed class SettingsForm2 : Form
             fullScreenCheck.Checked = false;
             threadCount.Enabled = false;
         }
-        singleInstanceCheck.Checked = SiteSettings.IsSingleInstance;
-        checkUpdatesCheck.Checked = SiteSettings.IsCheckUpdates;
-        startMinimizedCheck.Checked = SiteSettings.IsStartMinimized;
-        rememberLoginCheck.Checked = SiteSettings.IsRememberLogin;
-        if (SiteSettings.TimeoutSeconds >= 0)
+        singleInstanceCheck.Checked = SiteSettings.IsHideBookmarkCheckErrors;
+        checkUpdatesCheck.Checked = SiteSettings.IsDontAskOnClose;
+        startMinimizedCheck.Checked = SiteSettings.IsDontAskOnReaderClose;
+        rememberLoginCheck.Checked = SiteSettings.IsDontAskOnRemove;
+        if (SiteSettings.RetryAttempts >= 0)
         {
-            timeoutValue.Value = (decimal)SiteSettings.TimeoutSeconds;
+            timeoutValue.Value = (decimal)SiteSettings.RetryAttempts;
             noTimeoutCheck.Checked = false;
         }
         else
@@ -2561,17 +2561,17 @@ public sealed class SettingsForm2 : Form
         {
             formatHtmlRadio.Checked = true;
         }
-        rememberWindowCheck.Checked = SiteSettings.IsRememberWindow;
-        notifyOnDoneCheck.Checked = SiteSettings.IsNotifyOnDone;
+        rememberWindowCheck.Checked = SiteSettings.IsCropArtSiteImages;
+        notifyOnDoneCheck.Checked = SiteSettings.IsSkipDuplicateLinks;
         showThumbnailsCheck.Checked = SiteSettings.IsShowThumbnails;
         soundCheck.Checked = SiteSettings.IsSoundEnabled;
         compactViewCheck.Checked = SiteSettings.IsCompactView;
-        Rectangle bounds = SiteSettings.WindowBounds;
+        Rectangle bounds = SiteSettings.ImageResize;
         windowWidth.Value = bounds.Width;
         windowHeight.Value = bounds.Height;
         customSizeCheck.Checked = (bounds.X == 1);
-        alwaysOnTopCheck.Checked = SiteSettings.IsAlwaysOnTop;
-        Point point = SiteSettings.WindowLocation;
+        alwaysOnTopCheck.Checked = SiteSettings.IsConvertToRgb24;
+        Point point = SiteSettings.ImageCropBottom;
         locationValue.Value = point.Y;
         customLocationCheck.Checked = (point.X == 1);
         if (SiteSettings.IsProxyEnabled)
@@ -2602,7 +2602,7 @@ public sealed class SettingsForm2 : Form
         SaveFlag(-128690020, trayMinimizedCheck.Checked);
         SaveFlag(-128689928, logCheck.Checked);
         SaveFlag(-128689968, autoUpdateCheck.Checked);
-        bool autoUpdateChanged = SiteSettings.IsAutoUpdate != autoUpdateCheck.Checked;
+        bool autoUpdateChanged = SiteSettings.IsHighlightNewEntries != autoUpdateCheck.Checked;
         SaveFlag(-128689979, preloadOnRadio.Checked);
         string sites = string.Empty;
         foreach (Control control in siteTab.Controls)
@@ -2624,7 +2624,7 @@ public sealed class SettingsForm2 : Form
             sites = sites.Remove(sites.Length - 1, 1);
         }
         bool sitesChanged = false;
-        if (sites != SiteSettings.UserAgent)
+        if (sites != SiteSettings.EnabledSiteNames)
         {
             config.SetValue(StringResolver.GetString(-128689883), sites);
             sitesChanged = true;
@@ -2683,9 +2683,9 @@ public sealed class SettingsForm2 : Form
             config.SetValue(StringResolver.GetString(-128689301), StringResolver.GetString(-128689320));
         }
         config.SetValue(StringResolver.GetString(-128689343), maxConnections.Value.ToString());
-        SiteSettings.SetIsCheckUpdates(checkUpdatesCheck.Checked, false);
-        SiteSettings.SetIsStartMinimized(startMinimizedCheck.Checked, false);
-        SiteSettings.SetIsRememberLogin(rememberLoginCheck.Checked, false);
+        SiteSettings.SetIsDontAskOnClose(checkUpdatesCheck.Checked, false);
+        SiteSettings.SetIsDontAskOnReaderClose(startMinimizedCheck.Checked, false);
+        SiteSettings.SetIsDontAskOnRemove(rememberLoginCheck.Checked, false);
         SaveFlag(-128689225, rememberWindowCheck.Checked);
         SaveFlag(-128689257, notifyOnDoneCheck.Checked);
         SaveFlag(-128689166, showThumbnailsCheck.Checked);

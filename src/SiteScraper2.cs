@@ -114,7 +114,7 @@ public sealed class SiteScraper2 : SiteScraper3
                     LinkItem c = new LinkItem();
                     c.Url(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
                     c.Title(StringResolver.GetString(-128647754) + m.Groups[1].Value.Trim() + StringResolver.GetString(-128647746) + HttpUtility.HtmlDecode(m.Groups[3].Value.Trim()));
-                    if (!SiteSettings.IsNotifyOnDone || !isDuplicate(c, list))
+                    if (!SiteSettings.IsSkipDuplicateLinks || !isDuplicate(c, list))
                     {
                         list.Add(c);
                     }
@@ -129,7 +129,7 @@ public sealed class SiteScraper2 : SiteScraper3
                     LinkItem c = new LinkItem();
                     c.Url(HttpUtility.HtmlDecode(m.Groups[1].Value.Trim()));
                     c.Title(HttpUtility.HtmlDecode(m.Groups[2].Value.Trim()));
-                    if (!SiteSettings.IsNotifyOnDone || !isDuplicate(c, list))
+                    if (!SiteSettings.IsSkipDuplicateLinks || !isDuplicate(c, list))
                     {
                         list.Add(c);
                     }

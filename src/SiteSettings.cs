@@ -11,50 +11,50 @@ public static class SiteSettings
     #region Properties
 
     public static WebProxy Proxy = ReadProxy();
-    public static bool IsLogEnabled = ReadIsLogEnabled();
-    public static bool IsCacheEnabled = ReadIsCacheEnabled();
-    public static bool IsDarkTheme = ReadIsDarkTheme();
-    public static bool IsAutoUpdate = ReadIsAutoUpdate();
-    public static bool IsTrayMinimized = ReadIsTrayMinimized();
-    public static bool IsPreloadEnabled = ReadIsPreloadEnabled();
-    public static bool IsSafeMode = ReadIsSafeMode();
-    public static bool IsNoWatermark = ReadIsNoWatermark();
-    public static bool IsDebugMode = ReadIsDebugMode();
-    public static bool IsSortByDate = ReadIsSortByDate();
+    public static bool IsUseBuiltInReader = ReadIsUseBuiltInReader();
+    public static bool IsMinimizeToTray = ReadIsMinimizeToTray();
+    public static bool IsStartMaximized = ReadIsStartMaximized();
+    public static bool IsHighlightNewEntries = ReadIsHighlightNewEntries();
+    public static bool IsMarkDownloadedChapters = ReadIsMarkDownloadedChapters();
+    public static bool IsKeepSiteChapterOrder = ReadIsKeepSiteChapterOrder();
+    public static bool IsCheckAllSitesOnStart = ReadIsCheckAllSitesOnStart();
+    public static bool IsFetchListsFromService = ReadIsFetchListsFromService();
+    public static bool IsCheckForUpdatesOnStart = ReadIsCheckForUpdatesOnStart();
+    public static bool IsCheckBookmarksOnStart = ReadIsCheckBookmarksOnStart();
     public static bool IsShowHidden = ReadIsShowHidden();
-    public static bool IsConfirmExit = ReadIsConfirmExit();
-    public static bool IsSingleInstance = ReadIsSingleInstance();
-    public static bool IsFullScreen = ReadIsFullScreen();
-    public static int ThreadCount = ReadThreadCount();
-    public static bool IsRememberWindow = ReadIsRememberWindow();
-    public static Rectangle WindowBounds = ReadWindowBounds();
-    public static bool IsAlwaysOnTop = ReadIsAlwaysOnTop();
-    public static Point WindowLocation = ReadWindowLocation();
+    public static bool IsRemoveReadOnlineBookmarks = ReadIsRemoveReadOnlineBookmarks();
+    public static bool IsHideBookmarkCheckErrors = ReadIsHideBookmarkCheckErrors();
+    public static bool IsAutoCheckBookmarks = ReadIsAutoCheckBookmarks();
+    public static int BookmarkCheckMinutes = ReadBookmarkCheckMinutes();
+    public static bool IsCropArtSiteImages = ReadIsCropArtSiteImages();
+    public static Rectangle ImageResize = ReadImageResize();
+    public static bool IsConvertToRgb24 = ReadIsConvertToRgb24();
+    public static Point ImageCropBottom = ReadImageCropBottom();
     public static bool IsSoundEnabled = ReadIsSoundEnabled();
-    public static bool IsNotifyOnDone = ReadIsNotifyOnDone();
+    public static bool IsSkipDuplicateLinks = ReadIsSkipDuplicateLinks();
     public static bool IsShowThumbnails = ReadIsShowThumbnails();
     public static bool IsCompactView = ReadIsCompactView();
     public static String DownloadFolder = AppDefaults.Config.GetValue(StringResolver.GetString(-128689067));
-    public static int RetryCount = ReadRetryCount();
-    public static bool IsUseProxyLogin = ReadIsUseProxyLogin();
+    public static int MaxRunningDownloads = ReadMaxRunningDownloads();
+    public static bool IsMangaSubfolder = ReadIsMangaSubfolder();
     public static ShutdownMode ShutdownWhenDone = ReadShutdownWhenDone();
-    public static bool IsKeepOriginal = ReadIsKeepOriginal();
-    public static bool IsConvertImages = ReadIsConvertImages();
-    public static bool IsSkipExisting = ReadIsSkipExisting();
+    public static bool IsNoChapterFolders = ReadIsNoChapterFolders();
+    public static bool IsPrefixFileNamesWithChapter = ReadIsPrefixFileNamesWithChapter();
+    public static bool IsPrefixChapterWithMangaTitle = ReadIsPrefixChapterWithMangaTitle();
     public static OutputFormat ArchiveType = ReadArchiveType();
     public static bool IsVerboseOutput = ReadIsVerboseOutput();
     public static bool IsLoggingToFile = ReadIsLoggingToFile();
-    public static bool IsPromptOverwrite = ReadIsPromptOverwrite();
+    public static bool IsNumberFileNames = ReadIsNumberFileNames();
     public static bool IsUseCache = ReadIsUseCache();
     public static bool IsNormalizeText = ReadIsNormalizeText();
-    public static String UserAgent = ReadUserAgent();
-    public static int TimeoutSeconds = ReadTimeoutSeconds();
+    public static String EnabledSiteNames = ReadEnabledSiteNames();
+    public static int RetryAttempts = ReadRetryAttempts();
     public static int MaxConnections = ReadMaxConnections();
     public static bool IsProxyEnabled = ReadIsProxyEnabled();
-    public static String ProxyHost = ReadProxyHost();
-    public static bool IsCheckUpdates = ReadIsCheckUpdates();
-    public static bool IsStartMinimized = ReadIsStartMinimized();
-    public static bool IsRememberLogin = ReadIsRememberLogin();
+    public static String ExternalViewerPath = ReadExternalViewerPath();
+    public static bool IsDontAskOnClose = ReadIsDontAskOnClose();
+    public static bool IsDontAskOnReaderClose = ReadIsDontAskOnReaderClose();
+    public static bool IsDontAskOnRemove = ReadIsDontAskOnRemove();
 
     #endregion
 
@@ -80,7 +80,7 @@ public static class SiteSettings
         }
     }
 
-    private static bool ReadIsUseProxyLogin()
+    private static bool ReadIsMangaSubfolder()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689895)) == StringResolver.GetString(-128688041))
         {
@@ -89,7 +89,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsDebugMode()
+    private static bool ReadIsCheckForUpdatesOnStart()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689641)) == StringResolver.GetString(-128688041))
         {
@@ -98,7 +98,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsSafeMode()
+    private static bool ReadIsCheckAllSitesOnStart()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689652)) == StringResolver.GetString(-128688041))
         {
@@ -128,7 +128,7 @@ public static class SiteSettings
         return ShutdownMode.NoShutdown;
     }
 
-    private static int ReadTimeoutSeconds()
+    private static int ReadRetryAttempts()
     {
         try
         {
@@ -152,7 +152,7 @@ public static class SiteSettings
         }
     }
 
-    private static int ReadRetryCount()
+    private static int ReadMaxRunningDownloads()
     {
         try
         {
@@ -164,7 +164,7 @@ public static class SiteSettings
         }
     }
 
-    private static bool ReadIsCacheEnabled()
+    private static bool ReadIsMinimizeToTray()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690101)) == StringResolver.GetString(-128688041))
         {
@@ -173,7 +173,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsDarkTheme()
+    private static bool ReadIsStartMaximized()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690012)) == StringResolver.GetString(-128688041))
         {
@@ -182,7 +182,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsKeepOriginal()
+    private static bool ReadIsNoChapterFolders()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689796)) == StringResolver.GetString(-128688041))
         {
@@ -191,7 +191,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsConvertImages()
+    private static bool ReadIsPrefixFileNamesWithChapter()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689828)) == StringResolver.GetString(-128688041))
         {
@@ -200,7 +200,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsSkipExisting()
+    private static bool ReadIsPrefixChapterWithMangaTitle()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689729)) == StringResolver.GetString(-128688041))
         {
@@ -230,7 +230,7 @@ public static class SiteSettings
         return OutputFormat.NONE;
     }
 
-    private static bool ReadIsTrayMinimized()
+    private static bool ReadIsMarkDownloadedChapters()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128690020)) == StringResolver.GetString(-128688041))
         {
@@ -239,7 +239,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsPreloadEnabled()
+    private static bool ReadIsKeepSiteChapterOrder()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689979)) == StringResolver.GetString(-128688041))
         {
@@ -275,7 +275,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsSortByDate()
+    private static bool ReadIsCheckBookmarksOnStart()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689592)) == StringResolver.GetString(-128688041))
         {
@@ -293,7 +293,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsSingleInstance()
+    private static bool ReadIsHideBookmarkCheckErrors()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689415)) == StringResolver.GetString(-128688041))
         {
@@ -302,7 +302,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsFullScreen()
+    private static bool ReadIsAutoCheckBookmarks()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689357)) == StringResolver.GetString(-128688041))
         {
@@ -311,7 +311,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static int ReadThreadCount()
+    private static int ReadBookmarkCheckMinutes()
     {
         try
         {
@@ -323,7 +323,7 @@ public static class SiteSettings
         }
     }
 
-    private static bool ReadIsRememberWindow()
+    private static bool ReadIsCropArtSiteImages()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689225)) == StringResolver.GetString(-128688041))
         {
@@ -341,7 +341,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsNotifyOnDone()
+    private static bool ReadIsSkipDuplicateLinks()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689257)) == StringResolver.GetString(-128688041))
         {
@@ -368,7 +368,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsConfirmExit()
+    private static bool ReadIsRemoveReadOnlineBookmarks()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689512)) == StringResolver.GetString(-128688041))
         {
@@ -377,7 +377,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsLogEnabled()
+    private static bool ReadIsUseBuiltInReader()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689928)) == StringResolver.GetString(-128688041))
         {
@@ -386,7 +386,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsNoWatermark()
+    private static bool ReadIsFetchListsFromService()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689553)) == StringResolver.GetString(-128688041))
         {
@@ -395,7 +395,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsPromptOverwrite()
+    private static bool ReadIsNumberFileNames()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689686)) == StringResolver.GetString(-128688041))
         {
@@ -404,7 +404,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static bool ReadIsAutoUpdate()
+    private static bool ReadIsHighlightNewEntries()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689968)) == StringResolver.GetString(-128688041))
         {
@@ -422,7 +422,7 @@ public static class SiteSettings
         return false;
     }
 
-    private static String ReadUserAgent()
+    private static String ReadEnabledSiteNames()
     {
         String stExt = AppDefaults.Config.GetValue(StringResolver.GetString(-128689883)).Trim();
         if (stExt == String.Empty)
@@ -432,7 +432,7 @@ public static class SiteSettings
         return stExt;
     }
 
-    private static bool ReadIsAlwaysOnTop()
+    private static bool ReadIsConvertToRgb24()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128689125)) == StringResolver.GetString(-128688041))
         {
@@ -441,7 +441,7 @@ public static class SiteSettings
         return false;
     }
 
-    public static Rectangle ReadWindowBounds()
+    public static Rectangle ReadImageResize()
     {
         String stPos = AppDefaults.Config.GetValue(StringResolver.GetString(-128689106)).Trim();
         if (stPos == String.Empty)
@@ -466,7 +466,7 @@ public static class SiteSettings
         return pos;
     }
 
-    public static Point ReadWindowLocation()
+    public static Point ReadImageCropBottom()
     {
         String stPos = AppDefaults.Config.GetValue(StringResolver.GetString(-128689038)).Trim();
         if (stPos.Trim() == String.Empty)
@@ -495,61 +495,61 @@ public static class SiteSettings
         return false;
     }
 
-    public static String ReadProxyHost()
+    public static String ReadExternalViewerPath()
     {
         return AppDefaults.Config.GetValue(StringResolver.GetString(-128702016)).Trim();
     }
 
     public static void ReloadSettings()
     {
-        IsPreloadEnabled = ReadIsPreloadEnabled();
+        IsKeepSiteChapterOrder = ReadIsKeepSiteChapterOrder();
         Proxy = ReadProxy();
         DownloadFolder = AppDefaults.Config.GetValue(StringResolver.GetString(-128689067));
-        IsUseProxyLogin = ReadIsUseProxyLogin();
-        IsSafeMode = ReadIsSafeMode();
-        IsNoWatermark = ReadIsNoWatermark();
-        IsDebugMode = ReadIsDebugMode();
-        IsSortByDate = ReadIsSortByDate();
+        IsMangaSubfolder = ReadIsMangaSubfolder();
+        IsCheckAllSitesOnStart = ReadIsCheckAllSitesOnStart();
+        IsFetchListsFromService = ReadIsFetchListsFromService();
+        IsCheckForUpdatesOnStart = ReadIsCheckForUpdatesOnStart();
+        IsCheckBookmarksOnStart = ReadIsCheckBookmarksOnStart();
         IsShowHidden = ReadIsShowHidden();
-        ThreadCount = ReadThreadCount();
-        IsFullScreen = ReadIsFullScreen();
-        IsSingleInstance = ReadIsSingleInstance();
-        IsConfirmExit = ReadIsConfirmExit();
+        BookmarkCheckMinutes = ReadBookmarkCheckMinutes();
+        IsAutoCheckBookmarks = ReadIsAutoCheckBookmarks();
+        IsHideBookmarkCheckErrors = ReadIsHideBookmarkCheckErrors();
+        IsRemoveReadOnlineBookmarks = ReadIsRemoveReadOnlineBookmarks();
         ShutdownWhenDone = ReadShutdownWhenDone();
-        IsCacheEnabled = ReadIsCacheEnabled();
-        IsDarkTheme = ReadIsDarkTheme();
-        IsKeepOriginal = ReadIsKeepOriginal();
-        IsConvertImages = ReadIsConvertImages();
-        IsSkipExisting = ReadIsSkipExisting();
+        IsMinimizeToTray = ReadIsMinimizeToTray();
+        IsStartMaximized = ReadIsStartMaximized();
+        IsNoChapterFolders = ReadIsNoChapterFolders();
+        IsPrefixFileNamesWithChapter = ReadIsPrefixFileNamesWithChapter();
+        IsPrefixChapterWithMangaTitle = ReadIsPrefixChapterWithMangaTitle();
         IsUseCache = ReadIsUseCache();
-        TimeoutSeconds = ReadTimeoutSeconds();
+        RetryAttempts = ReadRetryAttempts();
         ArchiveType = ReadArchiveType();
-        IsTrayMinimized = ReadIsTrayMinimized();
+        IsMarkDownloadedChapters = ReadIsMarkDownloadedChapters();
         IsVerboseOutput = ReadIsVerboseOutput();
         IsLoggingToFile = ReadIsLoggingToFile();
-        IsLogEnabled = ReadIsLogEnabled();
-        IsPromptOverwrite = ReadIsPromptOverwrite();
-        IsAutoUpdate = ReadIsAutoUpdate();
+        IsUseBuiltInReader = ReadIsUseBuiltInReader();
+        IsNumberFileNames = ReadIsNumberFileNames();
+        IsHighlightNewEntries = ReadIsHighlightNewEntries();
         IsNormalizeText = ReadIsNormalizeText();
-        IsRememberWindow = ReadIsRememberWindow();
-        UserAgent = ReadUserAgent();
-        RetryCount = ReadRetryCount();
+        IsCropArtSiteImages = ReadIsCropArtSiteImages();
+        EnabledSiteNames = ReadEnabledSiteNames();
+        MaxRunningDownloads = ReadMaxRunningDownloads();
         MaxConnections = ReadMaxConnections();
-        WindowBounds = ReadWindowBounds();
-        IsAlwaysOnTop = ReadIsAlwaysOnTop();
-        WindowLocation = ReadWindowLocation();
+        ImageResize = ReadImageResize();
+        IsConvertToRgb24 = ReadIsConvertToRgb24();
+        ImageCropBottom = ReadImageCropBottom();
         IsProxyEnabled = ReadIsProxyEnabled();
         IsSoundEnabled = ReadIsSoundEnabled();
-        IsNotifyOnDone = ReadIsNotifyOnDone();
+        IsSkipDuplicateLinks = ReadIsSkipDuplicateLinks();
         IsShowThumbnails = ReadIsShowThumbnails();
         IsCompactView = ReadIsCompactView();
-        IsCheckUpdates = ReadIsCheckUpdates();
-        IsStartMinimized = ReadIsStartMinimized();
-        IsRememberLogin = ReadIsRememberLogin();
-        ProxyHost = ReadProxyHost();
+        IsDontAskOnClose = ReadIsDontAskOnClose();
+        IsDontAskOnReaderClose = ReadIsDontAskOnReaderClose();
+        IsDontAskOnRemove = ReadIsDontAskOnRemove();
+        ExternalViewerPath = ReadExternalViewerPath();
     }
 
-    private static bool ReadIsCheckUpdates()
+    private static bool ReadIsDontAskOnClose()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701916)) == StringResolver.GetString(-128688041))
         {
@@ -558,7 +558,7 @@ public static class SiteSettings
         return false;
     }
 
-    public static void SetIsCheckUpdates(bool value, bool save)
+    public static void SetIsDontAskOnClose(bool value, bool save)
     {
         if (value)
         {
@@ -574,7 +574,7 @@ public static class SiteSettings
         }
     }
 
-    private static bool ReadIsStartMinimized()
+    private static bool ReadIsDontAskOnReaderClose()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701923)) == StringResolver.GetString(-128688041))
         {
@@ -583,7 +583,7 @@ public static class SiteSettings
         return false;
     }
 
-    public static void SetIsStartMinimized(bool value, bool save)
+    public static void SetIsDontAskOnReaderClose(bool value, bool save)
     {
         if (value)
         {
@@ -599,7 +599,7 @@ public static class SiteSettings
         }
     }
 
-    private static bool ReadIsRememberLogin()
+    private static bool ReadIsDontAskOnRemove()
     {
         if (AppDefaults.Config.GetValue(StringResolver.GetString(-128701853)) == StringResolver.GetString(-128688041))
         {
@@ -608,7 +608,7 @@ public static class SiteSettings
         return false;
     }
 
-    public static void SetIsRememberLogin(bool value, bool save)
+    public static void SetIsDontAskOnRemove(bool value, bool save)
     {
         if (value)
         {

@@ -16,7 +16,7 @@ public class DownloadTests : IDisposable
 	private readonly string folder = Path.Combine(Path.GetTempPath(), "download_" + Guid.NewGuid().ToString("N"));
 	private readonly List<string> ranges = new List<string>();
 	private readonly byte[] image = new byte[20000];
-	private readonly int timeout = SiteSettings.TimeoutSeconds;
+	private readonly int timeout = SiteSettings.RetryAttempts;
 	private readonly int poll = Constants.PollIntervalMs;
 	private int cutFirstAt = -1;
 	private bool chunkedResume;
@@ -38,7 +38,7 @@ public class DownloadTests : IDisposable
 
 	public void Dispose()
 	{
-		SiteSettings.TimeoutSeconds = timeout;
+		SiteSettings.RetryAttempts = timeout;
 		Constants.PollIntervalMs = poll;
 		listener.Close();
 		Directory.Delete(folder, true);
@@ -114,7 +114,7 @@ public class DownloadTests : IDisposable
 	[InlineData(true)]
 	public void ACutDownloadIsRetriedAndResumedFromWhereItStopped(bool restComesChunked)
 	{
-		SiteSettings.TimeoutSeconds = 1;
+		SiteSettings.RetryAttempts = 1;
 		cutFirstAt = 8192;
 		chunkedResume = restComesChunked;
 		string path = Path.Combine(folder, "002.png");
@@ -142,7 +142,7 @@ public class DownloadTests : IDisposable
 	[Fact]
 	public void AMissingImageFailsAfterItsRetries()
 	{
-		SiteSettings.TimeoutSeconds = 1;
+		SiteSettings.RetryAttempts = 1;
 		Assert.False(Download("chapter/gone.png", Path.Combine(folder, "003.png")));
 		Assert.Equal(2, ranges.Count);
 	}

@@ -376,7 +376,7 @@ public class MainWindowTests : IDisposable
 		answer = f => f is ProgressForm;
 		OnUiThread(() => {
 			MainForm form = OpenComics();
-			SiteSettings.IsLogEnabled = true; // the reader option
+			SiteSettings.IsUseBuiltInReader = true; // the reader option
 			Find<ListView>(form, "bookmarkslist").ContextMenuStrip.Items["filterToolStripMenuItem"].PerformClick();
 			FrmReadOnline reader = null;
 			WaitFor(() => (reader = Application.OpenForms.OfType<FrmReadOnline>().FirstOrDefault()) != null);
@@ -484,11 +484,11 @@ public class MainWindowTests : IDisposable
 				Field<ToolStrip>(form, "toolStrip1").Items["toolStripButton1"].PerformClick();
 				Close(form);
 			});
-			SiteSettings.IsLogEnabled = false; // a new start reads the options again
+			SiteSettings.IsUseBuiltInReader = false; // a new start reads the options again
 			SiteSettings.ReloadSettings();
 		}
 		Assert.True(ticked);
-		Assert.True(SiteSettings.IsLogEnabled);
+		Assert.True(SiteSettings.IsUseBuiltInReader);
 		Assert.Equal(dir, SiteSettings.DownloadFolder);
 	}
 

@@ -158,10 +158,10 @@ namespace JalreLio_Manga_Downloader
 				StartAnnouncementCheck();
 				#region auto start the downloads
 				if (LicenseManager.IsUnlocked) {
-					if (SiteSettings.IsSafeMode) {
+					if (SiteSettings.IsCheckAllSitesOnStart) {
 						StartCheckAllSites();
 					}
-					if (SiteSettings.IsSortByDate) {
+					if (SiteSettings.IsCheckBookmarksOnStart) {
 						StartBookmarkCheck();
 					}
 				}
@@ -229,7 +229,7 @@ namespace JalreLio_Manga_Downloader
 			BoardBuilder.Updated += new BoardBuilder.UpdateHandler(UpdateDownload);
 			LoadDownloads();
 			#region if system setting maximized then it will maximize the window
-			if (SiteSettings.IsDarkTheme) {
+			if (SiteSettings.IsStartMaximized) {
 				this.WindowState = FormWindowState.Maximized;
 			}
 			#endregion
@@ -270,7 +270,7 @@ namespace JalreLio_Manga_Downloader
 			if (busyState.SiteUpdateRunning() == false) {
 				List<SiteScraper3> sites = AppHelpers.GetScrapers();
 				foreach (SiteScraper3 site in sites) {
-					CheckSite(site, SiteSettings.IsNoWatermark, false);
+					CheckSite(site, SiteSettings.IsFetchListsFromService, false);
 				}
 			} else {
 				MessageBox.Show("Auto-open downloads already in progress. Wait for it to finish");
@@ -388,7 +388,7 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void RefreshSite_Click(object sender, EventArgs e)
 		{
-			RefreshCurrentSite(SiteSettings.IsNoWatermark);
+			RefreshCurrentSite(SiteSettings.IsFetchListsFromService);
 		}
 
 		private bool IsSearchRunning()
@@ -641,7 +641,7 @@ namespace JalreLio_Manga_Downloader
 							}
 						}
 					}
-					if (SiteSettings.IsAutoUpdate) {
+					if (SiteSettings.IsHighlightNewEntries) {
 						foreach (SearchHit hit in searchHits) {
 							if (hit.Note() != String.Empty) {
 								if (isAll == false) {
@@ -998,7 +998,7 @@ namespace JalreLio_Manga_Downloader
 		private void filterMenuItem_Click(object sender, EventArgs e)
 		{
 			List<Chapter> selected = GetSelectedChapters();
-			if (SiteSettings.IsLogEnabled && AppHelpers.HasViewer(currentSite)) {
+			if (SiteSettings.IsUseBuiltInReader && AppHelpers.HasViewer(currentSite)) {
 				foreach (Chapter chapter in selected) {
 					new ExportSplitForm(chapter, AppHelpers.FindScraper(chapter.Url()), chapterList, true, false, false);
 				}
@@ -1273,7 +1273,7 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void grabSplitButton_ButtonClick(object sender, EventArgs e)
 		{
-			RefreshCurrentSite(SiteSettings.IsNoWatermark);
+			RefreshCurrentSite(SiteSettings.IsFetchListsFromService);
 		}
 		private void sitemapMenuItem_Click(object sender, EventArgs e)
 		{
@@ -1385,10 +1385,10 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void removeMenuItem_Click(object sender, EventArgs e)
 		{
-			if (confirmRemove && !SiteSettings.IsRememberLogin) {
+			if (confirmRemove && !SiteSettings.IsDontAskOnRemove) {
 				ConfirmDialog confirmDialog = new ConfirmDialog("remove");
 				if (confirmDialog.ShowDialog(this) == DialogResult.Yes) {
-					SiteSettings.SetIsRememberLogin(confirmDialog.DontAskAgain, true);
+					SiteSettings.SetIsDontAskOnRemove(confirmDialog.DontAskAgain, true);
 					RemoveSelectedAsync();
 				}
 			} else {
@@ -1538,7 +1538,7 @@ namespace JalreLio_Manga_Downloader
 			} else if (this.WindowState == FormWindowState.Normal) {
 				lastWindowState = FormWindowState.Normal;
 			}
-			if (SiteSettings.IsCacheEnabled && this.WindowState == FormWindowState.Minimized) {
+			if (SiteSettings.IsMinimizeToTray && this.WindowState == FormWindowState.Minimized) {
 				notifyIcon.Text = Application.ProductName;
 				notifyIcon.Visible = true;
 				this.Hide();
@@ -1553,10 +1553,10 @@ namespace JalreLio_Manga_Downloader
 		//ask before closing the app
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (askOnClose && !SiteSettings.IsCheckUpdates) {
+			if (askOnClose && !SiteSettings.IsDontAskOnClose) {
 				ConfirmDialog confirmDialog = new ConfirmDialog("close");
 				if (confirmDialog.ShowDialog(this) == DialogResult.Yes) {
-					SiteSettings.SetIsCheckUpdates(confirmDialog.DontAskAgain, true);
+					SiteSettings.SetIsDontAskOnClose(confirmDialog.DontAskAgain, true);
 					ShutDown();
 					return;
 				}
@@ -1617,7 +1617,7 @@ namespace JalreLio_Manga_Downloader
 		//checks for announcements
 		private void StartAnnouncementCheck()
 		{
-			if (SiteSettings.IsDebugMode) {
+			if (SiteSettings.IsCheckForUpdatesOnStart) {
 				Thread worker = new Thread(new ThreadStart(CheckAnnouncements));
 				worker.IsBackground = true;
 				worker.Start();
@@ -1842,7 +1842,7 @@ namespace JalreLio_Manga_Downloader
 							Repository.SaveBookmark(bookmark);
 							bookmarks = Repository.LoadBookmarks();
 						}
-						if (SiteSettings.IsConfirmExit && fetched.Status().ToLower().Contains("readonline")) {
+						if (SiteSettings.IsRemoveReadOnlineBookmarks && fetched.Status().ToLower().Contains("readonline")) {
 							//unsubscribe from read online only entries
 							Repository.RemoveBookmark(fetched.Url());
 							bookmarks = Repository.LoadBookmarks();
@@ -1855,7 +1855,7 @@ namespace JalreLio_Manga_Downloader
 					statusStrip1.Items.Remove(statusLabel);
 				}));
 				string errors = ErrorLog.ReadErrorLog();
-				if (errors != string.Empty && !SiteSettings.IsSingleInstance) {
+				if (errors != string.Empty && !SiteSettings.IsHideBookmarkCheckErrors) {
 					MessageDialog errorDialog = new MessageDialog("Errors", errors, 500, 230);
 					if (SiteSettings.IsShowHidden) {
 						errorDialog.ShowDialog();
@@ -2007,7 +2007,7 @@ namespace JalreLio_Manga_Downloader
 					}
 				}
 			}
-			if (SiteSettings.IsAutoUpdate) {
+			if (SiteSettings.IsHighlightNewEntries) {
 				foreach (SearchHit hit in searchHits) {
 					string site = AppHelpers.GetSiteName(hit.Url()); //get first the specific site
 					if (site != string.Empty) {
@@ -2196,7 +2196,7 @@ namespace JalreLio_Manga_Downloader
 					}
 				}
 			}
-			if (SiteSettings.IsFullScreen && tickCount % (SiteSettings.ThreadCount * 60) == 0) {
+			if (SiteSettings.IsAutoCheckBookmarks && tickCount % (SiteSettings.BookmarkCheckMinutes * 60) == 0) {
 				StartBookmarkCheck();
 			}
 			if (tickCount == 32767) {
@@ -2304,11 +2304,11 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void fileViewerOpenClipboardMenuItem_Click(object sender, EventArgs e)
 		{
-			if (SiteSettings.ProxyHost.Trim() == String.Empty) {
+			if (SiteSettings.ExternalViewerPath.Trim() == String.Empty) {
 				ShowFileSelect();
 				return;
 			}
-			FileInfo viewer = new FileInfo(SiteSettings.ProxyHost);
+			FileInfo viewer = new FileInfo(SiteSettings.ExternalViewerPath);
 			if (!viewer.Exists) {
 				ShowFileSelect();
 				return;
@@ -3424,7 +3424,7 @@ namespace JalreLio_Manga_Downloader
 
 		private void StartDownloads()
 		{
-			BoardBuilder.StartQueue(downloads, SiteSettings.RetryCount);
+			BoardBuilder.StartQueue(downloads, SiteSettings.MaxRunningDownloads);
 		}
 		private void StartQueuedDownloads()
 		{
