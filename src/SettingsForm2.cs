@@ -25,26 +25,26 @@ public sealed class SettingsForm2 : Form
     private Label maxConnectionsHintLabel;
     private NumericUpDown maxConnections;
     private GroupBox timeoutGroup;
-    private CheckBox noTimeoutCheck;
+    private CheckBox retryForeverCheck;
     private Label timeoutUnitLabel;
-    private NumericUpDown timeoutValue;
+    private NumericUpDown retryAttemptsValue;
     private Label timeoutLabel;
     private Label maxConnectionsLabel;
     private Button outputOkButton;
     private TabPage advancedTab;
     private GroupBox extraGroup;
-    private CheckBox noWatermarkCheck;
-    private CheckBox safeModeCheck;
-    private CheckBox sortByDateCheck;
+    private CheckBox fetchListsFromServiceCheck;
+    private CheckBox checkAllSitesOnStartCheck;
+    private CheckBox checkBookmarksOnStartCheck;
     private Button advancedOkButton;
-    private CheckBox debugModeCheck;
+    private CheckBox checkForUpdatesOnStartCheck;
     private TabPage downloadTab;
     private GroupBox downloadGroup;
     private CheckBox logToFileCheck;
     private CheckBox verboseOutputCheck;
-    private CheckBox convertImagesCheck;
-    private CheckBox keepOriginalCheck;
-    private CheckBox useProxyLoginCheck;
+    private CheckBox prefixFileNamesWithChapterCheck;
+    private CheckBox noChapterFoldersCheck;
+    private CheckBox mangaSubfolderCheck;
     private Label downloadFolderLabel;
     private Button downloadOkButton;
     private Button browseButton;
@@ -52,26 +52,26 @@ public sealed class SettingsForm2 : Form
     private TabPage proxyTab;
     private Button proxyOkButton;
     private TabPage generalTab;
-    private CheckBox logCheck;
-    private CheckBox trayMinimizedCheck;
+    private CheckBox useBuiltInReaderCheck;
+    private CheckBox markDownloadedChaptersCheck;
     private Button generalOkButton;
-    private CheckBox cacheCheck;
+    private CheckBox minimizeToTrayCheck;
     private TabControl tabMain;
     private CheckBox siteCheck0_11;
     private CheckBox siteCheck0_14;
     private Button sitesOkButton;
-    private CheckBox promptOverwriteCheck;
-    private CheckBox autoUpdateCheck;
+    private CheckBox numberFileNamesCheck;
+    private CheckBox highlightNewEntriesCheck;
     private Label downloadHintLabel;
     private CheckBox normalizeTextCheck;
     private TabPage startupTab;
     private Label startupLabel;
     private Button startupOkButton;
-    private CheckBox checkUpdatesCheck;
-    private CheckBox startMinimizedCheck;
+    private CheckBox dontAskOnCloseCheck;
+    private CheckBox dontAskOnReaderCloseCheck;
     private RadioButton formatPdfRadio;
     private CheckBox siteCheck0_12;
-    private CheckBox rememberLoginCheck;
+    private CheckBox dontAskOnRemoveCheck;
     private GroupBox siteGroup0;
     private ComboBox siteGroupCombo;
     private Label siteGroupLabel;
@@ -81,7 +81,7 @@ public sealed class SettingsForm2 : Form
     private CheckBox siteCheck11_1;
     private GroupBox siteGroup8;
     private GroupBox generalGroup;
-    private CheckBox darkThemeCheck;
+    private CheckBox startMaximizedCheck;
     private GroupBox logGroup;
     private GroupBox siteGroup13;
     private CheckBox siteCheck13_2;
@@ -108,7 +108,7 @@ public sealed class SettingsForm2 : Form
     private GroupBox siteGroup15;
     private CheckBox siteCheck15_1;
     private CheckBox siteCheck4_2;
-    private CheckBox skipExistingCheck;
+    private CheckBox prefixChapterWithMangaTitleCheck;
     private GroupBox siteGroup12;
     private CheckBox siteCheck12_1;
     private GroupBox advancedGroup;
@@ -116,7 +116,7 @@ public sealed class SettingsForm2 : Form
     private GroupBox siteGroup17;
     private CheckBox siteCheck17_3;
     private CheckBox siteCheck0_9;
-    private CheckBox confirmExitCheck;
+    private CheckBox removeReadOnlineBookmarksCheck;
     private CheckBox siteCheck13_1;
     private CheckBox siteCheck0_8;
     private GroupBox siteGroup9;
@@ -124,14 +124,14 @@ public sealed class SettingsForm2 : Form
     private CheckBox siteCheck17_2;
     private CheckBox siteCheck0_7;
     private CheckBox siteCheck8_3;
-    private CheckBox fullScreenCheck;
+    private CheckBox autoCheckBookmarksCheck;
     private Label threadCountLabel;
-    private NumericUpDown threadCount;
-    private CheckBox singleInstanceCheck;
+    private NumericUpDown bookmarkCheckMinutes;
+    private CheckBox hideBookmarkCheckErrorsCheck;
     private GroupBox siteGroup7;
     private CheckBox siteCheck7_1;
     private TabPage rememberTab;
-    private CheckBox rememberWindowCheck;
+    private CheckBox cropArtSiteImagesCheck;
     private PictureBox rememberHelpPicture;
     private Button rememberOkButton;
     private CheckBox useCacheCheck;
@@ -140,14 +140,14 @@ public sealed class SettingsForm2 : Form
     private CheckBox siteCheck1_7;
     private CheckBox siteCheck1_5;
     private TabPage windowTab;
-    private NumericUpDown windowWidth;
+    private NumericUpDown resizeWidth;
     private Label sizeSeparatorLabel;
-    private NumericUpDown windowHeight;
-    private CheckBox customSizeCheck;
+    private NumericUpDown resizeHeight;
+    private CheckBox resizeCheck;
     private Label sizeUnitLabel;
     private Label windowSizeHintLabel;
     private Button windowOkButton;
-    private CheckBox alwaysOnTopCheck;
+    private CheckBox convertToRgb24Check;
     private PictureBox windowHelpPicture;
     private CheckBox siteCheck0_6;
     private CheckBox siteCheck1_4;
@@ -164,9 +164,9 @@ public sealed class SettingsForm2 : Form
     private CheckBox siteCheck1_2;
     private GroupBox locationGroup;
     private Label locationUnitLabel;
-    private NumericUpDown locationValue;
+    private NumericUpDown cropBottomValue;
     private PictureBox locationHelpPicture;
-    private CheckBox customLocationCheck;
+    private CheckBox cropBottomCheck;
     private Label locationModeLabel;
     private RadioButton proxyDisabledRadio;
     private RadioButton proxyEnabledRadio;
@@ -183,7 +183,7 @@ public sealed class SettingsForm2 : Form
     private CheckBox siteCheck0_13;
     private TabPage notifyTab;
     private CheckBox soundCheck;
-    private CheckBox notifyOnDoneCheck;
+    private CheckBox skipDuplicateLinksCheck;
     private Button notifyOkButton;
     private CheckBox siteCheck2_3;
     private CheckBox siteCheck5_2;
@@ -238,32 +238,32 @@ public sealed class SettingsForm2 : Form
         ComponentResourceManager resources = new ComponentResourceManager(typeof(SettingsForm2));
         folderBrowserDialog = new FolderBrowserDialog();
         toolTip = new ToolTip(components);
-        safeModeCheck = new CheckBox();
-        noWatermarkCheck = new CheckBox();
-        convertImagesCheck = new CheckBox();
+        checkAllSitesOnStartCheck = new CheckBox();
+        fetchListsFromServiceCheck = new CheckBox();
+        prefixFileNamesWithChapterCheck = new CheckBox();
         verboseOutputCheck = new CheckBox();
         logToFileCheck = new CheckBox();
-        trayMinimizedCheck = new CheckBox();
-        logCheck = new CheckBox();
+        markDownloadedChaptersCheck = new CheckBox();
+        useBuiltInReaderCheck = new CheckBox();
         siteCheck0_14 = new CheckBox();
         siteCheck0_11 = new CheckBox();
-        promptOverwriteCheck = new CheckBox();
-        autoUpdateCheck = new CheckBox();
+        numberFileNamesCheck = new CheckBox();
+        highlightNewEntriesCheck = new CheckBox();
         normalizeTextCheck = new CheckBox();
-        skipExistingCheck = new CheckBox();
+        prefixChapterWithMangaTitleCheck = new CheckBox();
         showHiddenCheck = new CheckBox();
         siteCheck0_9 = new CheckBox();
         siteCheck0_8 = new CheckBox();
         siteCheck0_7 = new CheckBox();
-        fullScreenCheck = new CheckBox();
+        autoCheckBookmarksCheck = new CheckBox();
         outputInfoPicture = new PictureBox();
         rememberHelpPicture = new PictureBox();
         useCacheCheck = new CheckBox();
         siteCheck1_6 = new CheckBox();
         siteCheck1_7 = new CheckBox();
         siteCheck1_5 = new CheckBox();
-        windowWidth = new NumericUpDown();
-        windowHeight = new NumericUpDown();
+        resizeWidth = new NumericUpDown();
+        resizeHeight = new NumericUpDown();
         windowSizeHintLabel = new Label();
         windowHelpPicture = new PictureBox();
         siteCheck0_6 = new CheckBox();
@@ -275,7 +275,7 @@ public sealed class SettingsForm2 : Form
         siteCheck1_2 = new CheckBox();
         proxyDisabledRadio = new RadioButton();
         proxyEnabledRadio = new RadioButton();
-        locationValue = new NumericUpDown();
+        cropBottomValue = new NumericUpDown();
         locationHelpPicture = new PictureBox();
         siteCheck8_3 = new CheckBox();
         siteCheck0_2 = new CheckBox();
@@ -352,27 +352,27 @@ public sealed class SettingsForm2 : Form
         maxConnectionsHintLabel = new Label();
         maxConnections = new NumericUpDown();
         timeoutGroup = new GroupBox();
-        noTimeoutCheck = new CheckBox();
+        retryForeverCheck = new CheckBox();
         timeoutUnitLabel = new Label();
-        timeoutValue = new NumericUpDown();
+        retryAttemptsValue = new NumericUpDown();
         timeoutLabel = new Label();
         maxConnectionsLabel = new Label();
         outputOkButton = new Button();
         advancedTab = new TabPage();
         advancedGroup = new GroupBox();
-        singleInstanceCheck = new CheckBox();
+        hideBookmarkCheckErrorsCheck = new CheckBox();
         threadCountLabel = new Label();
-        threadCount = new NumericUpDown();
-        confirmExitCheck = new CheckBox();
-        sortByDateCheck = new CheckBox();
+        bookmarkCheckMinutes = new NumericUpDown();
+        removeReadOnlineBookmarksCheck = new CheckBox();
+        checkBookmarksOnStartCheck = new CheckBox();
         extraGroup = new GroupBox();
         advancedOkButton = new Button();
-        debugModeCheck = new CheckBox();
+        checkForUpdatesOnStartCheck = new CheckBox();
         downloadTab = new TabPage();
         downloadGroup = new GroupBox();
         downloadHintLabel = new Label();
-        keepOriginalCheck = new CheckBox();
-        useProxyLoginCheck = new CheckBox();
+        noChapterFoldersCheck = new CheckBox();
+        mangaSubfolderCheck = new CheckBox();
         downloadFolderLabel = new Label();
         downloadOkButton = new Button();
         browseButton = new Button();
@@ -396,42 +396,42 @@ public sealed class SettingsForm2 : Form
         preloadLabel = new Label();
         preloadOffRadio = new RadioButton();
         preloadOnRadio = new RadioButton();
-        darkThemeCheck = new CheckBox();
-        cacheCheck = new CheckBox();
+        startMaximizedCheck = new CheckBox();
+        minimizeToTrayCheck = new CheckBox();
         generalOkButton = new Button();
         tabMain = new TabControl();
         windowTab = new TabPage();
         locationGroup = new GroupBox();
         locationUnitLabel = new Label();
-        customLocationCheck = new CheckBox();
+        cropBottomCheck = new CheckBox();
         locationModeLabel = new Label();
-        alwaysOnTopCheck = new CheckBox();
+        convertToRgb24Check = new CheckBox();
         windowOkButton = new Button();
         sizeUnitLabel = new Label();
-        customSizeCheck = new CheckBox();
+        resizeCheck = new CheckBox();
         sizeSeparatorLabel = new Label();
         rememberTab = new TabPage();
         rememberOkButton = new Button();
-        rememberWindowCheck = new CheckBox();
+        cropArtSiteImagesCheck = new CheckBox();
         startupTab = new TabPage();
-        rememberLoginCheck = new CheckBox();
-        startMinimizedCheck = new CheckBox();
-        checkUpdatesCheck = new CheckBox();
+        dontAskOnRemoveCheck = new CheckBox();
+        dontAskOnReaderCloseCheck = new CheckBox();
+        dontAskOnCloseCheck = new CheckBox();
         startupOkButton = new Button();
         startupLabel = new Label();
         notifyTab = new TabPage();
         showThumbnailsCheck = new CheckBox();
         compactViewCheck = new CheckBox();
         notifyOkButton = new Button();
-        notifyOnDoneCheck = new CheckBox();
+        skipDuplicateLinksCheck = new CheckBox();
         soundCheck = new CheckBox();
         siteCheck2_1 = new CheckBox();
         ((ISupportInitialize)outputInfoPicture).BeginInit();
         ((ISupportInitialize)rememberHelpPicture).BeginInit();
-        ((ISupportInitialize)windowWidth).BeginInit();
-        ((ISupportInitialize)windowHeight).BeginInit();
+        ((ISupportInitialize)resizeWidth).BeginInit();
+        ((ISupportInitialize)resizeHeight).BeginInit();
         ((ISupportInitialize)windowHelpPicture).BeginInit();
-        ((ISupportInitialize)locationValue).BeginInit();
+        ((ISupportInitialize)cropBottomValue).BeginInit();
         ((ISupportInitialize)locationHelpPicture).BeginInit();
         ((ISupportInitialize)spareTimeoutValue).BeginInit();
         siteTab.SuspendLayout();
@@ -457,10 +457,10 @@ public sealed class SettingsForm2 : Form
         formatGroup.SuspendLayout();
         ((ISupportInitialize)maxConnections).BeginInit();
         timeoutGroup.SuspendLayout();
-        ((ISupportInitialize)timeoutValue).BeginInit();
+        ((ISupportInitialize)retryAttemptsValue).BeginInit();
         advancedTab.SuspendLayout();
         advancedGroup.SuspendLayout();
-        ((ISupportInitialize)threadCount).BeginInit();
+        ((ISupportInitialize)bookmarkCheckMinutes).BeginInit();
         extraGroup.SuspendLayout();
         downloadTab.SuspendLayout();
         downloadGroup.SuspendLayout();
@@ -481,37 +481,37 @@ public sealed class SettingsForm2 : Form
         toolTip.InitialDelay = 500;
         toolTip.IsBalloon = true;
         toolTip.ReshowDelay = 100;
-        // safeModeCheck
-        safeModeCheck.AutoSize = true;
-        safeModeCheck.ForeColor = SystemColors.ControlText;
-        safeModeCheck.Location = new Point(13, 23);
-        safeModeCheck.Name = StringResolver.GetString(-128683172);
-        safeModeCheck.Size = new Size(211, 17);
-        safeModeCheck.TabIndex = 8;
-        safeModeCheck.Text = StringResolver.GetString(-128683102);
-        toolTip.SetToolTip(safeModeCheck, StringResolver.GetString(-128683124));
-        safeModeCheck.UseVisualStyleBackColor = true;
-        safeModeCheck.CheckStateChanged += new EventHandler(safeModeCheck_CheckStateChanged);
-        // noWatermarkCheck
-        noWatermarkCheck.AutoSize = true;
-        noWatermarkCheck.ForeColor = SystemColors.ControlText;
-        noWatermarkCheck.Location = new Point(13, 46);
-        noWatermarkCheck.Name = StringResolver.GetString(-128682946);
-        noWatermarkCheck.Size = new Size(240, 17);
-        noWatermarkCheck.TabIndex = 9;
-        noWatermarkCheck.Text = StringResolver.GetString(-128682984);
-        toolTip.SetToolTip(noWatermarkCheck, StringResolver.GetString(-128682903));
-        noWatermarkCheck.UseVisualStyleBackColor = true;
-        // convertImagesCheck
-        convertImagesCheck.AutoSize = true;
-        convertImagesCheck.ForeColor = SystemColors.ControlText;
-        convertImagesCheck.Location = new Point(11, 21);
-        convertImagesCheck.Name = StringResolver.GetString(-128682690);
-        convertImagesCheck.Size = new Size(178, 17);
-        convertImagesCheck.TabIndex = 8;
-        convertImagesCheck.Text = StringResolver.GetString(-128682724);
-        toolTip.SetToolTip(convertImagesCheck, StringResolver.GetString(-128682652));
-        convertImagesCheck.UseVisualStyleBackColor = true;
+        // checkAllSitesOnStartCheck
+        checkAllSitesOnStartCheck.AutoSize = true;
+        checkAllSitesOnStartCheck.ForeColor = SystemColors.ControlText;
+        checkAllSitesOnStartCheck.Location = new Point(13, 23);
+        checkAllSitesOnStartCheck.Name = StringResolver.GetString(-128683172);
+        checkAllSitesOnStartCheck.Size = new Size(211, 17);
+        checkAllSitesOnStartCheck.TabIndex = 8;
+        checkAllSitesOnStartCheck.Text = StringResolver.GetString(-128683102);
+        toolTip.SetToolTip(checkAllSitesOnStartCheck, StringResolver.GetString(-128683124));
+        checkAllSitesOnStartCheck.UseVisualStyleBackColor = true;
+        checkAllSitesOnStartCheck.CheckStateChanged += new EventHandler(checkAllSitesOnStartCheck_CheckStateChanged);
+        // fetchListsFromServiceCheck
+        fetchListsFromServiceCheck.AutoSize = true;
+        fetchListsFromServiceCheck.ForeColor = SystemColors.ControlText;
+        fetchListsFromServiceCheck.Location = new Point(13, 46);
+        fetchListsFromServiceCheck.Name = StringResolver.GetString(-128682946);
+        fetchListsFromServiceCheck.Size = new Size(240, 17);
+        fetchListsFromServiceCheck.TabIndex = 9;
+        fetchListsFromServiceCheck.Text = StringResolver.GetString(-128682984);
+        toolTip.SetToolTip(fetchListsFromServiceCheck, StringResolver.GetString(-128682903));
+        fetchListsFromServiceCheck.UseVisualStyleBackColor = true;
+        // prefixFileNamesWithChapterCheck
+        prefixFileNamesWithChapterCheck.AutoSize = true;
+        prefixFileNamesWithChapterCheck.ForeColor = SystemColors.ControlText;
+        prefixFileNamesWithChapterCheck.Location = new Point(11, 21);
+        prefixFileNamesWithChapterCheck.Name = StringResolver.GetString(-128682690);
+        prefixFileNamesWithChapterCheck.Size = new Size(178, 17);
+        prefixFileNamesWithChapterCheck.TabIndex = 8;
+        prefixFileNamesWithChapterCheck.Text = StringResolver.GetString(-128682724);
+        toolTip.SetToolTip(prefixFileNamesWithChapterCheck, StringResolver.GetString(-128682652));
+        prefixFileNamesWithChapterCheck.UseVisualStyleBackColor = true;
         // verboseOutputCheck
         verboseOutputCheck.AutoSize = true;
         verboseOutputCheck.ForeColor = SystemColors.ControlText;
@@ -532,26 +532,26 @@ public sealed class SettingsForm2 : Form
         logToFileCheck.Text = StringResolver.GetString(-128682304);
         toolTip.SetToolTip(logToFileCheck, StringResolver.GetString(-128682190));
         logToFileCheck.UseVisualStyleBackColor = true;
-        // trayMinimizedCheck
-        trayMinimizedCheck.AutoSize = true;
-        trayMinimizedCheck.ForeColor = SystemColors.ControlText;
-        trayMinimizedCheck.Location = new Point(18, 20);
-        trayMinimizedCheck.Name = StringResolver.GetString(-128682215);
-        trayMinimizedCheck.Size = new Size(172, 17);
-        trayMinimizedCheck.TabIndex = 10;
-        trayMinimizedCheck.Text = StringResolver.GetString(-128682118);
-        toolTip.SetToolTip(trayMinimizedCheck, StringResolver.GetString(-128682146));
-        trayMinimizedCheck.UseVisualStyleBackColor = true;
-        trayMinimizedCheck.CheckedChanged += new EventHandler(trayMinimizedCheck_CheckedChanged);
-        // logCheck
-        logCheck.AutoSize = true;
-        logCheck.Location = new Point(14, 19);
-        logCheck.Name = StringResolver.GetString(-128682110);
-        logCheck.Size = new Size(152, 17);
-        logCheck.TabIndex = 11;
-        logCheck.Text = StringResolver.GetString(-128681989);
-        toolTip.SetToolTip(logCheck, StringResolver.GetString(-128682027));
-        logCheck.UseVisualStyleBackColor = true;
+        // markDownloadedChaptersCheck
+        markDownloadedChaptersCheck.AutoSize = true;
+        markDownloadedChaptersCheck.ForeColor = SystemColors.ControlText;
+        markDownloadedChaptersCheck.Location = new Point(18, 20);
+        markDownloadedChaptersCheck.Name = StringResolver.GetString(-128682215);
+        markDownloadedChaptersCheck.Size = new Size(172, 17);
+        markDownloadedChaptersCheck.TabIndex = 10;
+        markDownloadedChaptersCheck.Text = StringResolver.GetString(-128682118);
+        toolTip.SetToolTip(markDownloadedChaptersCheck, StringResolver.GetString(-128682146));
+        markDownloadedChaptersCheck.UseVisualStyleBackColor = true;
+        markDownloadedChaptersCheck.CheckedChanged += new EventHandler(markDownloadedChaptersCheck_CheckedChanged);
+        // useBuiltInReaderCheck
+        useBuiltInReaderCheck.AutoSize = true;
+        useBuiltInReaderCheck.Location = new Point(14, 19);
+        useBuiltInReaderCheck.Name = StringResolver.GetString(-128682110);
+        useBuiltInReaderCheck.Size = new Size(152, 17);
+        useBuiltInReaderCheck.TabIndex = 11;
+        useBuiltInReaderCheck.Text = StringResolver.GetString(-128681989);
+        toolTip.SetToolTip(useBuiltInReaderCheck, StringResolver.GetString(-128682027));
+        useBuiltInReaderCheck.UseVisualStyleBackColor = true;
         // siteCheck0_14
         siteCheck0_14.AutoSize = true;
         siteCheck0_14.ForeColor = SystemColors.ControlText;
@@ -572,26 +572,26 @@ public sealed class SettingsForm2 : Form
         siteCheck0_11.Text = StringResolver.GetString(-128681797);
         toolTip.SetToolTip(siteCheck0_11, StringResolver.GetString(-128681820));
         siteCheck0_11.UseVisualStyleBackColor = true;
-        // promptOverwriteCheck
-        promptOverwriteCheck.AutoSize = true;
-        promptOverwriteCheck.ForeColor = SystemColors.ControlText;
-        promptOverwriteCheck.Location = new Point(11, 84);
-        promptOverwriteCheck.Name = StringResolver.GetString(-128681855);
-        promptOverwriteCheck.Size = new Size(172, 17);
-        promptOverwriteCheck.TabIndex = 11;
-        promptOverwriteCheck.Text = StringResolver.GetString(-128681736);
-        toolTip.SetToolTip(promptOverwriteCheck, StringResolver.GetString(-128681764));
-        promptOverwriteCheck.UseVisualStyleBackColor = true;
-        // autoUpdateCheck
-        autoUpdateCheck.AutoSize = true;
-        autoUpdateCheck.ForeColor = SystemColors.ControlText;
-        autoUpdateCheck.Location = new Point(18, 43);
-        autoUpdateCheck.Name = StringResolver.GetString(-128681664);
-        autoUpdateCheck.Size = new Size(190, 17);
-        autoUpdateCheck.TabIndex = 12;
-        autoUpdateCheck.Text = StringResolver.GetString(-128681542);
-        toolTip.SetToolTip(autoUpdateCheck, StringResolver.GetString(-128681598));
-        autoUpdateCheck.UseVisualStyleBackColor = true;
+        // numberFileNamesCheck
+        numberFileNamesCheck.AutoSize = true;
+        numberFileNamesCheck.ForeColor = SystemColors.ControlText;
+        numberFileNamesCheck.Location = new Point(11, 84);
+        numberFileNamesCheck.Name = StringResolver.GetString(-128681855);
+        numberFileNamesCheck.Size = new Size(172, 17);
+        numberFileNamesCheck.TabIndex = 11;
+        numberFileNamesCheck.Text = StringResolver.GetString(-128681736);
+        toolTip.SetToolTip(numberFileNamesCheck, StringResolver.GetString(-128681764));
+        numberFileNamesCheck.UseVisualStyleBackColor = true;
+        // highlightNewEntriesCheck
+        highlightNewEntriesCheck.AutoSize = true;
+        highlightNewEntriesCheck.ForeColor = SystemColors.ControlText;
+        highlightNewEntriesCheck.Location = new Point(18, 43);
+        highlightNewEntriesCheck.Name = StringResolver.GetString(-128681664);
+        highlightNewEntriesCheck.Size = new Size(190, 17);
+        highlightNewEntriesCheck.TabIndex = 12;
+        highlightNewEntriesCheck.Text = StringResolver.GetString(-128681542);
+        toolTip.SetToolTip(highlightNewEntriesCheck, StringResolver.GetString(-128681598));
+        highlightNewEntriesCheck.UseVisualStyleBackColor = true;
         // normalizeTextCheck
         normalizeTextCheck.AutoSize = true;
         normalizeTextCheck.ForeColor = SystemColors.ControlText;
@@ -602,16 +602,16 @@ public sealed class SettingsForm2 : Form
         normalizeTextCheck.Text = StringResolver.GetString(-128681283);
         toolTip.SetToolTip(normalizeTextCheck, StringResolver.GetString(-128681343));
         normalizeTextCheck.UseVisualStyleBackColor = true;
-        // skipExistingCheck
-        skipExistingCheck.AutoSize = true;
-        skipExistingCheck.ForeColor = SystemColors.ControlText;
-        skipExistingCheck.Location = new Point(11, 42);
-        skipExistingCheck.Name = StringResolver.GetString(-128681261);
-        skipExistingCheck.Size = new Size(198, 17);
-        skipExistingCheck.TabIndex = 14;
-        skipExistingCheck.Text = StringResolver.GetString(-128681158);
-        toolTip.SetToolTip(skipExistingCheck, resources.GetString(StringResolver.GetString(-128681213)));
-        skipExistingCheck.UseVisualStyleBackColor = true;
+        // prefixChapterWithMangaTitleCheck
+        prefixChapterWithMangaTitleCheck.AutoSize = true;
+        prefixChapterWithMangaTitleCheck.ForeColor = SystemColors.ControlText;
+        prefixChapterWithMangaTitleCheck.Location = new Point(11, 42);
+        prefixChapterWithMangaTitleCheck.Name = StringResolver.GetString(-128681261);
+        prefixChapterWithMangaTitleCheck.Size = new Size(198, 17);
+        prefixChapterWithMangaTitleCheck.TabIndex = 14;
+        prefixChapterWithMangaTitleCheck.Text = StringResolver.GetString(-128681158);
+        toolTip.SetToolTip(prefixChapterWithMangaTitleCheck, resources.GetString(StringResolver.GetString(-128681213)));
+        prefixChapterWithMangaTitleCheck.UseVisualStyleBackColor = true;
         // showHiddenCheck
         showHiddenCheck.AutoSize = true;
         showHiddenCheck.ForeColor = SystemColors.ControlText;
@@ -653,17 +653,17 @@ public sealed class SettingsForm2 : Form
         siteCheck0_7.Text = StringResolver.GetString(-128680869);
         toolTip.SetToolTip(siteCheck0_7, StringResolver.GetString(-128681874));
         siteCheck0_7.UseVisualStyleBackColor = true;
-        // fullScreenCheck
-        fullScreenCheck.AutoSize = true;
-        fullScreenCheck.ForeColor = SystemColors.ControlText;
-        fullScreenCheck.Location = new Point(13, 46);
-        fullScreenCheck.Name = StringResolver.GetString(-128680885);
-        fullScreenCheck.Size = new Size(165, 17);
-        fullScreenCheck.TabIndex = 12;
-        fullScreenCheck.Text = StringResolver.GetString(-128680794);
-        toolTip.SetToolTip(fullScreenCheck, StringResolver.GetString(-128681070));
-        fullScreenCheck.UseVisualStyleBackColor = true;
-        fullScreenCheck.CheckedChanged += new EventHandler(fullScreenCheck_CheckedChanged);
+        // autoCheckBookmarksCheck
+        autoCheckBookmarksCheck.AutoSize = true;
+        autoCheckBookmarksCheck.ForeColor = SystemColors.ControlText;
+        autoCheckBookmarksCheck.Location = new Point(13, 46);
+        autoCheckBookmarksCheck.Name = StringResolver.GetString(-128680885);
+        autoCheckBookmarksCheck.Size = new Size(165, 17);
+        autoCheckBookmarksCheck.TabIndex = 12;
+        autoCheckBookmarksCheck.Text = StringResolver.GetString(-128680794);
+        toolTip.SetToolTip(autoCheckBookmarksCheck, StringResolver.GetString(-128681070));
+        autoCheckBookmarksCheck.UseVisualStyleBackColor = true;
+        autoCheckBookmarksCheck.CheckedChanged += new EventHandler(autoCheckBookmarksCheck_CheckedChanged);
         // outputInfoPicture
         outputInfoPicture.Image = ImageResources.GetBitmap68();
         outputInfoPicture.Location = new Point(224, 46);
@@ -726,22 +726,22 @@ public sealed class SettingsForm2 : Form
         toolTip.SetToolTip(siteCheck1_5, StringResolver.GetString(-128680485));
         siteCheck1_5.UseVisualStyleBackColor = true;
         siteCheck1_5.CheckedChanged += new EventHandler(siteCheck1_5_CheckedChanged);
-        // windowWidth
-        windowWidth.Enabled = false;
-        windowWidth.Location = new Point(126, 18);
-        windowWidth.Maximum = 10000;
-        windowWidth.Name = StringResolver.GetString(-128680378);
-        windowWidth.Size = new Size(45, 20);
-        windowWidth.TabIndex = 17;
-        toolTip.SetToolTip(windowWidth, StringResolver.GetString(-128680262));
-        // windowHeight
-        windowHeight.Enabled = false;
-        windowHeight.Location = new Point(191, 18);
-        windowHeight.Maximum = 10000;
-        windowHeight.Name = StringResolver.GetString(-128680282);
-        windowHeight.Size = new Size(45, 20);
-        windowHeight.TabIndex = 18;
-        toolTip.SetToolTip(windowHeight, StringResolver.GetString(-128680293));
+        // resizeWidth
+        resizeWidth.Enabled = false;
+        resizeWidth.Location = new Point(126, 18);
+        resizeWidth.Maximum = 10000;
+        resizeWidth.Name = StringResolver.GetString(-128680378);
+        resizeWidth.Size = new Size(45, 20);
+        resizeWidth.TabIndex = 17;
+        toolTip.SetToolTip(resizeWidth, StringResolver.GetString(-128680262));
+        // resizeHeight
+        resizeHeight.Enabled = false;
+        resizeHeight.Location = new Point(191, 18);
+        resizeHeight.Maximum = 10000;
+        resizeHeight.Name = StringResolver.GetString(-128680282);
+        resizeHeight.Size = new Size(45, 20);
+        resizeHeight.TabIndex = 18;
+        toolTip.SetToolTip(resizeHeight, StringResolver.GetString(-128680293));
         // windowSizeHintLabel
         windowSizeHintLabel.AutoSize = true;
         windowSizeHintLabel.Font = new Font(StringResolver.GetString(-128680316), 7F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -858,15 +858,15 @@ public sealed class SettingsForm2 : Form
         proxyEnabledRadio.Text = StringResolver.GetString(-128695780);
         toolTip.SetToolTip(proxyEnabledRadio, StringResolver.GetString(-128695696));
         proxyEnabledRadio.UseVisualStyleBackColor = true;
-        // locationValue
-        locationValue.Enabled = false;
-        locationValue.Location = new Point(217, 17);
-        locationValue.Maximum = 10000;
-        locationValue.Name = StringResolver.GetString(-128695571);
-        locationValue.Size = new Size(45, 20);
-        locationValue.TabIndex = 45;
-        toolTip.SetToolTip(locationValue, StringResolver.GetString(-128680262));
-        locationValue.Value = 1100;
+        // cropBottomValue
+        cropBottomValue.Enabled = false;
+        cropBottomValue.Location = new Point(217, 17);
+        cropBottomValue.Maximum = 10000;
+        cropBottomValue.Name = StringResolver.GetString(-128695571);
+        cropBottomValue.Size = new Size(45, 20);
+        cropBottomValue.TabIndex = 45;
+        toolTip.SetToolTip(cropBottomValue, StringResolver.GetString(-128680262));
+        cropBottomValue.Value = 1100;
         // locationHelpPicture
         locationHelpPicture.Cursor = Cursors.Hand;
         locationHelpPicture.Image = ImageResources.GetBitmap22();
@@ -1624,9 +1624,9 @@ public sealed class SettingsForm2 : Form
         maxConnections.TabIndex = 16;
         maxConnections.Value = 1;
         // timeoutGroup
-        timeoutGroup.Controls.Add(noTimeoutCheck);
+        timeoutGroup.Controls.Add(retryForeverCheck);
         timeoutGroup.Controls.Add(timeoutUnitLabel);
-        timeoutGroup.Controls.Add(timeoutValue);
+        timeoutGroup.Controls.Add(retryAttemptsValue);
         timeoutGroup.Controls.Add(timeoutLabel);
         timeoutGroup.ForeColor = Color.RoyalBlue;
         timeoutGroup.Location = new Point(10, 143);
@@ -1635,16 +1635,16 @@ public sealed class SettingsForm2 : Form
         timeoutGroup.TabIndex = 13;
         timeoutGroup.TabStop = false;
         timeoutGroup.Text = StringResolver.GetString(-128693093);
-        // noTimeoutCheck
-        noTimeoutCheck.AutoSize = true;
-        noTimeoutCheck.ForeColor = SystemColors.ControlText;
-        noTimeoutCheck.Location = new Point(9, 23);
-        noTimeoutCheck.Name = StringResolver.GetString(-128693106);
-        noTimeoutCheck.Size = new Size(239, 17);
-        noTimeoutCheck.TabIndex = 15;
-        noTimeoutCheck.Text = StringResolver.GetString(-128695125);
-        noTimeoutCheck.UseVisualStyleBackColor = true;
-        noTimeoutCheck.CheckedChanged += new EventHandler(noTimeoutCheck_CheckedChanged);
+        // retryForeverCheck
+        retryForeverCheck.AutoSize = true;
+        retryForeverCheck.ForeColor = SystemColors.ControlText;
+        retryForeverCheck.Location = new Point(9, 23);
+        retryForeverCheck.Name = StringResolver.GetString(-128693106);
+        retryForeverCheck.Size = new Size(239, 17);
+        retryForeverCheck.TabIndex = 15;
+        retryForeverCheck.Text = StringResolver.GetString(-128695125);
+        retryForeverCheck.UseVisualStyleBackColor = true;
+        retryForeverCheck.CheckedChanged += new EventHandler(retryForeverCheck_CheckedChanged);
         // timeoutUnitLabel
         timeoutUnitLabel.AutoSize = true;
         timeoutUnitLabel.ForeColor = SystemColors.ControlText;
@@ -1653,11 +1653,11 @@ public sealed class SettingsForm2 : Form
         timeoutUnitLabel.Size = new Size(194, 13);
         timeoutUnitLabel.TabIndex = 14;
         timeoutUnitLabel.Text = StringResolver.GetString(-128695064);
-        // timeoutValue
-        timeoutValue.Location = new Point(38, 50);
-        timeoutValue.Name = StringResolver.GetString(-128693034);
-        timeoutValue.Size = new Size(38, 20);
-        timeoutValue.TabIndex = 12;
+        // retryAttemptsValue
+        retryAttemptsValue.Location = new Point(38, 50);
+        retryAttemptsValue.Name = StringResolver.GetString(-128693034);
+        retryAttemptsValue.Size = new Size(38, 20);
+        retryAttemptsValue.TabIndex = 12;
         // timeoutLabel
         timeoutLabel.AutoSize = true;
         timeoutLabel.ForeColor = SystemColors.ControlText;
@@ -1686,7 +1686,7 @@ public sealed class SettingsForm2 : Form
         advancedTab.Controls.Add(advancedGroup);
         advancedTab.Controls.Add(extraGroup);
         advancedTab.Controls.Add(advancedOkButton);
-        advancedTab.Controls.Add(debugModeCheck);
+        advancedTab.Controls.Add(checkForUpdatesOnStartCheck);
         advancedTab.Location = new Point(4, 40);
         advancedTab.Name = StringResolver.GetString(-128692965);
         advancedTab.Padding = new Padding(3);
@@ -1695,13 +1695,13 @@ public sealed class SettingsForm2 : Form
         advancedTab.Text = StringResolver.GetString(-128692977);
         advancedTab.UseVisualStyleBackColor = true;
         // advancedGroup
-        advancedGroup.Controls.Add(singleInstanceCheck);
+        advancedGroup.Controls.Add(hideBookmarkCheckErrorsCheck);
         advancedGroup.Controls.Add(threadCountLabel);
-        advancedGroup.Controls.Add(threadCount);
-        advancedGroup.Controls.Add(fullScreenCheck);
-        advancedGroup.Controls.Add(confirmExitCheck);
+        advancedGroup.Controls.Add(bookmarkCheckMinutes);
+        advancedGroup.Controls.Add(autoCheckBookmarksCheck);
+        advancedGroup.Controls.Add(removeReadOnlineBookmarksCheck);
         advancedGroup.Controls.Add(showHiddenCheck);
-        advancedGroup.Controls.Add(sortByDateCheck);
+        advancedGroup.Controls.Add(checkBookmarksOnStartCheck);
         advancedGroup.ForeColor = Color.RoyalBlue;
         advancedGroup.Location = new Point(14, 48);
         advancedGroup.Name = StringResolver.GetString(-128692872);
@@ -1709,16 +1709,16 @@ public sealed class SettingsForm2 : Form
         advancedGroup.TabIndex = 15;
         advancedGroup.TabStop = false;
         advancedGroup.Text = StringResolver.GetString(-128692911);
-        // singleInstanceCheck
-        singleInstanceCheck.AutoSize = true;
-        singleInstanceCheck.ForeColor = SystemColors.ControlText;
-        singleInstanceCheck.Location = new Point(13, 69);
-        singleInstanceCheck.Name = StringResolver.GetString(-128692927);
-        singleInstanceCheck.Size = new Size(170, 17);
-        singleInstanceCheck.TabIndex = 19;
-        singleInstanceCheck.Text = StringResolver.GetString(-128692832);
-        singleInstanceCheck.UseVisualStyleBackColor = true;
-        singleInstanceCheck.CheckedChanged += new EventHandler(singleInstanceCheck_CheckedChanged);
+        // hideBookmarkCheckErrorsCheck
+        hideBookmarkCheckErrorsCheck.AutoSize = true;
+        hideBookmarkCheckErrorsCheck.ForeColor = SystemColors.ControlText;
+        hideBookmarkCheckErrorsCheck.Location = new Point(13, 69);
+        hideBookmarkCheckErrorsCheck.Name = StringResolver.GetString(-128692927);
+        hideBookmarkCheckErrorsCheck.Size = new Size(170, 17);
+        hideBookmarkCheckErrorsCheck.TabIndex = 19;
+        hideBookmarkCheckErrorsCheck.Text = StringResolver.GetString(-128692832);
+        hideBookmarkCheckErrorsCheck.UseVisualStyleBackColor = true;
+        hideBookmarkCheckErrorsCheck.CheckedChanged += new EventHandler(hideBookmarkCheckErrorsCheck_CheckedChanged);
         // threadCountLabel
         threadCountLabel.AutoSize = true;
         threadCountLabel.ForeColor = Color.Black;
@@ -1727,37 +1727,37 @@ public sealed class SettingsForm2 : Form
         threadCountLabel.Size = new Size(49, 13);
         threadCountLabel.TabIndex = 18;
         threadCountLabel.Text = StringResolver.GetString(-128692751);
-        // threadCount
-        threadCount.Location = new Point(176, 45);
-        threadCount.Maximum = 1000000;
-        threadCount.Minimum = 1;
-        threadCount.Name = StringResolver.GetString(-128692767);
-        threadCount.Size = new Size(45, 20);
-        threadCount.TabIndex = 17;
-        threadCount.Value = 1;
-        // confirmExitCheck
-        confirmExitCheck.AutoSize = true;
-        confirmExitCheck.ForeColor = SystemColors.ControlText;
-        confirmExitCheck.Location = new Point(13, 92);
-        confirmExitCheck.Name = StringResolver.GetString(-128692772);
-        confirmExitCheck.Size = new Size(235, 17);
-        confirmExitCheck.TabIndex = 11;
-        confirmExitCheck.Text = StringResolver.GetString(-128692702);
-        confirmExitCheck.UseVisualStyleBackColor = true;
-        confirmExitCheck.CheckedChanged += new EventHandler(confirmExitCheck_CheckedChanged);
-        // sortByDateCheck
-        sortByDateCheck.AutoSize = true;
-        sortByDateCheck.ForeColor = SystemColors.ControlText;
-        sortByDateCheck.Location = new Point(13, 23);
-        sortByDateCheck.Name = StringResolver.GetString(-128692622);
-        sortByDateCheck.Size = new Size(183, 17);
-        sortByDateCheck.TabIndex = 9;
-        sortByDateCheck.Text = StringResolver.GetString(-128692626);
-        sortByDateCheck.UseVisualStyleBackColor = true;
-        sortByDateCheck.CheckStateChanged += new EventHandler(sortByDateCheck_CheckStateChanged);
+        // bookmarkCheckMinutes
+        bookmarkCheckMinutes.Location = new Point(176, 45);
+        bookmarkCheckMinutes.Maximum = 1000000;
+        bookmarkCheckMinutes.Minimum = 1;
+        bookmarkCheckMinutes.Name = StringResolver.GetString(-128692767);
+        bookmarkCheckMinutes.Size = new Size(45, 20);
+        bookmarkCheckMinutes.TabIndex = 17;
+        bookmarkCheckMinutes.Value = 1;
+        // removeReadOnlineBookmarksCheck
+        removeReadOnlineBookmarksCheck.AutoSize = true;
+        removeReadOnlineBookmarksCheck.ForeColor = SystemColors.ControlText;
+        removeReadOnlineBookmarksCheck.Location = new Point(13, 92);
+        removeReadOnlineBookmarksCheck.Name = StringResolver.GetString(-128692772);
+        removeReadOnlineBookmarksCheck.Size = new Size(235, 17);
+        removeReadOnlineBookmarksCheck.TabIndex = 11;
+        removeReadOnlineBookmarksCheck.Text = StringResolver.GetString(-128692702);
+        removeReadOnlineBookmarksCheck.UseVisualStyleBackColor = true;
+        removeReadOnlineBookmarksCheck.CheckedChanged += new EventHandler(removeReadOnlineBookmarksCheck_CheckedChanged);
+        // checkBookmarksOnStartCheck
+        checkBookmarksOnStartCheck.AutoSize = true;
+        checkBookmarksOnStartCheck.ForeColor = SystemColors.ControlText;
+        checkBookmarksOnStartCheck.Location = new Point(13, 23);
+        checkBookmarksOnStartCheck.Name = StringResolver.GetString(-128692622);
+        checkBookmarksOnStartCheck.Size = new Size(183, 17);
+        checkBookmarksOnStartCheck.TabIndex = 9;
+        checkBookmarksOnStartCheck.Text = StringResolver.GetString(-128692626);
+        checkBookmarksOnStartCheck.UseVisualStyleBackColor = true;
+        checkBookmarksOnStartCheck.CheckStateChanged += new EventHandler(checkBookmarksOnStartCheck_CheckStateChanged);
         // extraGroup
-        extraGroup.Controls.Add(noWatermarkCheck);
-        extraGroup.Controls.Add(safeModeCheck);
+        extraGroup.Controls.Add(fetchListsFromServiceCheck);
+        extraGroup.Controls.Add(checkAllSitesOnStartCheck);
         extraGroup.ForeColor = Color.RoyalBlue;
         extraGroup.Location = new Point(14, 200);
         extraGroup.Name = StringResolver.GetString(-128692560);
@@ -1773,20 +1773,20 @@ public sealed class SettingsForm2 : Form
         advancedOkButton.Text = StringResolver.GetString(-128694883);
         advancedOkButton.UseVisualStyleBackColor = true;
         advancedOkButton.Click += new EventHandler(advancedOkButton_Click);
-        // debugModeCheck
-        debugModeCheck.AutoSize = true;
-        debugModeCheck.Checked = true;
-        debugModeCheck.CheckState = CheckState.Checked;
-        debugModeCheck.Location = new Point(16, 22);
-        debugModeCheck.Name = StringResolver.GetString(-128692494);
-        debugModeCheck.Size = new Size(210, 17);
-        debugModeCheck.TabIndex = 5;
-        debugModeCheck.Text = StringResolver.GetString(-128692502);
-        debugModeCheck.UseVisualStyleBackColor = true;
+        // checkForUpdatesOnStartCheck
+        checkForUpdatesOnStartCheck.AutoSize = true;
+        checkForUpdatesOnStartCheck.Checked = true;
+        checkForUpdatesOnStartCheck.CheckState = CheckState.Checked;
+        checkForUpdatesOnStartCheck.Location = new Point(16, 22);
+        checkForUpdatesOnStartCheck.Name = StringResolver.GetString(-128692494);
+        checkForUpdatesOnStartCheck.Size = new Size(210, 17);
+        checkForUpdatesOnStartCheck.TabIndex = 5;
+        checkForUpdatesOnStartCheck.Text = StringResolver.GetString(-128692502);
+        checkForUpdatesOnStartCheck.UseVisualStyleBackColor = true;
         // downloadTab
         downloadTab.Controls.Add(downloadGroup);
-        downloadTab.Controls.Add(keepOriginalCheck);
-        downloadTab.Controls.Add(useProxyLoginCheck);
+        downloadTab.Controls.Add(noChapterFoldersCheck);
+        downloadTab.Controls.Add(mangaSubfolderCheck);
         downloadTab.Controls.Add(downloadFolderLabel);
         downloadTab.Controls.Add(downloadOkButton);
         downloadTab.Controls.Add(browseButton);
@@ -1800,13 +1800,13 @@ public sealed class SettingsForm2 : Form
         downloadTab.UseVisualStyleBackColor = true;
         // downloadGroup
         downloadGroup.Controls.Add(useCacheCheck);
-        downloadGroup.Controls.Add(skipExistingCheck);
+        downloadGroup.Controls.Add(prefixChapterWithMangaTitleCheck);
         downloadGroup.Controls.Add(normalizeTextCheck);
         downloadGroup.Controls.Add(downloadHintLabel);
-        downloadGroup.Controls.Add(promptOverwriteCheck);
+        downloadGroup.Controls.Add(numberFileNamesCheck);
         downloadGroup.Controls.Add(logToFileCheck);
         downloadGroup.Controls.Add(verboseOutputCheck);
-        downloadGroup.Controls.Add(convertImagesCheck);
+        downloadGroup.Controls.Add(prefixFileNamesWithChapterCheck);
         downloadGroup.ForeColor = Color.RoyalBlue;
         downloadGroup.Location = new Point(10, 113);
         downloadGroup.Name = StringResolver.GetString(-128692450);
@@ -1823,24 +1823,24 @@ public sealed class SettingsForm2 : Form
         downloadHintLabel.Size = new Size(165, 13);
         downloadHintLabel.TabIndex = 12;
         downloadHintLabel.Text = StringResolver.GetString(-128692373);
-        // keepOriginalCheck
-        keepOriginalCheck.AutoSize = true;
-        keepOriginalCheck.Location = new Point(21, 88);
-        keepOriginalCheck.Name = StringResolver.GetString(-128692303);
-        keepOriginalCheck.Size = new Size(214, 17);
-        keepOriginalCheck.TabIndex = 5;
-        keepOriginalCheck.Text = StringResolver.GetString(-128692332);
-        keepOriginalCheck.UseVisualStyleBackColor = true;
-        keepOriginalCheck.CheckedChanged += new EventHandler(keepOriginalCheck_CheckedChanged);
-        // useProxyLoginCheck
-        useProxyLoginCheck.AutoSize = true;
-        useProxyLoginCheck.Location = new Point(21, 65);
-        useProxyLoginCheck.Name = StringResolver.GetString(-128692250);
-        useProxyLoginCheck.Size = new Size(202, 17);
-        useProxyLoginCheck.TabIndex = 4;
-        useProxyLoginCheck.Text = StringResolver.GetString(-128692286);
-        useProxyLoginCheck.UseVisualStyleBackColor = true;
-        useProxyLoginCheck.KeyUp += new KeyEventHandler(useProxyLoginCheck_KeyUp);
+        // noChapterFoldersCheck
+        noChapterFoldersCheck.AutoSize = true;
+        noChapterFoldersCheck.Location = new Point(21, 88);
+        noChapterFoldersCheck.Name = StringResolver.GetString(-128692303);
+        noChapterFoldersCheck.Size = new Size(214, 17);
+        noChapterFoldersCheck.TabIndex = 5;
+        noChapterFoldersCheck.Text = StringResolver.GetString(-128692332);
+        noChapterFoldersCheck.UseVisualStyleBackColor = true;
+        noChapterFoldersCheck.CheckedChanged += new EventHandler(noChapterFoldersCheck_CheckedChanged);
+        // mangaSubfolderCheck
+        mangaSubfolderCheck.AutoSize = true;
+        mangaSubfolderCheck.Location = new Point(21, 65);
+        mangaSubfolderCheck.Name = StringResolver.GetString(-128692250);
+        mangaSubfolderCheck.Size = new Size(202, 17);
+        mangaSubfolderCheck.TabIndex = 4;
+        mangaSubfolderCheck.Text = StringResolver.GetString(-128692286);
+        mangaSubfolderCheck.UseVisualStyleBackColor = true;
+        mangaSubfolderCheck.KeyUp += new KeyEventHandler(mangaSubfolderCheck_KeyUp);
         // downloadFolderLabel
         downloadFolderLabel.AutoSize = true;
         downloadFolderLabel.Font = new Font(StringResolver.GetString(-128680316), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1974,7 +1974,7 @@ public sealed class SettingsForm2 : Form
         // generalTab
         generalTab.Controls.Add(logGroup);
         generalTab.Controls.Add(generalGroup);
-        generalTab.Controls.Add(logCheck);
+        generalTab.Controls.Add(useBuiltInReaderCheck);
         generalTab.Controls.Add(generalOkButton);
         generalTab.Location = new Point(4, 40);
         generalTab.Name = StringResolver.GetString(-128691730);
@@ -1986,8 +1986,8 @@ public sealed class SettingsForm2 : Form
         // logGroup
         logGroup.Controls.Add(logSizeLabel);
         logGroup.Controls.Add(deleteLogButton);
-        logGroup.Controls.Add(trayMinimizedCheck);
-        logGroup.Controls.Add(autoUpdateCheck);
+        logGroup.Controls.Add(markDownloadedChaptersCheck);
+        logGroup.Controls.Add(highlightNewEntriesCheck);
         logGroup.ForeColor = Color.RoyalBlue;
         logGroup.Location = new Point(10, 159);
         logGroup.Name = StringResolver.GetString(-128691767);
@@ -2008,8 +2008,8 @@ public sealed class SettingsForm2 : Form
         generalGroup.Controls.Add(preloadLabel);
         generalGroup.Controls.Add(preloadOffRadio);
         generalGroup.Controls.Add(preloadOnRadio);
-        generalGroup.Controls.Add(darkThemeCheck);
-        generalGroup.Controls.Add(cacheCheck);
+        generalGroup.Controls.Add(startMaximizedCheck);
+        generalGroup.Controls.Add(minimizeToTrayCheck);
         generalGroup.ForeColor = Color.RoyalBlue;
         generalGroup.Location = new Point(10, 49);
         generalGroup.Name = StringResolver.GetString(-128691607);
@@ -2044,24 +2044,24 @@ public sealed class SettingsForm2 : Form
         preloadOnRadio.TabIndex = 40;
         preloadOnRadio.Text = StringResolver.GetString(-128691487);
         preloadOnRadio.UseVisualStyleBackColor = true;
-        // darkThemeCheck
-        darkThemeCheck.AutoSize = true;
-        darkThemeCheck.ForeColor = SystemColors.ControlText;
-        darkThemeCheck.Location = new Point(18, 46);
-        darkThemeCheck.Name = StringResolver.GetString(-128691498);
-        darkThemeCheck.Size = new Size(119, 17);
-        darkThemeCheck.TabIndex = 9;
-        darkThemeCheck.Text = StringResolver.GetString(-128691505);
-        darkThemeCheck.UseVisualStyleBackColor = true;
-        // cacheCheck
-        cacheCheck.AutoSize = true;
-        cacheCheck.ForeColor = SystemColors.ControlText;
-        cacheCheck.Location = new Point(18, 23);
-        cacheCheck.Name = StringResolver.GetString(-128691419);
-        cacheCheck.Size = new Size(98, 17);
-        cacheCheck.TabIndex = 8;
-        cacheCheck.Text = StringResolver.GetString(-128691427);
-        cacheCheck.UseVisualStyleBackColor = true;
+        // startMaximizedCheck
+        startMaximizedCheck.AutoSize = true;
+        startMaximizedCheck.ForeColor = SystemColors.ControlText;
+        startMaximizedCheck.Location = new Point(18, 46);
+        startMaximizedCheck.Name = StringResolver.GetString(-128691498);
+        startMaximizedCheck.Size = new Size(119, 17);
+        startMaximizedCheck.TabIndex = 9;
+        startMaximizedCheck.Text = StringResolver.GetString(-128691505);
+        startMaximizedCheck.UseVisualStyleBackColor = true;
+        // minimizeToTrayCheck
+        minimizeToTrayCheck.AutoSize = true;
+        minimizeToTrayCheck.ForeColor = SystemColors.ControlText;
+        minimizeToTrayCheck.Location = new Point(18, 23);
+        minimizeToTrayCheck.Name = StringResolver.GetString(-128691419);
+        minimizeToTrayCheck.Size = new Size(98, 17);
+        minimizeToTrayCheck.TabIndex = 8;
+        minimizeToTrayCheck.Text = StringResolver.GetString(-128691427);
+        minimizeToTrayCheck.UseVisualStyleBackColor = true;
         // generalOkButton
         generalOkButton.Location = new Point(126, 269);
         generalOkButton.Name = StringResolver.GetString(-128691340);
@@ -2091,14 +2091,14 @@ public sealed class SettingsForm2 : Form
         // windowTab
         windowTab.Controls.Add(locationGroup);
         windowTab.Controls.Add(windowHelpPicture);
-        windowTab.Controls.Add(alwaysOnTopCheck);
+        windowTab.Controls.Add(convertToRgb24Check);
         windowTab.Controls.Add(windowOkButton);
         windowTab.Controls.Add(windowSizeHintLabel);
         windowTab.Controls.Add(sizeUnitLabel);
-        windowTab.Controls.Add(customSizeCheck);
+        windowTab.Controls.Add(resizeCheck);
         windowTab.Controls.Add(sizeSeparatorLabel);
-        windowTab.Controls.Add(windowHeight);
-        windowTab.Controls.Add(windowWidth);
+        windowTab.Controls.Add(resizeHeight);
+        windowTab.Controls.Add(resizeWidth);
         windowTab.Location = new Point(4, 40);
         windowTab.Name = StringResolver.GetString(-128691362);
         windowTab.Padding = new Padding(3);
@@ -2108,9 +2108,9 @@ public sealed class SettingsForm2 : Form
         windowTab.UseVisualStyleBackColor = true;
         // locationGroup
         locationGroup.Controls.Add(locationUnitLabel);
-        locationGroup.Controls.Add(locationValue);
+        locationGroup.Controls.Add(cropBottomValue);
         locationGroup.Controls.Add(locationHelpPicture);
-        locationGroup.Controls.Add(customLocationCheck);
+        locationGroup.Controls.Add(cropBottomCheck);
         locationGroup.Controls.Add(locationModeLabel);
         locationGroup.Controls.Add(proxyDisabledRadio);
         locationGroup.Controls.Add(proxyEnabledRadio);
@@ -2129,16 +2129,16 @@ public sealed class SettingsForm2 : Form
         locationUnitLabel.Size = new Size(33, 13);
         locationUnitLabel.TabIndex = 46;
         locationUnitLabel.Text = StringResolver.GetString(-128691328);
-        // customLocationCheck
-        customLocationCheck.AutoSize = true;
-        customLocationCheck.ForeColor = SystemColors.ControlText;
-        customLocationCheck.Location = new Point(8, 19);
-        customLocationCheck.Name = StringResolver.GetString(-128691315);
-        customLocationCheck.Size = new Size(213, 17);
-        customLocationCheck.TabIndex = 43;
-        customLocationCheck.Text = StringResolver.GetString(-128691225);
-        customLocationCheck.UseVisualStyleBackColor = true;
-        customLocationCheck.CheckedChanged += new EventHandler(customLocationCheck_CheckedChanged);
+        // cropBottomCheck
+        cropBottomCheck.AutoSize = true;
+        cropBottomCheck.ForeColor = SystemColors.ControlText;
+        cropBottomCheck.Location = new Point(8, 19);
+        cropBottomCheck.Name = StringResolver.GetString(-128691315);
+        cropBottomCheck.Size = new Size(213, 17);
+        cropBottomCheck.TabIndex = 43;
+        cropBottomCheck.Text = StringResolver.GetString(-128691225);
+        cropBottomCheck.UseVisualStyleBackColor = true;
+        cropBottomCheck.CheckedChanged += new EventHandler(cropBottomCheck_CheckedChanged);
         // locationModeLabel
         locationModeLabel.AutoSize = true;
         locationModeLabel.Font = new Font(StringResolver.GetString(-128680316), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -2148,15 +2148,15 @@ public sealed class SettingsForm2 : Form
         locationModeLabel.Size = new Size(68, 13);
         locationModeLabel.TabIndex = 42;
         locationModeLabel.Text = StringResolver.GetString(-128691165);
-        // alwaysOnTopCheck
-        alwaysOnTopCheck.AutoSize = true;
-        alwaysOnTopCheck.ForeColor = SystemColors.ControlText;
-        alwaysOnTopCheck.Location = new Point(16, 69);
-        alwaysOnTopCheck.Name = StringResolver.GetString(-128691178);
-        alwaysOnTopCheck.Size = new Size(191, 17);
-        alwaysOnTopCheck.TabIndex = 24;
-        alwaysOnTopCheck.Text = StringResolver.GetString(-128691186);
-        alwaysOnTopCheck.UseVisualStyleBackColor = true;
+        // convertToRgb24Check
+        convertToRgb24Check.AutoSize = true;
+        convertToRgb24Check.ForeColor = SystemColors.ControlText;
+        convertToRgb24Check.Location = new Point(16, 69);
+        convertToRgb24Check.Name = StringResolver.GetString(-128691178);
+        convertToRgb24Check.Size = new Size(191, 17);
+        convertToRgb24Check.TabIndex = 24;
+        convertToRgb24Check.Text = StringResolver.GetString(-128691186);
+        convertToRgb24Check.UseVisualStyleBackColor = true;
         // windowOkButton
         windowOkButton.Location = new Point(126, 209);
         windowOkButton.Name = StringResolver.GetString(-128691116);
@@ -2172,16 +2172,16 @@ public sealed class SettingsForm2 : Form
         sizeUnitLabel.Size = new Size(45, 13);
         sizeUnitLabel.TabIndex = 21;
         sizeUnitLabel.Text = StringResolver.GetString(-128691020);
-        // customSizeCheck
-        customSizeCheck.AutoSize = true;
-        customSizeCheck.ForeColor = SystemColors.ControlText;
-        customSizeCheck.Location = new Point(16, 19);
-        customSizeCheck.Name = StringResolver.GetString(-128691035);
-        customSizeCheck.Size = new Size(106, 17);
-        customSizeCheck.TabIndex = 20;
-        customSizeCheck.Text = StringResolver.GetString(-128691042);
-        customSizeCheck.UseVisualStyleBackColor = true;
-        customSizeCheck.CheckedChanged += new EventHandler(customSizeCheck_CheckedChanged);
+        // resizeCheck
+        resizeCheck.AutoSize = true;
+        resizeCheck.ForeColor = SystemColors.ControlText;
+        resizeCheck.Location = new Point(16, 19);
+        resizeCheck.Name = StringResolver.GetString(-128691035);
+        resizeCheck.Size = new Size(106, 17);
+        resizeCheck.TabIndex = 20;
+        resizeCheck.Text = StringResolver.GetString(-128691042);
+        resizeCheck.UseVisualStyleBackColor = true;
+        resizeCheck.CheckedChanged += new EventHandler(resizeCheck_CheckedChanged);
         // sizeSeparatorLabel
         sizeSeparatorLabel.AutoSize = true;
         sizeSeparatorLabel.Location = new Point(176, 20);
@@ -2192,7 +2192,7 @@ public sealed class SettingsForm2 : Form
         // rememberTab
         rememberTab.Controls.Add(rememberOkButton);
         rememberTab.Controls.Add(rememberHelpPicture);
-        rememberTab.Controls.Add(rememberWindowCheck);
+        rememberTab.Controls.Add(cropArtSiteImagesCheck);
         rememberTab.Location = new Point(4, 40);
         rememberTab.Name = StringResolver.GetString(-128690965);
         rememberTab.Padding = new Padding(3);
@@ -2208,19 +2208,19 @@ public sealed class SettingsForm2 : Form
         rememberOkButton.Text = StringResolver.GetString(-128694883);
         rememberOkButton.UseVisualStyleBackColor = true;
         rememberOkButton.Click += new EventHandler(rememberOkButton_Click);
-        // rememberWindowCheck
-        rememberWindowCheck.AutoSize = true;
-        rememberWindowCheck.Location = new Point(16, 22);
-        rememberWindowCheck.Name = StringResolver.GetString(-128690909);
-        rememberWindowCheck.Size = new Size(171, 17);
-        rememberWindowCheck.TabIndex = 1;
-        rememberWindowCheck.Text = StringResolver.GetString(-128690944);
-        rememberWindowCheck.UseVisualStyleBackColor = true;
-        rememberWindowCheck.CheckedChanged += new EventHandler(rememberWindowCheck_CheckedChanged);
+        // cropArtSiteImagesCheck
+        cropArtSiteImagesCheck.AutoSize = true;
+        cropArtSiteImagesCheck.Location = new Point(16, 22);
+        cropArtSiteImagesCheck.Name = StringResolver.GetString(-128690909);
+        cropArtSiteImagesCheck.Size = new Size(171, 17);
+        cropArtSiteImagesCheck.TabIndex = 1;
+        cropArtSiteImagesCheck.Text = StringResolver.GetString(-128690944);
+        cropArtSiteImagesCheck.UseVisualStyleBackColor = true;
+        cropArtSiteImagesCheck.CheckedChanged += new EventHandler(cropArtSiteImagesCheck_CheckedChanged);
         // startupTab
-        startupTab.Controls.Add(rememberLoginCheck);
-        startupTab.Controls.Add(startMinimizedCheck);
-        startupTab.Controls.Add(checkUpdatesCheck);
+        startupTab.Controls.Add(dontAskOnRemoveCheck);
+        startupTab.Controls.Add(dontAskOnReaderCloseCheck);
+        startupTab.Controls.Add(dontAskOnCloseCheck);
         startupTab.Controls.Add(startupOkButton);
         startupTab.Controls.Add(startupLabel);
         startupTab.Location = new Point(4, 40);
@@ -2230,30 +2230,30 @@ public sealed class SettingsForm2 : Form
         startupTab.TabIndex = 6;
         startupTab.Text = StringResolver.GetString(-128690852);
         startupTab.UseVisualStyleBackColor = true;
-        // rememberLoginCheck
-        rememberLoginCheck.AutoSize = true;
-        rememberLoginCheck.Location = new Point(23, 88);
-        rememberLoginCheck.Name = StringResolver.GetString(-128690866);
-        rememberLoginCheck.Size = new Size(100, 17);
-        rememberLoginCheck.TabIndex = 12;
-        rememberLoginCheck.Text = StringResolver.GetString(-128690779);
-        rememberLoginCheck.UseVisualStyleBackColor = true;
-        // startMinimizedCheck
-        startMinimizedCheck.AutoSize = true;
-        startMinimizedCheck.Location = new Point(23, 65);
-        startMinimizedCheck.Name = StringResolver.GetString(-128690786);
-        startMinimizedCheck.Size = new Size(150, 17);
-        startMinimizedCheck.TabIndex = 11;
-        startMinimizedCheck.Text = StringResolver.GetString(-128690689);
-        startMinimizedCheck.UseVisualStyleBackColor = true;
-        // checkUpdatesCheck
-        checkUpdatesCheck.AutoSize = true;
-        checkUpdatesCheck.Location = new Point(23, 42);
-        checkUpdatesCheck.Name = StringResolver.GetString(-128690722);
-        checkUpdatesCheck.Size = new Size(205, 17);
-        checkUpdatesCheck.TabIndex = 10;
-        checkUpdatesCheck.Text = StringResolver.GetString(-128690639);
-        checkUpdatesCheck.UseVisualStyleBackColor = true;
+        // dontAskOnRemoveCheck
+        dontAskOnRemoveCheck.AutoSize = true;
+        dontAskOnRemoveCheck.Location = new Point(23, 88);
+        dontAskOnRemoveCheck.Name = StringResolver.GetString(-128690866);
+        dontAskOnRemoveCheck.Size = new Size(100, 17);
+        dontAskOnRemoveCheck.TabIndex = 12;
+        dontAskOnRemoveCheck.Text = StringResolver.GetString(-128690779);
+        dontAskOnRemoveCheck.UseVisualStyleBackColor = true;
+        // dontAskOnReaderCloseCheck
+        dontAskOnReaderCloseCheck.AutoSize = true;
+        dontAskOnReaderCloseCheck.Location = new Point(23, 65);
+        dontAskOnReaderCloseCheck.Name = StringResolver.GetString(-128690786);
+        dontAskOnReaderCloseCheck.Size = new Size(150, 17);
+        dontAskOnReaderCloseCheck.TabIndex = 11;
+        dontAskOnReaderCloseCheck.Text = StringResolver.GetString(-128690689);
+        dontAskOnReaderCloseCheck.UseVisualStyleBackColor = true;
+        // dontAskOnCloseCheck
+        dontAskOnCloseCheck.AutoSize = true;
+        dontAskOnCloseCheck.Location = new Point(23, 42);
+        dontAskOnCloseCheck.Name = StringResolver.GetString(-128690722);
+        dontAskOnCloseCheck.Size = new Size(205, 17);
+        dontAskOnCloseCheck.TabIndex = 10;
+        dontAskOnCloseCheck.Text = StringResolver.GetString(-128690639);
+        dontAskOnCloseCheck.UseVisualStyleBackColor = true;
         // startupOkButton
         startupOkButton.Location = new Point(126, 134);
         startupOkButton.Name = StringResolver.GetString(-128690664);
@@ -2273,7 +2273,7 @@ public sealed class SettingsForm2 : Form
         notifyTab.Controls.Add(showThumbnailsCheck);
         notifyTab.Controls.Add(compactViewCheck);
         notifyTab.Controls.Add(notifyOkButton);
-        notifyTab.Controls.Add(notifyOnDoneCheck);
+        notifyTab.Controls.Add(skipDuplicateLinksCheck);
         notifyTab.Controls.Add(soundCheck);
         notifyTab.Location = new Point(4, 40);
         notifyTab.Name = StringResolver.GetString(-128690618);
@@ -2306,14 +2306,14 @@ public sealed class SettingsForm2 : Form
         notifyOkButton.Text = StringResolver.GetString(-128694883);
         notifyOkButton.UseVisualStyleBackColor = true;
         notifyOkButton.Click += new EventHandler(notifyOkButton_Click);
-        // notifyOnDoneCheck
-        notifyOnDoneCheck.AutoSize = true;
-        notifyOnDoneCheck.Location = new Point(16, 22);
-        notifyOnDoneCheck.Name = StringResolver.GetString(-128690402);
-        notifyOnDoneCheck.Size = new Size(239, 17);
-        notifyOnDoneCheck.TabIndex = 3;
-        notifyOnDoneCheck.Text = StringResolver.GetString(-128690315);
-        notifyOnDoneCheck.UseVisualStyleBackColor = true;
+        // skipDuplicateLinksCheck
+        skipDuplicateLinksCheck.AutoSize = true;
+        skipDuplicateLinksCheck.Location = new Point(16, 22);
+        skipDuplicateLinksCheck.Name = StringResolver.GetString(-128690402);
+        skipDuplicateLinksCheck.Size = new Size(239, 17);
+        skipDuplicateLinksCheck.TabIndex = 3;
+        skipDuplicateLinksCheck.Text = StringResolver.GetString(-128690315);
+        skipDuplicateLinksCheck.UseVisualStyleBackColor = true;
         // soundCheck
         soundCheck.AutoSize = true;
         soundCheck.Location = new Point(127, 216);
@@ -2349,10 +2349,10 @@ public sealed class SettingsForm2 : Form
         Shown += new EventHandler(SettingsForm2_Shown);
         ((ISupportInitialize)outputInfoPicture).EndInit();
         ((ISupportInitialize)rememberHelpPicture).EndInit();
-        ((ISupportInitialize)windowWidth).EndInit();
-        ((ISupportInitialize)windowHeight).EndInit();
+        ((ISupportInitialize)resizeWidth).EndInit();
+        ((ISupportInitialize)resizeHeight).EndInit();
         ((ISupportInitialize)windowHelpPicture).EndInit();
-        ((ISupportInitialize)locationValue).EndInit();
+        ((ISupportInitialize)cropBottomValue).EndInit();
         ((ISupportInitialize)locationHelpPicture).EndInit();
         ((ISupportInitialize)spareTimeoutValue).EndInit();
         siteTab.ResumeLayout(false);
@@ -2400,12 +2400,12 @@ public sealed class SettingsForm2 : Form
         ((ISupportInitialize)maxConnections).EndInit();
         timeoutGroup.ResumeLayout(false);
         timeoutGroup.PerformLayout();
-        ((ISupportInitialize)timeoutValue).EndInit();
+        ((ISupportInitialize)retryAttemptsValue).EndInit();
         advancedTab.ResumeLayout(false);
         advancedTab.PerformLayout();
         advancedGroup.ResumeLayout(false);
         advancedGroup.PerformLayout();
-        ((ISupportInitialize)threadCount).EndInit();
+        ((ISupportInitialize)bookmarkCheckMinutes).EndInit();
         extraGroup.ResumeLayout(false);
         extraGroup.PerformLayout();
         downloadTab.ResumeLayout(false);
@@ -2447,11 +2447,11 @@ public sealed class SettingsForm2 : Form
             Label label = logSizeLabel;
             label.Text = label.Text + (info.Length / 1024L).ToString() + StringResolver.GetString(-128690093);
         }
-        cacheCheck.Checked = SiteSettings.IsMinimizeToTray;
-        darkThemeCheck.Checked = SiteSettings.IsStartMaximized;
-        trayMinimizedCheck.Checked = SiteSettings.IsMarkDownloadedChapters;
-        autoUpdateCheck.Checked = SiteSettings.IsHighlightNewEntries;
-        logCheck.Checked = SiteSettings.IsUseBuiltInReader;
+        minimizeToTrayCheck.Checked = SiteSettings.IsMinimizeToTray;
+        startMaximizedCheck.Checked = SiteSettings.IsStartMaximized;
+        markDownloadedChaptersCheck.Checked = SiteSettings.IsMarkDownloadedChapters;
+        highlightNewEntriesCheck.Checked = SiteSettings.IsHighlightNewEntries;
+        useBuiltInReaderCheck.Checked = SiteSettings.IsUseBuiltInReader;
         if (SiteSettings.IsKeepSiteChapterOrder)
         {
             preloadOnRadio.Checked = true;
@@ -2490,45 +2490,45 @@ public sealed class SettingsForm2 : Form
             useProxy.Checked = true;
         }
         downloadFolder.Text = SiteSettings.DownloadFolder;
-        useProxyLoginCheck.Checked = SiteSettings.IsMangaSubfolder;
-        keepOriginalCheck.Checked = SiteSettings.IsNoChapterFolders;
-        convertImagesCheck.Checked = SiteSettings.IsPrefixFileNamesWithChapter;
-        skipExistingCheck.Checked = SiteSettings.IsPrefixChapterWithMangaTitle;
+        mangaSubfolderCheck.Checked = SiteSettings.IsMangaSubfolder;
+        noChapterFoldersCheck.Checked = SiteSettings.IsNoChapterFolders;
+        prefixFileNamesWithChapterCheck.Checked = SiteSettings.IsPrefixFileNamesWithChapter;
+        prefixChapterWithMangaTitleCheck.Checked = SiteSettings.IsPrefixChapterWithMangaTitle;
         verboseOutputCheck.Checked = SiteSettings.IsVerboseOutput;
         logToFileCheck.Checked = SiteSettings.IsLoggingToFile;
-        promptOverwriteCheck.Checked = SiteSettings.IsNumberFileNames;
+        numberFileNamesCheck.Checked = SiteSettings.IsNumberFileNames;
         normalizeTextCheck.Checked = SiteSettings.IsNormalizeText;
         useCacheCheck.Checked = SiteSettings.IsUseCache;
-        debugModeCheck.Checked = SiteSettings.IsCheckForUpdatesOnStart;
-        safeModeCheck.Checked = SiteSettings.IsCheckAllSitesOnStart;
-        noWatermarkCheck.Checked = SiteSettings.IsFetchListsFromService;
-        sortByDateCheck.Checked = SiteSettings.IsCheckBookmarksOnStart;
+        checkForUpdatesOnStartCheck.Checked = SiteSettings.IsCheckForUpdatesOnStart;
+        checkAllSitesOnStartCheck.Checked = SiteSettings.IsCheckAllSitesOnStart;
+        fetchListsFromServiceCheck.Checked = SiteSettings.IsFetchListsFromService;
+        checkBookmarksOnStartCheck.Checked = SiteSettings.IsCheckBookmarksOnStart;
         showHiddenCheck.Checked = SiteSettings.IsShowHidden;
-        confirmExitCheck.Checked = SiteSettings.IsRemoveReadOnlineBookmarks;
-        threadCount.Value = (decimal)SiteSettings.BookmarkCheckMinutes;
+        removeReadOnlineBookmarksCheck.Checked = SiteSettings.IsRemoveReadOnlineBookmarks;
+        bookmarkCheckMinutes.Value = (decimal)SiteSettings.BookmarkCheckMinutes;
         if (SiteSettings.IsAutoCheckBookmarks)
         {
-            fullScreenCheck.Checked = true;
-            threadCount.Enabled = true;
+            autoCheckBookmarksCheck.Checked = true;
+            bookmarkCheckMinutes.Enabled = true;
         }
         else
         {
-            fullScreenCheck.Checked = false;
-            threadCount.Enabled = false;
+            autoCheckBookmarksCheck.Checked = false;
+            bookmarkCheckMinutes.Enabled = false;
         }
-        singleInstanceCheck.Checked = SiteSettings.IsHideBookmarkCheckErrors;
-        checkUpdatesCheck.Checked = SiteSettings.IsDontAskOnClose;
-        startMinimizedCheck.Checked = SiteSettings.IsDontAskOnReaderClose;
-        rememberLoginCheck.Checked = SiteSettings.IsDontAskOnRemove;
+        hideBookmarkCheckErrorsCheck.Checked = SiteSettings.IsHideBookmarkCheckErrors;
+        dontAskOnCloseCheck.Checked = SiteSettings.IsDontAskOnClose;
+        dontAskOnReaderCloseCheck.Checked = SiteSettings.IsDontAskOnReaderClose;
+        dontAskOnRemoveCheck.Checked = SiteSettings.IsDontAskOnRemove;
         if (SiteSettings.RetryAttempts >= 0)
         {
-            timeoutValue.Value = (decimal)SiteSettings.RetryAttempts;
-            noTimeoutCheck.Checked = false;
+            retryAttemptsValue.Value = (decimal)SiteSettings.RetryAttempts;
+            retryForeverCheck.Checked = false;
         }
         else
         {
-            noTimeoutCheck.Checked = true;
-            timeoutValue.Enabled = false;
+            retryForeverCheck.Checked = true;
+            retryAttemptsValue.Enabled = false;
             timeoutLabel.Enabled = false;
             timeoutUnitLabel.Enabled = false;
         }
@@ -2561,19 +2561,19 @@ public sealed class SettingsForm2 : Form
         {
             formatHtmlRadio.Checked = true;
         }
-        rememberWindowCheck.Checked = SiteSettings.IsCropArtSiteImages;
-        notifyOnDoneCheck.Checked = SiteSettings.IsSkipDuplicateLinks;
+        cropArtSiteImagesCheck.Checked = SiteSettings.IsCropArtSiteImages;
+        skipDuplicateLinksCheck.Checked = SiteSettings.IsSkipDuplicateLinks;
         showThumbnailsCheck.Checked = SiteSettings.IsShowThumbnails;
         soundCheck.Checked = SiteSettings.IsSoundEnabled;
         compactViewCheck.Checked = SiteSettings.IsCompactView;
         Rectangle bounds = SiteSettings.ImageResize;
-        windowWidth.Value = bounds.Width;
-        windowHeight.Value = bounds.Height;
-        customSizeCheck.Checked = (bounds.X == 1);
-        alwaysOnTopCheck.Checked = SiteSettings.IsConvertToRgb24;
+        resizeWidth.Value = bounds.Width;
+        resizeHeight.Value = bounds.Height;
+        resizeCheck.Checked = (bounds.X == 1);
+        convertToRgb24Check.Checked = SiteSettings.IsConvertToRgb24;
         Point point = SiteSettings.ImageCropBottom;
-        locationValue.Value = point.Y;
-        customLocationCheck.Checked = (point.X == 1);
+        cropBottomValue.Value = point.Y;
+        cropBottomCheck.Checked = (point.X == 1);
         if (SiteSettings.IsProxyEnabled)
         {
             proxyEnabledRadio.Checked = true;
@@ -2597,12 +2597,12 @@ public sealed class SettingsForm2 : Form
 
     private void SaveSettings()
     {
-        SaveFlag(-128690101, cacheCheck.Checked);
-        SaveFlag(-128690012, darkThemeCheck.Checked);
-        SaveFlag(-128690020, trayMinimizedCheck.Checked);
-        SaveFlag(-128689928, logCheck.Checked);
-        SaveFlag(-128689968, autoUpdateCheck.Checked);
-        bool autoUpdateChanged = SiteSettings.IsHighlightNewEntries != autoUpdateCheck.Checked;
+        SaveFlag(-128690101, minimizeToTrayCheck.Checked);
+        SaveFlag(-128690012, startMaximizedCheck.Checked);
+        SaveFlag(-128690020, markDownloadedChaptersCheck.Checked);
+        SaveFlag(-128689928, useBuiltInReaderCheck.Checked);
+        SaveFlag(-128689968, highlightNewEntriesCheck.Checked);
+        bool highlightNewEntriesChanged = SiteSettings.IsHighlightNewEntries != highlightNewEntriesCheck.Checked;
         SaveFlag(-128689979, preloadOnRadio.Checked);
         string sites = string.Empty;
         foreach (Control control in siteTab.Controls)
@@ -2634,24 +2634,24 @@ public sealed class SettingsForm2 : Form
         config.SetValue(StringResolver.GetString(-128691880), proxyUser.Text);
         config.SetValue(StringResolver.GetString(-128691844), proxyPassword.Text);
         SaveFlag(-128690088, useProxy.Checked);
-        SaveFlag(-128689895, useProxyLoginCheck.Checked);
-        SaveFlag(-128689796, keepOriginalCheck.Checked);
-        SaveFlag(-128689828, convertImagesCheck.Checked);
-        SaveFlag(-128689729, skipExistingCheck.Checked);
+        SaveFlag(-128689895, mangaSubfolderCheck.Checked);
+        SaveFlag(-128689796, noChapterFoldersCheck.Checked);
+        SaveFlag(-128689828, prefixFileNamesWithChapterCheck.Checked);
+        SaveFlag(-128689729, prefixChapterWithMangaTitleCheck.Checked);
         SaveFlag(-128689768, verboseOutputCheck.Checked);
         SaveFlag(-128689779, logToFileCheck.Checked);
-        SaveFlag(-128689686, promptOverwriteCheck.Checked);
+        SaveFlag(-128689686, numberFileNamesCheck.Checked);
         SaveFlag(-128689700, normalizeTextCheck.Checked);
         SaveFlag(-128689611, useCacheCheck.Checked);
-        SaveFlag(-128689641, debugModeCheck.Checked);
-        SaveFlag(-128689652, safeModeCheck.Checked);
-        SaveFlag(-128689553, noWatermarkCheck.Checked);
-        SaveFlag(-128689592, sortByDateCheck.Checked);
+        SaveFlag(-128689641, checkForUpdatesOnStartCheck.Checked);
+        SaveFlag(-128689652, checkAllSitesOnStartCheck.Checked);
+        SaveFlag(-128689553, fetchListsFromServiceCheck.Checked);
+        SaveFlag(-128689592, checkBookmarksOnStartCheck.Checked);
         SaveFlag(-128689498, showHiddenCheck.Checked);
-        SaveFlag(-128689512, confirmExitCheck.Checked);
-        SaveFlag(-128689415, singleInstanceCheck.Checked);
-        config.SetValue(StringResolver.GetString(-128689445), threadCount.Value.ToString());
-        SaveFlag(-128689357, fullScreenCheck.Checked);
+        SaveFlag(-128689512, removeReadOnlineBookmarksCheck.Checked);
+        SaveFlag(-128689415, hideBookmarkCheckErrorsCheck.Checked);
+        config.SetValue(StringResolver.GetString(-128689445), bookmarkCheckMinutes.Value.ToString());
+        SaveFlag(-128689357, autoCheckBookmarksCheck.Checked);
         config.SetValue(StringResolver.GetString(-128689367), shutdownModeCombo.SelectedIndex.ToString());
         string formatKey = StringResolver.GetString(-128689408);
         if (formatFolderRadio.Checked)
@@ -2674,31 +2674,31 @@ public sealed class SettingsForm2 : Form
         {
             config.SetValue(formatKey, StringResolver.GetString(-128689309));
         }
-        if (timeoutValue.Enabled)
+        if (retryAttemptsValue.Enabled)
         {
-            config.SetValue(StringResolver.GetString(-128689301), timeoutValue.Value.ToString());
+            config.SetValue(StringResolver.GetString(-128689301), retryAttemptsValue.Value.ToString());
         }
         else
         {
             config.SetValue(StringResolver.GetString(-128689301), StringResolver.GetString(-128689320));
         }
         config.SetValue(StringResolver.GetString(-128689343), maxConnections.Value.ToString());
-        SiteSettings.SetIsDontAskOnClose(checkUpdatesCheck.Checked, false);
-        SiteSettings.SetIsDontAskOnReaderClose(startMinimizedCheck.Checked, false);
-        SiteSettings.SetIsDontAskOnRemove(rememberLoginCheck.Checked, false);
-        SaveFlag(-128689225, rememberWindowCheck.Checked);
-        SaveFlag(-128689257, notifyOnDoneCheck.Checked);
+        SiteSettings.SetIsDontAskOnClose(dontAskOnCloseCheck.Checked, false);
+        SiteSettings.SetIsDontAskOnReaderClose(dontAskOnReaderCloseCheck.Checked, false);
+        SiteSettings.SetIsDontAskOnRemove(dontAskOnRemoveCheck.Checked, false);
+        SaveFlag(-128689225, cropArtSiteImagesCheck.Checked);
+        SaveFlag(-128689257, skipDuplicateLinksCheck.Checked);
         SaveFlag(-128689166, showThumbnailsCheck.Checked);
         SaveFlag(-128689171, soundCheck.Checked);
         SaveFlag(-128689205, compactViewCheck.Checked);
         string separator = StringResolver.GetString(-128689114);
-        string size = FlagText(customSizeCheck.Checked);
-        size = size + separator + windowWidth.Value.ToString();
-        size = size + separator + windowHeight.Value.ToString();
+        string size = FlagText(resizeCheck.Checked);
+        size = size + separator + resizeWidth.Value.ToString();
+        size = size + separator + resizeHeight.Value.ToString();
         config.SetValue(StringResolver.GetString(-128689106), size);
-        SaveFlag(-128689125, alwaysOnTopCheck.Checked);
-        string location = FlagText(customLocationCheck.Checked);
-        location = location + separator + locationValue.Value.ToString();
+        SaveFlag(-128689125, convertToRgb24Check.Checked);
+        string location = FlagText(cropBottomCheck.Checked);
+        location = location + separator + cropBottomValue.Value.ToString();
         config.SetValue(StringResolver.GetString(-128689038), location);
         SaveFlag(-128689027, proxyEnabledRadio.Checked);
         if (FolderExists(downloadFolder.Text))
@@ -2709,7 +2709,7 @@ public sealed class SettingsForm2 : Form
             {
                 SettingsChanged.Invoke(false);
             }
-            else if (autoUpdateChanged)
+            else if (highlightNewEntriesChanged)
             {
                 SettingsChanged.Invoke(true);
             }
@@ -2751,7 +2751,7 @@ public sealed class SettingsForm2 : Form
         HandleEnterKey(eventArgs);
     }
 
-    private void useProxyLoginCheck_KeyUp(object sender, KeyEventArgs eventArgs)
+    private void mangaSubfolderCheck_KeyUp(object sender, KeyEventArgs eventArgs)
     {
         HandleEnterKey(eventArgs);
     }
@@ -2806,11 +2806,11 @@ public sealed class SettingsForm2 : Form
         SaveSettings();
     }
 
-    private void safeModeCheck_CheckStateChanged(object sender, EventArgs eventArgs)
+    private void checkAllSitesOnStartCheck_CheckStateChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (safeModeCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (checkAllSitesOnStartCheck.CheckState == CheckState.Checked))
         {
-            safeModeCheck.CheckState = CheckState.Unchecked;
+            checkAllSitesOnStartCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -2818,11 +2818,11 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void sortByDateCheck_CheckStateChanged(object sender, EventArgs eventArgs)
+    private void checkBookmarksOnStartCheck_CheckStateChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (sortByDateCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (checkBookmarksOnStartCheck.CheckState == CheckState.Checked))
         {
-            sortByDateCheck.CheckState = CheckState.Unchecked;
+            checkBookmarksOnStartCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -2842,11 +2842,11 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void confirmExitCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void removeReadOnlineBookmarksCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (confirmExitCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (removeReadOnlineBookmarksCheck.CheckState == CheckState.Checked))
         {
-            confirmExitCheck.CheckState = CheckState.Unchecked;
+            removeReadOnlineBookmarksCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -2854,11 +2854,11 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void fullScreenCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void autoCheckBookmarksCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (fullScreenCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (autoCheckBookmarksCheck.CheckState == CheckState.Checked))
         {
-            fullScreenCheck.CheckState = CheckState.Unchecked;
+            autoCheckBookmarksCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -2866,15 +2866,15 @@ public sealed class SettingsForm2 : Form
         }
         else
         {
-            threadCount.Enabled = fullScreenCheck.Checked;
+            bookmarkCheckMinutes.Enabled = autoCheckBookmarksCheck.Checked;
         }
     }
 
-    private void singleInstanceCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void hideBookmarkCheckErrorsCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (singleInstanceCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (hideBookmarkCheckErrorsCheck.CheckState == CheckState.Checked))
         {
-            singleInstanceCheck.CheckState = CheckState.Unchecked;
+            hideBookmarkCheckErrorsCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -2882,11 +2882,11 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void trayMinimizedCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void markDownloadedChaptersCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (trayMinimizedCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (markDownloadedChaptersCheck.CheckState == CheckState.Checked))
         {
-            trayMinimizedCheck.CheckState = CheckState.Unchecked;
+            markDownloadedChaptersCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -3050,11 +3050,11 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void rememberWindowCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void cropArtSiteImagesCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (!LicenseManager.IsUnlocked && (rememberWindowCheck.CheckState == CheckState.Checked))
+        if (!LicenseManager.IsUnlocked && (cropArtSiteImagesCheck.CheckState == CheckState.Checked))
         {
-            rememberWindowCheck.CheckState = CheckState.Unchecked;
+            cropArtSiteImagesCheck.CheckState = CheckState.Unchecked;
             if (loaded)
             {
                 LicenseManager.ConfirmOpenWebsite();
@@ -3062,17 +3062,17 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void keepOriginalCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void noChapterFoldersCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        if (keepOriginalCheck.Checked)
+        if (noChapterFoldersCheck.Checked)
         {
             if (formatCbzRadio.Checked || formatHtmlRadio.Checked || formatPdfRadio.Checked || formatZipRadio.Checked)
             {
                 MessageBox.Show(StringResolver.GetString(-128688989), StringResolver.GetString(-128688938));
-                keepOriginalCheck.Checked = false;
+                noChapterFoldersCheck.Checked = false;
                 return;
             }
-            convertImagesCheck.Checked = true;
+            prefixFileNamesWithChapterCheck.Checked = true;
         }
     }
 
@@ -3085,10 +3085,10 @@ public sealed class SettingsForm2 : Form
         proxyPassword.Enabled = enabled;
     }
 
-    private void noTimeoutCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void retryForeverCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        bool enabled = !noTimeoutCheck.Checked;
-        timeoutValue.Enabled = enabled;
+        bool enabled = !retryForeverCheck.Checked;
+        retryAttemptsValue.Enabled = enabled;
         timeoutLabel.Enabled = enabled;
         timeoutUnitLabel.Enabled = enabled;
     }
@@ -3224,7 +3224,7 @@ public sealed class SettingsForm2 : Form
 
     private void CheckFormatAgainstKeepOriginal()
     {
-        if (keepOriginalCheck.Checked)
+        if (noChapterFoldersCheck.Checked)
         {
             if (!formatFolderRadio.Checked)
             {
@@ -3259,10 +3259,10 @@ public sealed class SettingsForm2 : Form
         Process.Start(StringResolver.GetString(-128688553));
     }
 
-    private void customSizeCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void resizeCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        windowHeight.Enabled = customSizeCheck.Checked;
-        windowWidth.Enabled = customSizeCheck.Checked;
+        resizeHeight.Enabled = resizeCheck.Checked;
+        resizeWidth.Enabled = resizeCheck.Checked;
     }
 
     private void windowHelpPicture_Click(object sender, EventArgs eventArgs)
@@ -3270,10 +3270,10 @@ public sealed class SettingsForm2 : Form
         Process.Start(StringResolver.GetString(-128688471));
     }
 
-    private void customLocationCheck_CheckedChanged(object sender, EventArgs eventArgs)
+    private void cropBottomCheck_CheckedChanged(object sender, EventArgs eventArgs)
     {
-        bool enabled = customLocationCheck.Checked;
-        locationValue.Enabled = enabled;
+        bool enabled = cropBottomCheck.Checked;
+        cropBottomValue.Enabled = enabled;
         proxyDisabledRadio.Enabled = enabled;
         proxyEnabledRadio.Enabled = enabled;
     }

@@ -466,7 +466,7 @@ public class MainWindowTests : IDisposable
 		bool? ticked = null;
 		answer = f => {
 			if (!(f is SettingsForm2)) return false;
-			CheckBox reader = Field<CheckBox>(f, "logCheck");
+			CheckBox reader = Field<CheckBox>(f, "useBuiltInReaderCheck");
 			if (ticked == null) {
 				ticked = false;
 				reader.Checked = true;
