@@ -2092,6 +2092,7 @@ namespace JalreLio_Manga_Downloader
 			DirectoryInfo directory = new DirectoryInfo(folder);
 			if (!directory.Exists) {
 				MessageBox.Show(folder + " not found");
+				queueGrid.Invoke(new MethodInvoker(delegate () { row.Cells["destinationfolder"].Value = previousValue; }));
 				return;
 			}
 			DirectoryInfo[] chapterFolders = directory.GetDirectories();
