@@ -1840,7 +1840,7 @@ public sealed class SettingsForm2 : Form
         mangaSubfolderCheck.TabIndex = 4;
         mangaSubfolderCheck.Text = StringResolver.GetString(-128692286);
         mangaSubfolderCheck.UseVisualStyleBackColor = true;
-        mangaSubfolderCheck.KeyUp += new KeyEventHandler(mangaSubfolderCheck_KeyUp);
+        mangaSubfolderCheck.KeyDown += new KeyEventHandler(mangaSubfolderCheck_KeyDown);
         // downloadFolderLabel
         downloadFolderLabel.AutoSize = true;
         downloadFolderLabel.Font = new Font(StringResolver.GetString(-128680316), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1873,7 +1873,7 @@ public sealed class SettingsForm2 : Form
         downloadFolder.Name = StringResolver.GetString(-128692035);
         downloadFolder.Size = new Size(226, 21);
         downloadFolder.TabIndex = 0;
-        downloadFolder.KeyUp += new KeyEventHandler(downloadFolder_KeyUp);
+        downloadFolder.KeyDown += new KeyEventHandler(downloadFolder_KeyDown);
         // proxyTab
         proxyTab.Controls.Add(proxyGroup);
         proxyTab.Controls.Add(useProxy);
@@ -2746,12 +2746,12 @@ public sealed class SettingsForm2 : Form
         }
     }
 
-    private void downloadFolder_KeyUp(object sender, KeyEventArgs eventArgs)
+    private void downloadFolder_KeyDown(object sender, KeyEventArgs eventArgs)
     {
         HandleEnterKey(eventArgs);
     }
 
-    private void mangaSubfolderCheck_KeyUp(object sender, KeyEventArgs eventArgs)
+    private void mangaSubfolderCheck_KeyDown(object sender, KeyEventArgs eventArgs)
     {
         HandleEnterKey(eventArgs);
     }
