@@ -1690,6 +1690,7 @@ namespace JalreLio_Manga_Downloader
 				ProfileSyncForm syncForm = new ProfileSyncForm();
 				syncForm.refreshCallback = new ProfileSyncForm.RefreshHandler(RefreshBookmarks);
 				syncForm.ShowDialog(this);
+				syncForm.Dispose();
 				return;
 			}
 			LicenseManager.ConfirmOpenWebsite();
@@ -2252,6 +2253,7 @@ namespace JalreLio_Manga_Downloader
 				ProfileSyncForm syncForm = new ProfileSyncForm();
 				syncForm.refreshCallback = new ProfileSyncForm.RefreshHandler(RefreshBookmarks);
 				syncForm.ShowDialog(this);
+				syncForm.Dispose();
 				return;
 			}
 			LicenseManager.ConfirmOpenWebsite();
