@@ -70,7 +70,6 @@ public sealed class AlphabetIndexSource : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
-        Chapter result;
         string source = HttpFetcher.DownloadPageEncoded(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
         if (source == string.Empty)
         {
@@ -125,9 +124,8 @@ public sealed class AlphabetIndexSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str);
             }
-            result = null;
+            return null;
         }
-        return result;
     }
 
     public override List<LinkItem> NormalizeUrl(string source) => 

@@ -164,8 +164,7 @@ public sealed class CatalogScraper : SiteScraper3
                 pageUrlList.Add(link.Url() + "/" + pageList[i]);
             }
             ChapterFetcher fetcher = new ChapterFetcher(this, pageUrlList, StringResolver.GetString(-128700777), StringResolver.GetString(-128700794));
-            List<String> imageLinkList = fetcher.FetchAll();
-            return imageLinkList;
+            return fetcher.FetchAll();
         }
         catch
         {

@@ -174,8 +174,7 @@ public sealed class ComicSiteScraper2 : SiteScraper3
             }
 
             var lim = new ChapterFetcher(this , imageServerList2, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
-            List<String> imageList = lim.FetchAll();
-            return imageList;
+            return lim.FetchAll();
         }
         catch
         {

@@ -138,8 +138,7 @@ public sealed class ContentProvider : SiteScraper3
 			{
 				ErrorLog.ShowMessage(message);
 			}
-			Chapter result = null;
-			return result;
+			return null;
 		}
 
 		return chapter;
@@ -176,9 +175,7 @@ public sealed class ContentProvider : SiteScraper3
 			// The list from FetchAll is returned unchanged. Any exception on the way, including in
 			// the fetcher, becomes null.
 			ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128651182), StringResolver.GetString(-128620607));
-			List<string> imageUrls = fetcher.FetchAll();
-
-			return imageUrls;
+			return fetcher.FetchAll();
 		}
 		catch
 		{

@@ -28,8 +28,7 @@ public sealed class CookieScraper : SiteScraper3
             baseUrl = HttpFetcher.DownloadPage(StringResolver.GetString(-128651641), null, SiteSettings.Proxy, false, SaveCookies);
         }
 
-        var result = Regex.Replace(url, StringResolver.GetString(-128651468), baseUrl);
-        return result;
+        return Regex.Replace(url, StringResolver.GetString(-128651468), baseUrl);
     }
 
     public string GetBaseUrl()
@@ -202,8 +201,7 @@ public sealed class CookieScraper : SiteScraper3
             }
 
             var fetcher = new ChapterFetcher(this, list2, StringResolver.GetString(-128651182), StringResolver.GetString(-128651175));
-            var list3 = fetcher.FetchAll();
-            return list3;
+            return fetcher.FetchAll();
         }
         catch
         {

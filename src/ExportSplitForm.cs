@@ -783,7 +783,7 @@ public sealed class ExportSplitForm : Form
         this.chapterColumn.Text = StringResolver.GetString(-128663392);
         this.chapterColumn.Width = 600;
 
-        this.advancedDownloadButton.BackgroundImage = ((System.Drawing.Image)(ImageResources.GetBitmap09()));
+        this.advancedDownloadButton.BackgroundImage = ImageResources.GetBitmap09();
         this.advancedDownloadButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.advancedDownloadButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.advancedDownloadButton.Location = new System.Drawing.Point(507,229);
@@ -795,7 +795,7 @@ public sealed class ExportSplitForm : Form
         this.advancedDownloadButton.UseVisualStyleBackColor = true;
         this.advancedDownloadButton.Click += new System.EventHandler(this.AdvancedDownloadButton_Click);
 
-        this.partsPictureBox.Image = ((System.Drawing.Image)(ImageResources.GetBitmap68()));
+        this.partsPictureBox.Image = ImageResources.GetBitmap68();
         this.partsPictureBox.Location = new System.Drawing.Point(230,223);
         this.partsPictureBox.Name = StringResolver.GetString(-128680825);
         this.partsPictureBox.Size = new System.Drawing.Size(24,24);
@@ -942,7 +942,7 @@ public sealed class ExportSplitForm : Form
         this.folderTextBox.Size = new System.Drawing.Size(220,20);
         this.folderTextBox.TabIndex = 8;
 
-        this.downloadButton.BackgroundImage = ((System.Drawing.Image)(ImageResources.GetBitmap08()));
+        this.downloadButton.BackgroundImage = ImageResources.GetBitmap08();
         this.downloadButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.downloadButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.downloadButton.Location = new System.Drawing.Point(451, 230);
@@ -1002,7 +1002,7 @@ public sealed class ExportSplitForm : Form
         this.infoGroupBox.TabStop = false;
         this.infoGroupBox.Text = StringResolver.GetString(-128662868);
 
-        this.closeButton.BackgroundImage = ((System.Drawing.Image)(ImageResources.GetBitmap40()));
+        this.closeButton.BackgroundImage = ImageResources.GetBitmap40();
         this.closeButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.closeButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.closeButton.Location = new System.Drawing.Point(546,18);
@@ -1105,7 +1105,7 @@ public sealed class ExportSplitForm : Form
         this.authorLabel.TabIndex = 3;
         this.authorLabel.Text = StringResolver.GetString(-128662630);
 
-        this.coverPictureBox.Image = ((System.Drawing.Image)(ImageResources.GetBitmap38()));
+        this.coverPictureBox.Image = ImageResources.GetBitmap38();
         this.coverPictureBox.Location = new System.Drawing.Point(10,25);
         this.coverPictureBox.Name = StringResolver.GetString(-128662652);
         this.coverPictureBox.Size = new System.Drawing.Size(163,188);

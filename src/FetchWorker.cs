@@ -121,7 +121,7 @@ public sealed class FetchWorker
             html = HttpFetcher.DownloadPage(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
             if (html.Contains(StringResolver.GetString(-128652552)))
             {
-                SetCookies(HttpFetcher.retrieveWebPageNoHistoryCookie(GetUrl(), GetCookies(), SiteSettings.Proxy, (NetworkCredential)null, 2));
+                SetCookies(HttpFetcher.retrieveWebPageNoHistoryCookie(GetUrl(), GetCookies(), SiteSettings.Proxy, null, 2));
                 html = HttpFetcher.DownloadPage(GetUrl(), GetCookies(), SiteSettings.Proxy, false, GetUseCache());
             }
             if (html != String.Empty && html.Contains(GetSuccessMarker()))

@@ -42,7 +42,6 @@ public sealed class FilteredListingSource : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
-        Chapter result;
         string source = HttpFetcher.DownloadPage(chapter.Url() + StringResolver.GetString(-128673481), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (source == string.Empty)
         {
@@ -94,9 +93,8 @@ public sealed class FilteredListingSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str);
             }
-            result = null;
+            return null;
         }
-        return result;
     }
 
     public override List<LinkItem> NormalizeUrl(string source)

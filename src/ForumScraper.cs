@@ -175,8 +175,7 @@ public sealed class ForumScraper : SiteScraper3
                 pageUrls.Add(StringResolver.GetString(-128683227) + pagePaths[index]);
             }
             ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
-            System.Collections.Generic.List<string> imageUrls = fetcher.FetchAll();
-            return imageUrls;
+            return fetcher.FetchAll();
         }
         catch
         {

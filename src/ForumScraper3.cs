@@ -190,8 +190,7 @@ public sealed class ForumScraper3 : SiteScraper3
 				pageUrls.Add(HttpUtility.HtmlDecode(StringResolver.GetString(-128671343) + match.Groups[1].Value.Trim()));
 			}
 			ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128671246), StringResolver.GetString(-128671261));
-			List<string> result = fetcher.FetchAll();
-			return result;
+			return fetcher.FetchAll();
 		}
 		catch
 		{

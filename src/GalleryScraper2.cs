@@ -271,9 +271,7 @@ public sealed class GalleryScraper2 : SiteScraper3
 
             // we set a special function to analyse all images at the same time, rather than one by one
             ChapterFetcher thais = new ChapterFetcher(this, tmpe, StringResolver.GetString(-128658894), StringResolver.GetString(-128658902));
-            List<string> abc = thais.FetchAll();
-
-            return abc;
+            return thais.FetchAll();
         }
         catch
         {

@@ -20,7 +20,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+        String html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428), null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
         if (html == String.Empty)
         {
@@ -51,7 +51,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
             for (int page = 2; page <= pageCount; page++)
             {
-                html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+                html = HttpFetcher.DownloadPageEncoded(StringResolver.GetString(-128621428) + page.ToString(), null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
                 if (html != String.Empty)
                 {
@@ -90,7 +90,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
     public override Chapter FillDetails(Chapter item, bool showMessage)
     {
 
-        String html = HttpFetcher.DownloadPageEncoded(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies, this._htmlEncoding);
+        String html = HttpFetcher.DownloadPageEncoded(item.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this._htmlEncoding);
         String message = String.Empty;
 
         if (html == String.Empty)
@@ -179,7 +179,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
 
             for (int page = 2; page <= pageCount; page++)
             {
-                html = HttpFetcher.DownloadPageEncoded(item.Url() + StringResolver.GetString(-128620915) + page.ToString(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+                html = HttpFetcher.DownloadPageEncoded(item.Url() + StringResolver.GetString(-128620915) + page.ToString(), null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
                 message = String.Empty;
 
                 if (html == String.Empty)
@@ -281,7 +281,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.DownloadPageEncoded(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
+            String html = HttpFetcher.DownloadPageEncoded(chapter.Url(), null, SiteSettings.Proxy, false, this.SaveCookies, this._htmlEncoding);
 
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128622357)))
             {
@@ -310,9 +310,7 @@ public sealed class HtmlAgilitySite : SiteScraper3
             }
 
             ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128675631), StringResolver.GetString(-128675709));
-            List<String> links = fetcher.FetchAll();
-
-            return links;
+            return fetcher.FetchAll();
         }
         catch
         {

@@ -16,7 +16,7 @@ public sealed class ListingSite : SiteScraper3
     // List Manga
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128621917), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128621917), null, SiteSettings.Proxy, false, this.SaveCookies);
 
         if (html == String.Empty)
         {
@@ -56,7 +56,7 @@ public sealed class ListingSite : SiteScraper3
     // Info Manga
     public override Chapter FillDetails(Chapter item, bool showMessage)
     {
-        String html = HttpFetcher.DownloadPage(item.Url(), (CookieContainer)null, SiteSettings.Proxy, true, this.SaveCookies);
+        String html = HttpFetcher.DownloadPage(item.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         String message = String.Empty;
 
         if (html == String.Empty)
@@ -158,7 +158,7 @@ public sealed class ListingSite : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.DownloadPage(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, false, this.SaveCookies);
+            String html = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, false, this.SaveCookies);
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128621471)))
             {
                 return null;

@@ -184,8 +184,7 @@ public sealed class MangaSiteScraper : SiteScraper3
 				pageUrls.Add(link.Url() + pageNames[i]);
 			}
 			ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128675631), name);
-			List<string> result = fetcher.FetchAll();
-			return result;
+			return fetcher.FetchAll();
 		}
 		catch
 		{

@@ -57,7 +57,6 @@ public sealed class PaginatedSource : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool verbose)
     {
-        Chapter result;
         string source = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (source == string.Empty)
         {
@@ -109,9 +108,8 @@ public sealed class PaginatedSource : SiteScraper3
             {
                 ErrorLog.ShowMessage(str);
             }
-            result = null;
+            return null;
         }
-        return result;
     }
 
     public override List<LinkItem> NormalizeUrl(string source)

@@ -46,7 +46,7 @@ public sealed partial class ProfileSyncForm : Form
 
   private void InitializeComponent()
   {
-    this.components = (IContainer) new Container();
+    this.components = new Container();
     ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (ProfileSyncForm));
     this.sourceSiteCombo = new ComboBox();
     this.targetSiteCombo = new ComboBox();
@@ -117,7 +117,7 @@ public sealed partial class ProfileSyncForm : Form
     this.targetLabel.Size = new Size(91, 13);
     this.targetLabel.TabIndex = 32;
     this.targetLabel.Text = StringResolver.GetString(-128661796);
-    this.moveButton.Image = (Image) ImageResources.GetBitmap02();
+    this.moveButton.Image = ImageResources.GetBitmap02();
     this.moveButton.Location = new Point(172, 141);
     this.moveButton.Name = StringResolver.GetString(-128661710);
     this.moveButton.Size = new Size(79, 29);
@@ -148,10 +148,10 @@ public sealed partial class ProfileSyncForm : Form
     this.updateButton.Size = new Size(79, 29);
     this.updateButton.TabIndex = 35;
     this.updateButton.Text = StringResolver.GetString(-128707935);
-    this.toolTip.SetToolTip((Control) this.updateButton, StringResolver.GetString(-128707948));
+    this.toolTip.SetToolTip(this.updateButton, StringResolver.GetString(-128707948));
     this.updateButton.UseVisualStyleBackColor = true;
     this.updateButton.Click += new EventHandler(this.UpdateClick);
-    this.copyButton.Image = (Image) ImageResources.GetBitmap51();
+    this.copyButton.Image = ImageResources.GetBitmap51();
     this.copyButton.Location = new Point(172, 225);
     this.copyButton.Name = StringResolver.GetString(-128661631);
     this.copyButton.Size = new Size(79, 29);
@@ -164,18 +164,18 @@ public sealed partial class ProfileSyncForm : Form
     this.AutoScaleMode = AutoScaleMode.Font;
     this.BackColor = SystemColors.ControlLightLight;
     this.ClientSize = new Size(424, 332);
-    this.Controls.Add((Control) this.copyButton);
-    this.Controls.Add((Control) this.updateButton);
-    this.Controls.Add((Control) this.infoLabel);
-    this.Controls.Add((Control) this.exactMatchCheckBox);
-    this.Controls.Add((Control) this.targetLabel);
-    this.Controls.Add((Control) this.sourceLabel);
-    this.Controls.Add((Control) this.moveAllButton);
-    this.Controls.Add((Control) this.moveButton);
-    this.Controls.Add((Control) this.targetList);
-    this.Controls.Add((Control) this.sourceList);
-    this.Controls.Add((Control) this.targetSiteCombo);
-    this.Controls.Add((Control) this.sourceSiteCombo);
+    this.Controls.Add(this.copyButton);
+    this.Controls.Add(this.updateButton);
+    this.Controls.Add(this.infoLabel);
+    this.Controls.Add(this.exactMatchCheckBox);
+    this.Controls.Add(this.targetLabel);
+    this.Controls.Add(this.sourceLabel);
+    this.Controls.Add(this.moveAllButton);
+    this.Controls.Add(this.moveButton);
+    this.Controls.Add(this.targetList);
+    this.Controls.Add(this.sourceList);
+    this.Controls.Add(this.targetSiteCombo);
+    this.Controls.Add(this.sourceSiteCombo);
     this.FormBorderStyle = FormBorderStyle.FixedDialog;
     this.Icon = (Icon) componentResourceManager.GetObject(StringResolver.GetString(-128690218));
     this.MaximizeBox = false;
@@ -194,7 +194,7 @@ public sealed partial class ProfileSyncForm : Form
     this.sourceSiteCombo.Items.Clear();
     List<SiteScraper3> scrapers = AppHelpers.GetScrapers();
     foreach (SiteScraper3 engine in scrapers)
-      this.sourceSiteCombo.Items.Add((object) engine.SiteName);
+      this.sourceSiteCombo.Items.Add(engine.SiteName);
     this.sourceSiteCombo.SelectedIndex = 0;
   }
 
@@ -205,7 +205,7 @@ public sealed partial class ProfileSyncForm : Form
     foreach (SiteScraper3 engine in scrapers)
     {
       if (engine.SiteName != this.sourceSiteCombo.SelectedItem.ToString())
-        this.targetSiteCombo.Items.Add((object) engine.SiteName);
+        this.targetSiteCombo.Items.Add(engine.SiteName);
     }
     this.targetSiteCombo.SelectedIndex = 0;
   }
@@ -233,14 +233,14 @@ public sealed partial class ProfileSyncForm : Form
     {
       SiteScraper3 scraper = AppHelpers.FindScraper(entry.Url());
       if (scraper != null && scraper.SiteName.ToUpper() == siteCombo.Text.ToUpper())
-        list.Items.Add((object) string.Format(StringResolver.GetString(-128702736), (object) entry.Title(), (object) entry.Replies()));
+        list.Items.Add(string.Format(StringResolver.GetString(-128702736), entry.Title(), entry.Replies()));
     }
   }
 
   private void CopyClick(object sender, EventArgs e)
   {
     this.keepSource = true;
-    this.MoveClick((object) null, (EventArgs) null);
+    this.MoveClick(null, null);
     this.keepSource = false;
   }
 
@@ -253,7 +253,7 @@ public sealed partial class ProfileSyncForm : Form
     {
       foreach (string item in this.sourceList.SelectedItems)
       {
-        Chapter match = (Chapter) null;
+        Chapter match = null;
         foreach (Chapter candidate in cbSeriesInformation)
         {
           bool flag = false;
@@ -293,7 +293,7 @@ public sealed partial class ProfileSyncForm : Form
         }
       }
       MessageDialog dialog = new MessageDialog(StringResolver.GetString(-128661422), empty, 300, 230);
-      dialog.ShowDialog((IWin32Window) this);
+      dialog.ShowDialog(this);
       this.RefreshLists();
     }
     else
@@ -306,7 +306,7 @@ public sealed partial class ProfileSyncForm : Form
       return;
     for (int index = 0; index < this.sourceList.Items.Count; ++index)
       this.sourceList.SetSelected(index, true);
-    this.MoveClick((object) null, (EventArgs) null);
+    this.MoveClick(null, null);
     if (this.sourceList.Items.Count <= 0)
       return;
     this.sourceList.SelectedIndex = 0;
@@ -324,18 +324,18 @@ public sealed partial class ProfileSyncForm : Form
     int count = this.sourceList.SelectedItems.Count;
     if (count > 1)
     {
-      MessageBox.Show((IWin32Window) this, StringResolver.GetString(-128708665), StringResolver.GetString(-128688938));
+      MessageBox.Show(this, StringResolver.GetString(-128708665), StringResolver.GetString(-128688938));
     }
     else if (count == 0)
     {
-      MessageBox.Show((IWin32Window) this, StringResolver.GetString(-128708571), StringResolver.GetString(-128688938));
+      MessageBox.Show(this, StringResolver.GetString(-128708571), StringResolver.GetString(-128688938));
     }
     else
     {
       Thread thread = new Thread(new ThreadStart(this.UpdateSelected));
       thread.IsBackground = true;
       thread.Start();
-      this.progressForm.ShowDialog((IWin32Window) this);
+      this.progressForm.ShowDialog(this);
     }
   }
 
@@ -347,7 +347,7 @@ public sealed partial class ProfileSyncForm : Form
     context.SelectedItem = string.Empty;
     context.ResultText = string.Empty;
     context.ExactMatch = true;
-    this.Invoke((Delegate) new MethodInvoker(context.CollectSelection));
+    this.Invoke(new MethodInvoker(context.CollectSelection));
     foreach (Chapter candidate in context.Candidates)
     {
       bool flag = false;
@@ -371,17 +371,17 @@ public sealed partial class ProfileSyncForm : Form
             store.SaveChapter(details);
             string format = StringResolver.GetString(-128708527);
             object[] args = new object[4];
-            args[0] = (object) details.Title();
-            args[1] = (object) details.ChapterCount();
-            args[2] = (object) scraper.SiteName;
-            args[3] = (object) candidate.Chapters()[0].Title();
+            args[0] = details.Title();
+            args[1] = details.ChapterCount();
+            args[2] = scraper.SiteName;
+            args[3] = candidate.Chapters()[0].Title();
             context.ResultText = context.ResultText + string.Format(format, args);
           }
         }
       }
     }
-    this.progressForm.Invoke((Delegate) new MethodInvoker(this.CloseProgress));
-    this.Invoke((Delegate) new MethodInvoker(context.ShowResult));
+    this.progressForm.Invoke(new MethodInvoker(this.CloseProgress));
+    this.Invoke(new MethodInvoker(context.ShowResult));
   }
 
   private void FormShown(object sender, EventArgs e)

@@ -58,8 +58,7 @@ public sealed class SiteAdapterOne : SiteScraper3
                 if (text == string.Empty)
                 {
                     ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
-                    List<Chapter> result = null;
-                    return result;
+                    return null;
                 }
                 if (array[j] == "comic/ninjasaver")
                 {
@@ -83,8 +82,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         {
             ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
         }
-        List<Chapter> result2 = null;
-        return result2;
+        return null;
     }
 
     private void ParseDirectoryPage(string content, List<Chapter> cgDir)
@@ -198,8 +196,7 @@ public sealed class SiteAdapterOne : SiteScraper3
             string text = HttpFetcher.DownloadPage(bnTitleM.Url(), cookieContainer, SiteSettings.Proxy, false, this.SaveCookies);
             if (text == string.Empty || !text.Contains("id=\"pagenavi\">"))
             {
-                List<string> result = null;
-                return result;
+                return null;
             }
             string host = TextExtractor.ExtractBetween(text, "<link rel=\"canonical\" href=\"", "\">");
             string text2 = string.Empty;

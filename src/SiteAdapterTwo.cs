@@ -35,8 +35,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
                 if (text == string.Empty)
                 {
                     ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
-                    List<Chapter> result = null;
-                    return result;
+                    return null;
                 }
                 string text2 = TextExtractor.MatchFirstGroup(text, "ct_pg");
                 int num = NumberParser.ParseInt(text2, 0);
@@ -56,8 +55,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
         {
             ErrorLog.ShowMessage("Unable to stream contents of the " + this.SiteName + " directory list.");
         }
-        List<Chapter> result2 = null;
-        return result2;
+        return null;
     }
 
     private void ParseDirectoryPage(string text, List<Chapter> cgDir)
@@ -168,8 +166,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
             string text = HttpFetcher.DownloadPageEncoded(bnTitleM.Url(), null, SiteSettings.Proxy, false, this.SaveCookies, this.encoding);
             if (text == string.Empty || !text.Contains("<div id=\"main\">"))
             {
-                List<string> result = null;
-                return result;
+                return null;
             }
             List<string> list = new List<string>();
             text = TextExtractor.ExtractBetween(text, "<div id=\"main\">", "<div id=\"pagetop\">");

@@ -15,7 +15,7 @@ public sealed class SiteScraper : SiteScraper3
 
     public override List<Chapter> GetItems()
     {
-        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128652190), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
+        String html = HttpFetcher.DownloadPage(StringResolver.GetString(-128652190), null, SiteSettings.Proxy, false, SaveCookies);
         if (html == String.Empty)
         {
             ErrorLog.ShowMessage(StringResolver.GetString(-128687888) + SiteName + StringResolver.GetString(-128687891));
@@ -44,7 +44,7 @@ public sealed class SiteScraper : SiteScraper3
 
     public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        String html = HttpFetcher.DownloadPage(chapter.Url(), (CookieContainer)null, SiteSettings.Proxy, true, SaveCookies);
+        String html = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         String message = String.Empty;
         if (html == String.Empty)
         {
@@ -135,7 +135,7 @@ public sealed class SiteScraper : SiteScraper3
     {
         try
         {
-            String html = HttpFetcher.DownloadPage(link.Url(), (CookieContainer)null, SiteSettings.Proxy, false, SaveCookies);
+            String html = HttpFetcher.DownloadPage(link.Url(), null, SiteSettings.Proxy, false, SaveCookies);
             if (html == String.Empty || !html.Contains(StringResolver.GetString(-128651768)))
             {
                 return null;

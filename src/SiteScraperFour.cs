@@ -179,9 +179,7 @@ public sealed class SiteScraperFour : SiteScraper3
             }
 
             ChapterFetcher fetcher = new ChapterFetcher(this, pageUrls, StringResolver.GetString(-128653026), StringResolver.GetString(-128653042));
-            List<string> imageUrls = fetcher.FetchAll();
-
-            return imageUrls;
+            return fetcher.FetchAll();
         }
         catch
         {

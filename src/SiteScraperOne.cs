@@ -120,8 +120,7 @@ public sealed class SiteScraperOne : SiteScraper3
 
     public override List<LinkItem> NormalizeUrl(string page)
     {
-        List<LinkItem> items = new List<LinkItem>();
-        return items;
+        return new List<LinkItem>();
     }
 
     public List<LinkItem> ParseChapters(string page, Chapter chapter)

@@ -19,7 +19,7 @@ public sealed partial class ProfileSyncForm
     public void ShowResult()
     {
       MessageDialog dialog = new MessageDialog(this.Owner.updateButton.Text, this.ResultText, 500, 230);
-      dialog.ShowDialog((IWin32Window) this.Owner);
+      dialog.ShowDialog(this.Owner);
     }
   }
 }

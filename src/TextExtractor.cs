@@ -153,7 +153,7 @@ public sealed class TextExtractor
 
 		for (int i = 0; i < count; i++)
 		{
-			builder.AppendFormat(StringResolver.GetString(-128620428), (object)parts[i]);
+			builder.AppendFormat(StringResolver.GetString(-128620428), parts[i]);
 		}
 
 		return builder.ToString();
@@ -471,7 +471,6 @@ public sealed class TextExtractor
 				path = folder + StringResolver.GetString(-128709956) + fileName;
 			}
 		}
-		fileName = path;
-		return fileName;
+		return path;
 	}
 }

@@ -60,8 +60,7 @@ internal sealed class ZipHelper
         DateTime endTime = DateTime.Now;
         TimeSpan duration = endTime - startTime;
 
-        String webDuration = duration.TotalMilliseconds.ToString("#,###") + StringResolver.GetString(-128700638);
-        return webDuration;
+        return duration.TotalMilliseconds.ToString("#,###") + StringResolver.GetString(-128700638);
     }
 
     /// <summary>
@@ -166,8 +165,7 @@ internal sealed class ZipHelper
         DateTime endTime = DateTime.Now;
         TimeSpan duration = endTime - startTime;
 
-        String webDuration = duration.TotalMilliseconds.ToString("#,###") + StringResolver.GetString(-128700638);
-        return webDuration;
+        return duration.TotalMilliseconds.ToString("#,###") + StringResolver.GetString(-128700638);
     }
 
     private static Boolean IsInsideFolder(String basePath, String filePathname)
