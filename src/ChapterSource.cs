@@ -86,13 +86,13 @@ public sealed class ChapterSource : SiteScraper3
     /// </summary>
     /// <param name="bkObj"></param>
     /// <returns></returns>
-    public override Chapter FillDetails(Chapter bkObj, bool showErrors)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        string strHtmlCode = HttpFetcher.DownloadPage(bkObj.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        string strHtmlCode = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string strOutput = string.Empty;
         if (strHtmlCode == string.Empty)
         {
-            strOutput = string.Format("Failed to download html code for {0} on {1} !", bkObj.Title(), SiteName);
+            strOutput = string.Format("Failed to download html code for {0} on {1} !", chapter.Title(), SiteName);
 
             if (!showErrors)
                 ErrorLog.LogError(strOutput);
@@ -104,44 +104,44 @@ public sealed class ChapterSource : SiteScraper3
 
         if (strHtmlCode.Contains(Constants.Setting26))
         {
-            strOutput = string.Format("{0} in {1} is geo-blocked !", bkObj.Title(), SiteName);
+            strOutput = string.Format("{0} in {1} is geo-blocked !", chapter.Title(), SiteName);
 
             if (!showErrors)
                 ErrorLog.LogError(strOutput);
             else
                 ErrorLog.ShowMessage(strOutput);
 
-            bkObj.Title(string.Empty);
-            return bkObj;
+            chapter.Title(string.Empty);
+            return chapter;
         }
 
         try
         {
             //Image
-            bkObj.Genres(string.Empty);
+            chapter.Genres(string.Empty);
 
             //Name
-            bkObj.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(strHtmlCode, @"<title>", @" Comic - Read Comic"))).Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(strHtmlCode, @"<title>", @" Comic - Read Comic"))).Trim());
 
             //Name (Rename)
-            bkObj.Artist(bkObj.Author());
+            chapter.Artist(chapter.Author());
 
             //Author
-            bkObj.Summary(string.Empty);
+            chapter.Summary(string.Empty);
 
             //Status
-            bkObj.Status(string.Empty);
+            chapter.Status(string.Empty);
 
             //URL
-            bkObj.CoverUrl("http://readcomiconline.li" + TextExtractor.ExtractBetween(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""", @""""));
+            chapter.CoverUrl("http://readcomiconline.li" + TextExtractor.ExtractBetween(strHtmlCode, @"</span>[\s]*</li>[\s]*<li>[\s]*<a href=""", @""""));
 
             //Chapter List
-            bkObj.Chapters(CreateResultItem(strHtmlCode, bkObj));
-            bkObj.ChapterCount(bkObj.Chapters().Count.ToString());
+            chapter.Chapters(CreateResultItem(strHtmlCode, chapter));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            strOutput = string.Format("Failed to load information for {0} on {1} !", bkObj.Title(), SiteName);
+            strOutput = string.Format("Failed to load information for {0} on {1} !", chapter.Title(), SiteName);
 
             if (!showErrors)
                 ErrorLog.LogError(strOutput);
@@ -150,7 +150,7 @@ public sealed class ChapterSource : SiteScraper3
 
             return null;
         }
-        return bkObj;
+        return chapter;
     }
 
     /// <summary>

@@ -49,13 +49,13 @@ public sealed class ForumScraper : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter e, bool showErrors)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        string html = HttpFetcher.DownloadPage(e.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string html = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         string message = string.Empty;
         if (html == string.Empty)
         {
-            message = string.Format(StringResolver.GetString(-128687567), e.Title(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687567), chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -68,7 +68,7 @@ public sealed class ForumScraper : SiteScraper3
         }
         if (html.Contains(Constants.Setting26))
         {
-            message = string.Format(StringResolver.GetString(-128687608), e.Title(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687608), chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -77,23 +77,23 @@ public sealed class ForumScraper : SiteScraper3
             {
                 ErrorLog.ShowMessage(message);
             }
-            e.Title(string.Empty);
-            return e;
+            chapter.Title(string.Empty);
+            return chapter;
         }
         try
         {
-            e.Genres(this.GetGenres(html));
-            e.Author(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684471))).Trim());
-            e.Artist(e.Author());
-            e.Summary(System.Web.HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
-            e.Status(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684300))).Trim());
-            e.CoverUrl(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684253)).Trim());
-            e.Chapters(this.NormalizeUrl(html));
-            e.ChapterCount(e.Chapters().Count.ToString());
+            chapter.Genres(this.GetGenres(html));
+            chapter.Author(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684471))).Trim());
+            chapter.Artist(chapter.Author());
+            chapter.Summary(System.Web.HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(html, StringResolver.GetString(-128687275), StringResolver.GetString(-128687462))))).Trim());
+            chapter.Status(System.Web.HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684300))).Trim());
+            chapter.CoverUrl(TextExtractor.MatchFirstGroup(html, StringResolver.GetString(-128684253)).Trim());
+            chapter.Chapters(this.NormalizeUrl(html));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            message = string.Format(StringResolver.GetString(-128687005), e.Title(), this.SiteName);
+            message = string.Format(StringResolver.GetString(-128687005), chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(message);
@@ -104,7 +104,7 @@ public sealed class ForumScraper : SiteScraper3
             }
             return null;
         }
-        return e;
+        return chapter;
     }
 
     public override string GetGenres(string e)

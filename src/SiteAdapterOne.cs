@@ -100,12 +100,12 @@ public sealed class SiteAdapterOne : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter cgParentM, bool showErrors)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        string text = HttpFetcher.DownloadPageEncoded(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
+        string text = HttpFetcher.DownloadPageEncoded(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies, this.encoding);
         if (text == string.Empty)
         {
-            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -118,7 +118,7 @@ public sealed class SiteAdapterOne : SiteScraper3
         }
         if (text.Contains(Constants.Setting26))
         {
-            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Sorry {0} page material removed from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -127,31 +127,31 @@ public sealed class SiteAdapterOne : SiteScraper3
             {
                 ErrorLog.ShowMessage(text2);
             }
-            cgParentM.Title(string.Empty);
-            return cgParentM;
+            chapter.Title(string.Empty);
+            return chapter;
         }
         try
         {
-            cgParentM.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<article class=\"", "/header>"))).Trim());
-            cgParentM.Artist(cgParentM.Author());
-            cgParentM.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div class=\"markdownBody markdownBody__size-2\">", "/header>"))).Trim());
-            cgParentM.Status(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text, "<title>", " - ")).Trim());
-            if (cgParentM.Status() == "TV")
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<article class=\"", "/header>"))).Trim());
+            chapter.Artist(chapter.Author());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div class=\"markdownBody markdownBody__size-2\">", "/header>"))).Trim());
+            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.ExtractBetween(text, "<title>", " - ")).Trim());
+            if (chapter.Status() == "TV")
             {
-                cgParentM.Status("1");
+                chapter.Status("1");
             }
             else
             {
-                cgParentM.Status("2");
+                chapter.Status("2");
             }
-            cgParentM.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<article class=\"", "section section__margin section__article\">")))).Trim());
-            cgParentM.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
-            cgParentM.Chapters(this.NormalizeUrl(text));
-            cgParentM.ChapterCount(cgParentM.Chapters().Count.ToString());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<article class=\"", "section section__margin section__article\">")))).Trim());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
+            chapter.Chapters(this.NormalizeUrl(text));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Unable to stream pages of {0} from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -162,7 +162,7 @@ public sealed class SiteAdapterOne : SiteScraper3
             }
             return null;
         }
-        return cgParentM;
+        return chapter;
     }
 
     public override List<LinkItem> NormalizeUrl(string text)

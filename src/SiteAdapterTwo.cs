@@ -71,12 +71,12 @@ public sealed class SiteAdapterTwo : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter cgParentM, bool showErrors)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        string text = HttpFetcher.DownloadPage(cgParentM.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
+        string text = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, this.SaveCookies);
         if (text == string.Empty)
         {
-            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Sorry {0} not accessible to stream its pages from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -89,7 +89,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
         }
         if (text.Contains(Constants.Setting26))
         {
-            string text2 = string.Format("Sorry {0} page material removed from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Sorry {0} page material removed from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -98,31 +98,31 @@ public sealed class SiteAdapterTwo : SiteScraper3
             {
                 ErrorLog.ShowMessage(text2);
             }
-            cgParentM.Title(string.Empty);
-            return cgParentM;
+            chapter.Title(string.Empty);
+            return chapter;
         }
         try
         {
-            cgParentM.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"contents\" class=\"clear contents\">", "<h3 class=\"txt_title"))).Trim().Replace("<h2>", string.Empty).Replace("</h2></h3>", "\n").Trim());
-            cgParentM.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<h2>", "<div id=\"contents\" class=\"clear contents\">"))).Trim());
-            cgParentM.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"newslist\">", "<h2>"))).Trim());
-            cgParentM.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<div class=\"other_works\">", "<div id=\"pagetop\"><a href=\"#\">")))).Trim());
-            cgParentM.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, " <a rel=\"prev\" href=\"", "</li><li class=\"menu sayo_cp\">"))).Trim());
-            if (cgParentM.Status() == "<< Artwork")
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"contents\" class=\"clear contents\">", "<h3 class=\"txt_title"))).Trim().Replace("<h2>", string.Empty).Replace("</h2></h3>", "\n").Trim());
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<h2>", "<div id=\"contents\" class=\"clear contents\">"))).Trim());
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, "<div id=\"newslist\">", "<h2>"))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(text, "<div class=\"other_works\">", "<div id=\"pagetop\"><a href=\"#\">")))).Trim());
+            chapter.Status(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(text, " <a rel=\"prev\" href=\"", "</li><li class=\"menu sayo_cp\">"))).Trim());
+            if (chapter.Status() == "<< Artwork")
             {
-                cgParentM.Status("1");
+                chapter.Status("1");
             }
             else
             {
-                cgParentM.Status("2");
+                chapter.Status("2");
             }
-            cgParentM.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
-            cgParentM.Chapters(this.NormalizeUrl(text));
-            cgParentM.ChapterCount(cgParentM.Chapters().Count.ToString());
+            chapter.CoverUrl(TextExtractor.ExtractBetween(text, "<meta property=\"og:image\" content=\"", "\""));
+            chapter.Chapters(this.NormalizeUrl(text));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            string text2 = string.Format("Unable to stream pages of {0} from {1}.", cgParentM.Title(), this.SiteName);
+            string text2 = string.Format("Unable to stream pages of {0} from {1}.", chapter.Title(), this.SiteName);
             if (!showErrors)
             {
                 ErrorLog.LogError(text2);
@@ -133,7 +133,7 @@ public sealed class SiteAdapterTwo : SiteScraper3
             }
             return null;
         }
-        return cgParentM;
+        return chapter;
     }
 
     public override List<LinkItem> NormalizeUrl(string text)

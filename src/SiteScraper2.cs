@@ -53,13 +53,13 @@ public sealed class SiteScraper2 : SiteScraper3
         }
     }
 
-    public override Chapter FillDetails(Chapter si, bool showErrors)
+    public override Chapter FillDetails(Chapter chapter, bool showErrors)
     {
-        string document = HttpFetcher.DownloadPage(si.Url(), null, SiteSettings.Proxy, true, SaveCookies);
+        string document = HttpFetcher.DownloadPage(chapter.Url(), null, SiteSettings.Proxy, true, SaveCookies);
         string result = string.Empty;
         if (document == string.Empty)
         {
-            result = string.Format("Failed to download comic information for {0}. ({1})", si.Title(), SiteName);
+            result = string.Format("Failed to download comic information for {0}. ({1})", chapter.Title(), SiteName);
             if (!showErrors)
                 ErrorLog.LogError(result);
             else
@@ -68,36 +68,36 @@ public sealed class SiteScraper2 : SiteScraper3
         }
         else if (document.Contains(Constants.Setting26))
         {
-            result = string.Format("{0} has an error on its host server. ({1})", si.Title(), SiteName);
+            result = string.Format("{0} has an error on its host server. ({1})", chapter.Title(), SiteName);
             if (!showErrors)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
-            si.Title(string.Empty);
-            return si;
+            chapter.Title(string.Empty);
+            return chapter;
         }
 
         try
         {
-            si.AlternativeNames(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Alt. name:</h4>", "</p>"))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
-            si.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Author:</h4>", "</p>"))).Trim());
-            si.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Artist:</h4>", "</p>"))).Trim());
-            si.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(document, "<h4>Genres:</h4>", "</p>")))).Trim());
-            si.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Description:</h4>", "</p>"))).Trim());
-            si.CoverUrl(TextExtractor.MatchFirstGroup(document, StringResolver.GetString(-128648008)));
-            si.Chapters(NormalizeUrl(document));
-            si.ChapterCount(si.Chapters().Count.ToString());
+            chapter.AlternativeNames(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Alt. name:</h4>", "</p>"))).Trim().Replace(StringResolver.GetString(-128683592), StringResolver.GetString(-128685562)));
+            chapter.Author(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Author:</h4>", "</p>"))).Trim());
+            chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Artist:</h4>", "</p>"))).Trim());
+            chapter.Genres(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(document, "<h4>Genres:</h4>", "</p>")))).Trim());
+            chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(document, "<h4>Description:</h4>", "</p>"))).Trim());
+            chapter.CoverUrl(TextExtractor.MatchFirstGroup(document, StringResolver.GetString(-128648008)));
+            chapter.Chapters(NormalizeUrl(document));
+            chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }
         catch
         {
-            result = string.Format("Failed to get comic information for {0}. ({1})", si.Title(), SiteName);
+            result = string.Format("Failed to get comic information for {0}. ({1})", chapter.Title(), SiteName);
             if (!showErrors)
                 ErrorLog.LogError(result);
             else
                 ErrorLog.ShowMessage(result);
             return null;
         }
-        return si;
+        return chapter;
     }
 
     public override List<LinkItem> NormalizeUrl(string document)
