@@ -192,8 +192,8 @@ public sealed class AltComicSiteScraper : SiteScraper3
                 imageServerList.Add(chapter.Url() + StringResolver.GetString(-128688033) + imageUrlList[i]);
             }
 
-            var lim = new ChapterFetcher(this , imageServerList, StringResolver.GetString(-128686475), StringResolver.GetString(-128683402));
-            List<String> imageList = lim.FetchAll();
+            var fetcher = new ChapterFetcher(this , imageServerList, StringResolver.GetString(-128686475), StringResolver.GetString(-128683402));
+            List<String> imageList = fetcher.FetchAll();
             for (int i = 0; i < imageList.Count; i++)
             {
                 imageList[i] = StringResolver.GetString(-128683479) + imageList[i];

@@ -173,8 +173,8 @@ public sealed class ComicSiteScraper2 : SiteScraper3
                 imageServerList2.Add(StringResolver.GetString(-128684689) + imageServerList[i]);
             }
 
-            var lim = new ChapterFetcher(this , imageServerList2, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
-            return lim.FetchAll();
+            var fetcher = new ChapterFetcher(this , imageServerList2, StringResolver.GetString(-128683978), StringResolver.GetString(-128683999));
+            return fetcher.FetchAll();
         }
         catch
         {

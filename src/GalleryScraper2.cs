@@ -270,8 +270,8 @@ public sealed class GalleryScraper2 : SiteScraper3
             }
 
             // we set a special function to analyse all images at the same time, rather than one by one
-            ChapterFetcher thais = new ChapterFetcher(this, tmpe, StringResolver.GetString(-128658894), StringResolver.GetString(-128658902));
-            return thais.FetchAll();
+            ChapterFetcher fetcher = new ChapterFetcher(this, tmpe, StringResolver.GetString(-128658894), StringResolver.GetString(-128658902));
+            return fetcher.FetchAll();
         }
         catch
         {

@@ -245,29 +245,29 @@ public sealed class ShopScraper : SiteScraper3
             }
 
             // we change the way we analyse the images depending if we are reading this chapter in single page or in one large page
-            ChapterFetcher thais = null;
+            ChapterFetcher fetcher = null;
             if (chb.Contains(StringResolver.GetString(-128686475)))
             {
-                thais = new ChapterFetcher(this, full, StringResolver.GetString(-128686475), StringResolver.GetString(-128686464));
+                fetcher = new ChapterFetcher(this, full, StringResolver.GetString(-128686475), StringResolver.GetString(-128686464));
             }
             else // first view : single page
             {
-                thais = new ChapterFetcher(this, full, StringResolver.GetString(-128658787), StringResolver.GetString(-128647475));
+                fetcher = new ChapterFetcher(this, full, StringResolver.GetString(-128658787), StringResolver.GetString(-128647475));
             }
 
             // we set a special function to analyse all images at the same time, rather than one by one
-            List<string> abc = thais.FetchAll();
+            List<string> imageUrls = fetcher.FetchAll();
 
             // last step for large view we need to correct the link
             if (chb.Contains(StringResolver.GetString(-128686475)))
             {
-                for (int i = 0, j = abc.Count; i < j; i++)
+                for (int i = 0, j = imageUrls.Count; i < j; i++)
                 {
-                    abc[i] = StringResolver.GetString(-128658836) + abc[i];
+                    imageUrls[i] = StringResolver.GetString(-128658836) + imageUrls[i];
                 }
             }
 
-            return abc;
+            return imageUrls;
         }
         catch
         {
