@@ -69,12 +69,12 @@ public sealed class FrmReadOnline : Form
     private int lastVisibleIndex;
     private int firstVisibleIndex;
     /// <summary>
-    /// const_0 is the all-pages layout and const_1 the one-page layout; the value doubles as the
+    /// AllPages is the all-pages layout and OnePage the one-page layout; the value doubles as the
     /// index into cbbViewState.
     /// </summary>
-    private GEnum5 viewMode;
+    private ViewMode viewMode;
     /// <summary>
-    /// One-based page shown in txtCurrentPage, or 0 while no page exists; method_1 sets it and
+    /// One-based page shown in txtCurrentPage, or 0 while no page exists; CurrentPage(int) sets it and
     /// clamps it.
     /// </summary>
     private int currentPage;
@@ -366,7 +366,7 @@ public sealed class FrmReadOnline : Form
     /// <summary>
     /// Current one-based page; 0 while the chapter has no pages.
     /// </summary>
-    public int method_0()
+    public int CurrentPage()
     {
         return this.currentPage;
     }
@@ -375,20 +375,20 @@ public sealed class FrmReadOnline : Form
     /// Clamps the request into 1..totalPages and shows it: 0 becomes 1, and 9 in a 5-page chapter
     /// becomes 5.
     /// </summary>
-    public void method_1(int page)
+    public void CurrentPage(int page)
     {
         if (page < 1)
         {
             this.currentPage = 1;
             // With no pages yet totalPages is 0, so the page falls back to 0 instead of 1.
-            if (this.currentPage > this.method_2())
+            if (this.currentPage > this.TotalPages())
             {
                 this.currentPage = 0;
             }
         }
-        else if (page > this.method_2())
+        else if (page > this.TotalPages())
         {
-            this.currentPage = this.method_2();
+            this.currentPage = this.TotalPages();
         }
         else
         {
@@ -397,7 +397,7 @@ public sealed class FrmReadOnline : Form
         this.txtCurrentPage.Text = this.currentPage.ToString();
     }
 
-    public int method_2()
+    public int TotalPages()
     {
         return this.totalPages;
     }
@@ -406,7 +406,7 @@ public sealed class FrmReadOnline : Form
     /// Sets the page count and its label; a count below 1 is stored as 1, so only the direct reset
     /// on chapter change brings the count back to 0.
     /// </summary>
-    public void method_3(int count)
+    public void TotalPages(int count)
     {
         if (count < 1)
         {
@@ -477,7 +477,7 @@ public sealed class FrmReadOnline : Form
         this.cbbViewState.Items.Add("All pages");
         this.cbbViewState.Items.Add("One page");
         this.cbbViewState.SelectedIndex = 0;
-        this.viewMode = GEnum5.const_0;
+        this.viewMode = ViewMode.AllPages;
     }
 
     /// <summary>
@@ -894,7 +894,7 @@ public sealed class FrmReadOnline : Form
     /// <summary>
     /// Rescales every page to image size × factor and rebuilds the layout so the current page keeps
     /// its Top. At factor 1.0 pages draw at natural size; any other factor uses Zoom mode. Needs at
-    /// least one page and a current page of 1 or more, since pages[method_0() − 1] is read first.
+    /// least one page and a current page of 1 or more, since pages[CurrentPage() − 1] is read first.
     /// </summary>
     private void ApplyZoom(double factor)
     {
@@ -909,13 +909,13 @@ public sealed class FrmReadOnline : Form
                 bool shrunk = false;
                 switch (this.viewMode)
                 {
-                    case GEnum5.const_0:
+                    case ViewMode.AllPages:
                     {
                         // offset sums the height change of the pages above the current one, which
                         // is how far Value must move to keep the current page in view. Two 1000 px
                         // pages above it scaled to 1200 give offset 400.
-                        int top = this.pages[this.method_0() - 1].Top;
-                        oldHeight = this.pages[this.method_0() - 1].Height;
+                        int top = this.pages[this.CurrentPage() - 1].Top;
+                        oldHeight = this.pages[this.CurrentPage() - 1].Height;
                         for (int i = 0; i < count; i++)
                         {
                             PictureBox picture = this.pages[i];
@@ -938,7 +938,7 @@ public sealed class FrmReadOnline : Form
                             // included.
                             if (newHeight > oldHeight)
                             {
-                                if (i < (this.method_0() - 1))
+                                if (i < (this.CurrentPage() - 1))
                                 {
                                     offset += newHeight - oldHeight;
                                 }
@@ -946,7 +946,7 @@ public sealed class FrmReadOnline : Form
                             else
                             {
                                 shrunk = true;
-                                if (i < (this.method_0() - 1))
+                                if (i < (this.CurrentPage() - 1))
                                 {
                                     offset += newHeight - oldHeight;
                                 }
@@ -956,27 +956,27 @@ public sealed class FrmReadOnline : Form
                         // the new range.
                         int overflow = this.UpdateVerticalScrollBar();
                         bool adjustScroll = true;
-                        this.pages[this.method_0() - 1].Top = top;
+                        this.pages[this.CurrentPage() - 1].Top = top;
                         // When the current page is the last one and the range shrank past it, the
                         // page is pushed down so its bottom sits 10 px above the panel bottom.
                         // While the loading picture shows, the page also clears that picture and
                         // its gap, and Value is left as clamped.
-                        if ((((this.method_0() - 1) == this.lastVisibleIndex) && (overflow > 0)) && ((this.method_0() == this.method_2()) && ((this.pages[this.method_0() - 1].Top + this.pages[this.method_0() - 1].Height) < this.pnlMain.Height)))
+                        if ((((this.CurrentPage() - 1) == this.lastVisibleIndex) && (overflow > 0)) && ((this.CurrentPage() == this.TotalPages()) && ((this.pages[this.CurrentPage() - 1].Top + this.pages[this.CurrentPage() - 1].Height) < this.pnlMain.Height)))
                         {
-                            this.pages[this.method_0() - 1].Top += (this.pnlMain.Height - (this.pages[this.method_0() - 1].Top + this.pages[this.method_0() - 1].Height)) - 10;
+                            this.pages[this.CurrentPage() - 1].Top += (this.pnlMain.Height - (this.pages[this.CurrentPage() - 1].Top + this.pages[this.CurrentPage() - 1].Height)) - 10;
                             if (this.picLoading.Visible)
                             {
-                                this.pages[this.method_0() - 1].Top -= this.picLoading.Height + 10;
+                                this.pages[this.CurrentPage() - 1].Top -= this.picLoading.Height + 10;
                             }
                             adjustScroll = false;
                         }
                         // Restacks the other pages from the current page with the fixed 10 px gap,
                         // first upward and then downward.
-                        for (int j = this.method_0() - 2; j >= 0; j--)
+                        for (int j = this.CurrentPage() - 2; j >= 0; j--)
                         {
                             this.pages[j].Top = (this.pages[j + 1].Top - this.pages[j].Height) - 10;
                         }
-                        for (int k = this.method_0(); k < this.method_2(); k++)
+                        for (int k = this.CurrentPage(); k < this.TotalPages(); k++)
                         {
                             this.pages[k].Top = (this.pages[k - 1].Top + this.pages[k - 1].Height) + 10;
                         }
@@ -998,24 +998,24 @@ public sealed class FrmReadOnline : Form
                         // the last page's bottom would sit with the bar at its end. (Maximum −
                         // LargeChange − Value) is the remaining scroll distance. A gap of more
                         // than 10 px below that point advances Value so only 10 px remain.
-                        if (((this.method_2() == this.expectedPages) && shrunk) && ((this.pnlMain.Height - ((this.pages[this.method_2() - 1].Top - ((this.vScrollBar.Maximum - this.vScrollBar.LargeChange) - this.vScrollBar.Value)) + this.pages[this.method_2() - 1].Height)) > 10))
+                        if (((this.TotalPages() == this.expectedPages) && shrunk) && ((this.pnlMain.Height - ((this.pages[this.TotalPages() - 1].Top - ((this.vScrollBar.Maximum - this.vScrollBar.LargeChange) - this.vScrollBar.Value)) + this.pages[this.TotalPages() - 1].Height)) > 10))
                         {
-                            this.vScrollBar.Value += (this.pnlMain.Height - ((this.pages[this.method_2() - 1].Top - ((this.vScrollBar.Maximum - this.vScrollBar.LargeChange) - this.vScrollBar.Value)) + this.pages[this.method_2() - 1].Height)) - 10;
+                            this.vScrollBar.Value += (this.pnlMain.Height - ((this.pages[this.TotalPages() - 1].Top - ((this.vScrollBar.Maximum - this.vScrollBar.LargeChange) - this.vScrollBar.Value)) + this.pages[this.TotalPages() - 1].Height)) - 10;
                         }
                         // Keeps the loading picture 10 px under the last page.
                         if (this.picLoading.Visible)
                         {
-                            this.picLoading.Top = (this.pages[this.method_2() - 1].Top + this.pages[this.method_2() - 1].Height) + 10;
+                            this.picLoading.Top = (this.pages[this.TotalPages() - 1].Top + this.pages[this.TotalPages() - 1].Height) + 10;
                         }
                         break;
                     }
-                    case GEnum5.const_1:
+                    case ViewMode.OnePage:
                     {
                         // Only the current page is in the panel; the others are resized too, so
                         // they are ready when shown. overflow moves the page down by as much as
                         // Value was pulled back. A page whose bottom ends more than 10 px above
                         // the panel bottom returns to the top with Value 0.
-                        int top = this.pages[this.method_0() - 1].Top;
+                        int top = this.pages[this.CurrentPage() - 1].Top;
                         for (int m = 0; m < count; m++)
                         {
                             PictureBox picture = this.pages[m];
@@ -1032,18 +1032,18 @@ public sealed class FrmReadOnline : Form
                             picture.Width = width;
                             picture.Height = height;
                         }
-                        this.pages[this.method_0() - 1].Top = top;
+                        this.pages[this.CurrentPage() - 1].Top = top;
                         int overflow = this.UpdateVerticalScrollBar();
                         if (overflow > 0)
                         {
-                            this.pages[this.method_0() - 1].Top += overflow;
+                            this.pages[this.CurrentPage() - 1].Top += overflow;
                         }
-                        if ((this.pages[this.method_0() - 1].Height + this.pages[this.method_0() - 1].Top) < (this.pnlMain.Height - 10))
+                        if ((this.pages[this.CurrentPage() - 1].Height + this.pages[this.CurrentPage() - 1].Top) < (this.pnlMain.Height - 10))
                         {
-                            this.pages[this.method_0() - 1].Top = 0;
+                            this.pages[this.CurrentPage() - 1].Top = 0;
                             this.vScrollBar.Value = 0;
                         }
-                        this.CenterPicture(this.pages[this.method_0() - 1]);
+                        this.CenterPicture(this.pages[this.CurrentPage() - 1]);
                         break;
                     }
                 }
@@ -1162,18 +1162,18 @@ public sealed class FrmReadOnline : Form
         {
             if (this.pages.Count != 0)
             {
-                if ((e.Type == ScrollEventType.EndScroll) && (this.viewMode == GEnum5.const_0))
+                if ((e.Type == ScrollEventType.EndScroll) && (this.viewMode == ViewMode.AllPages))
                 {
                     // Page number from the window, using positions before the move. First index 3
                     // with height 1200 and Top −500 has less than half hidden, giving page 4; Top
                     // −700 gives page 5.
                     if (-this.pages[this.firstVisibleIndex].Top < (this.pages[this.firstVisibleIndex].Height / 2))
                     {
-                        this.method_1(this.firstVisibleIndex + 1);
+                        this.CurrentPage(this.firstVisibleIndex + 1);
                     }
                     else
                     {
-                        this.method_1(this.firstVisibleIndex + 2);
+                        this.CurrentPage(this.firstVisibleIndex + 2);
                     }
                 }
                 // The requested value is clamped to 0 … Maximum − LargeChange before the delta is
@@ -1191,7 +1191,7 @@ public sealed class FrmReadOnline : Form
                     this.vScrollBar.Value = e.NewValue;
                     switch (this.viewMode)
                     {
-                        case GEnum5.const_0:
+                        case ViewMode.AllPages:
                         {
                             Control control = null;
                             int index = 0;
@@ -1200,11 +1200,11 @@ public sealed class FrmReadOnline : Form
                             // above half its height.
                             if ((this.firstVisibleIndex == 0) && (-this.pages[this.firstVisibleIndex].Top < (this.pages[this.firstVisibleIndex].Height / 2)))
                             {
-                                this.method_1(this.firstVisibleIndex + 1);
+                                this.CurrentPage(this.firstVisibleIndex + 1);
                             }
                             else if (((this.firstVisibleIndex + 1) < this.pages.Count) && (this.pages[this.firstVisibleIndex + 1].Top < (this.pages[this.firstVisibleIndex + 1].Height / 2)))
                             {
-                                this.method_1(this.lastVisibleIndex + 1);
+                                this.CurrentPage(this.lastVisibleIndex + 1);
                             }
                             // Scrolling down: the first window page moves up by the delta. If it
                             // is then fully above the panel, the window advances and the same
@@ -1258,7 +1258,7 @@ public sealed class FrmReadOnline : Form
                                         break;
                                     }
                                 }
-                                this.picLoading.Top = (this.pages[this.method_2() - 1].Top + this.pages[this.method_2() - 1].Height) + 10;
+                                this.picLoading.Top = (this.pages[this.TotalPages() - 1].Top + this.pages[this.TotalPages() - 1].Height) + 10;
                             }
                             else if (e.NewValue < e.OldValue)
                             {
@@ -1303,14 +1303,14 @@ public sealed class FrmReadOnline : Form
                                         break;
                                     }
                                 }
-                                this.picLoading.Top = (this.pages[this.method_2() - 1].Top + this.pages[this.method_2() - 1].Height) + 10;
+                                this.picLoading.Top = (this.pages[this.TotalPages() - 1].Top + this.pages[this.TotalPages() - 1].Height) + 10;
                             }
                             break;
                         }
                         // One-page mode moves only the displayed page.
-                        case GEnum5.const_1:
+                        case ViewMode.OnePage:
                         {
-                            PictureBox box = this.pages[this.method_0() - 1];
+                            PictureBox box = this.pages[this.CurrentPage() - 1];
                             box.Top -= e.NewValue - e.OldValue;
                             break;
                         }
@@ -1342,7 +1342,7 @@ public sealed class FrmReadOnline : Form
             this.hScrollBar.Value = e.NewValue;
             switch (this.viewMode)
             {
-                case GEnum5.const_0:
+                case ViewMode.AllPages:
                     foreach (PictureBox box1 in this.pages)
                     {
                         if (box1.Width > this.pnlMain.Width)
@@ -1352,7 +1352,7 @@ public sealed class FrmReadOnline : Form
                     }
                     break;
 
-                case GEnum5.const_1:
+                case ViewMode.OnePage:
                     foreach (PictureBox box2 in this.pnlMain.Controls)
                     {
                         box2.Left -= e.NewValue - e.OldValue;
@@ -1378,7 +1378,7 @@ public sealed class FrmReadOnline : Form
         int step = this.pnlMain.Height / 3;
         switch (this.viewMode)
         {
-            case GEnum5.const_0:
+            case ViewMode.AllPages:
             {
                 total = 10 * (this.pages.Count - 1);
                 if (this.picLoading.Visible)
@@ -1411,9 +1411,9 @@ public sealed class FrmReadOnline : Form
             }
             // One-page mode measures only the current page and never lets the clamped value drop
             // below 0.
-            case GEnum5.const_1:
+            case ViewMode.OnePage:
             {
-                total = this.pages[this.method_0() - 1].Height;
+                total = this.pages[this.CurrentPage() - 1].Height;
                 if ((total - this.pnlMain.Height) > 0)
                 {
                     this.vScrollBar.Maximum = ((total - this.pnlMain.Height) + 10) + step;
@@ -1453,7 +1453,7 @@ public sealed class FrmReadOnline : Form
         {
             switch (this.viewMode)
             {
-                case GEnum5.const_0:
+                case ViewMode.AllPages:
                 {
                     // All-pages mode measures only the two-page window; when it fits, the bar is
                     // hidden and those pages are recentred.
@@ -1500,7 +1500,7 @@ public sealed class FrmReadOnline : Form
                     }
                     break;
                 }
-                case GEnum5.const_1:
+                case ViewMode.OnePage:
                 {
                     // One-page mode measures Controls[0], the single box shown; a box that is too
                     // wide is reset to the left edge with the bar at 0.
@@ -1555,7 +1555,7 @@ public sealed class FrmReadOnline : Form
     }
 
     /// <summary>
-    /// Clamps the request to 1 here and to totalPages in method_1, then lays the pages out so the
+    /// Clamps the request to 1 here and to totalPages in CurrentPage(int), then lays the pages out so the
     /// chosen page sits at the top. offset is the scroll value for that: the heights above it plus
     /// 10 px per gap, so page 3 after pages of 1000 and 1100 gives 2120.
     /// </summary>
@@ -1567,36 +1567,36 @@ public sealed class FrmReadOnline : Form
             {
                 page = 1;
             }
-            this.method_1(page);
+            this.CurrentPage(page);
             switch (this.viewMode)
             {
-                case GEnum5.const_0:
+                case ViewMode.AllPages:
                 {
-                    int offset = 10 * (this.method_0() - 1);
-                    for (int i = 0; i < (this.method_0() - 1); i++)
+                    int offset = 10 * (this.CurrentPage() - 1);
+                    for (int i = 0; i < (this.CurrentPage() - 1); i++)
                     {
                         offset += this.pages[i].Height;
                     }
                     // The last page may not reach the top before the range ends. If offset exceeds
                     // Maximum it goes to offset − (Maximum − LargeChange), its position with the
                     // bar at the end, and the window becomes the last two pages.
-                    if ((this.method_0() == this.pages.Count) && (this.method_0() > 1))
+                    if ((this.CurrentPage() == this.pages.Count) && (this.CurrentPage() > 1))
                     {
                         if (offset > this.vScrollBar.Maximum)
                         {
-                            this.pages[this.method_0() - 1].Top = (offset - this.vScrollBar.Maximum) + this.vScrollBar.LargeChange;
+                            this.pages[this.CurrentPage() - 1].Top = (offset - this.vScrollBar.Maximum) + this.vScrollBar.LargeChange;
                         }
                         else
                         {
-                            this.pages[this.method_0() - 1].Top = 0;
+                            this.pages[this.CurrentPage() - 1].Top = 0;
                         }
-                        for (int i = this.method_0() - 2; i >= 0; i--)
+                        for (int i = this.CurrentPage() - 2; i >= 0; i--)
                         {
                             Control control = this.pages[i];
                             control.Top = (this.pages[i + 1].Top - control.Height) - 10;
                         }
-                        this.firstVisibleIndex = this.method_0() - 2;
-                        this.lastVisibleIndex = this.method_0() - 1;
+                        this.firstVisibleIndex = this.CurrentPage() - 2;
+                        this.lastVisibleIndex = this.CurrentPage() - 1;
                     }
                     else
                     {
@@ -1604,9 +1604,9 @@ public sealed class FrmReadOnline : Form
                         // from it, and the window becomes that page and the next one. With a
                         // single page the window is left as it was.
                         int laidOut = 0;
-                        for (int i = this.method_0() - 1; i < this.pages.Count; i++)
+                        for (int i = this.CurrentPage() - 1; i < this.pages.Count; i++)
                         {
-                            if (i == (this.method_0() - 1))
+                            if (i == (this.CurrentPage() - 1))
                             {
                                 this.pages[i].Top = 0;
                             }
@@ -1618,11 +1618,11 @@ public sealed class FrmReadOnline : Form
                             laidOut++;
                             if (laidOut == 2)
                             {
-                                this.firstVisibleIndex = this.method_0() - 1;
+                                this.firstVisibleIndex = this.CurrentPage() - 1;
                                 this.lastVisibleIndex = i;
                             }
                         }
-                        for (int i = this.method_0() - 2; i >= 0; i--)
+                        for (int i = this.CurrentPage() - 2; i >= 0; i--)
                         {
                             Control control = this.pages[i];
                             control.Top = (this.pages[i + 1].Top - control.Height) - 10;
@@ -1632,19 +1632,19 @@ public sealed class FrmReadOnline : Form
                     this.vScrollBar.Value = (offset > this.vScrollBar.Maximum) ? (this.vScrollBar.Maximum - this.vScrollBar.LargeChange) : offset;
                     if (this.picLoading.Visible)
                     {
-                        this.picLoading.Top = (this.pages[this.method_2() - 1].Top + this.pages[this.method_2() - 1].Height) + 10;
+                        this.picLoading.Top = (this.pages[this.TotalPages() - 1].Top + this.pages[this.TotalPages() - 1].Height) + 10;
                     }
                     this.UpdateHorizontalScrollBar();
                     break;
                 }
                 // One-page mode puts only the chosen page in the panel, at the top, and recomputes
                 // both bars for it.
-                case GEnum5.const_1:
+                case ViewMode.OnePage:
                 {
                     this.pnlMain.Controls.Clear();
-                    this.pages[this.method_0() - 1].Top = 0;
-                    this.CenterPicture(this.pages[this.method_0() - 1]);
-                    this.pnlMain.Controls.Add(this.pages[this.method_0() - 1]);
+                    this.pages[this.CurrentPage() - 1].Top = 0;
+                    this.CenterPicture(this.pages[this.CurrentPage() - 1]);
+                    this.pnlMain.Controls.Add(this.pages[this.CurrentPage() - 1]);
                     this.UpdateHorizontalScrollBar();
                     this.UpdateVerticalScrollBar();
                     this.vScrollBar.Value = 0;
@@ -1671,14 +1671,14 @@ public sealed class FrmReadOnline : Form
         {
             try
             {
-                this.method_1(int.Parse(this.txtCurrentPage.Text.Trim()));
-                this.GoToPage(this.method_0());
+                this.CurrentPage(int.Parse(this.txtCurrentPage.Text.Trim()));
+                this.GoToPage(this.CurrentPage());
                 return;
             }
             catch
             {
                 MessageBox.Show(string.Format("There is no page numbered '{0}' in this chapter", this.txtCurrentPage.Text));
-                this.txtCurrentPage.Text = this.method_0().ToString();
+                this.txtCurrentPage.Text = this.CurrentPage().ToString();
             }
         }
     }
@@ -1686,13 +1686,13 @@ public sealed class FrmReadOnline : Form
     private void btnPrevPage_Click(object sender, EventArgs e)
     {
         // GoToPage clamps, so on page 1 this stays on page 1.
-        this.GoToPage(this.method_0() - 1);
+        this.GoToPage(this.CurrentPage() - 1);
     }
 
     private void btnNextPage_Click(object sender, EventArgs e)
     {
-        // On the last page this stays there, since method_1 caps at totalPages.
-        this.GoToPage(this.method_0() + 1);
+        // On the last page this stays there, since CurrentPage(int) caps at totalPages.
+        this.GoToPage(this.CurrentPage() + 1);
     }
 
     /// <summary>
@@ -1765,20 +1765,20 @@ public sealed class FrmReadOnline : Form
     {
         if (e.Button == MouseButtons.Right)
         {
-            this.GoToPage(this.method_0() + 1);
+            this.GoToPage(this.CurrentPage() + 1);
         }
     }
 
     /// <summary>
-    /// The combo index is cast straight to GEnum5, so item order must match the enum: index 0 for
+    /// The combo index is cast straight to ViewMode, so item order must match the enum: index 0 for
     /// all pages, 1 for one page.
     /// </summary>
     private void cbbViewState_SelectedIndexChanged(object sender, EventArgs e)
     {
         if (this.cbbViewState.SelectedIndex != ((int) this.viewMode))
         {
-            this.viewMode = (GEnum5) this.cbbViewState.SelectedIndex;
-            this.ChangeViewMode(this.viewMode, this.method_0());
+            this.viewMode = (ViewMode) this.cbbViewState.SelectedIndex;
+            this.ChangeViewMode(this.viewMode, this.CurrentPage());
         }
         this.vScrollBar.Focus();
     }
@@ -1789,13 +1789,13 @@ public sealed class FrmReadOnline : Form
     /// centred when narrower than the primary screen. One-page mode adds picLoading only while no
     /// page exists; GoToPage supplies the page itself.
     /// </summary>
-    private void ChangeViewMode(GEnum5 mode, int page)
+    private void ChangeViewMode(ViewMode mode, int page)
     {
         this.pnlMain.Controls.Clear();
-        this.method_1(page);
+        this.CurrentPage(page);
         switch (mode)
         {
-            case GEnum5.const_0:
+            case ViewMode.AllPages:
             {
                 this.UpdateVerticalScrollBar();
                 this.vScrollBar.Value = 0;
@@ -1818,15 +1818,15 @@ public sealed class FrmReadOnline : Form
                 {
                     this.pnlMain.Controls.Add(this.pages[i]);
                 }
-                this.GoToPage(this.method_0());
+                this.GoToPage(this.CurrentPage());
                 break;
             }
-            case GEnum5.const_1:
+            case ViewMode.OnePage:
                 if (this.picLoading.Visible && (this.pages.Count == 0))
                 {
                     this.pnlMain.Controls.Add(this.picLoading);
                 }
-                this.GoToPage(this.method_0());
+                this.GoToPage(this.CurrentPage());
                 break;
         }
         this.vScrollBar.Focus();
@@ -1840,7 +1840,7 @@ public sealed class FrmReadOnline : Form
         this.vScrollBar.Focus();
         if (e.Button == MouseButtons.Right)
         {
-            this.GoToPage(this.method_0() + 1);
+            this.GoToPage(this.CurrentPage() + 1);
         }
     }
 
@@ -1939,8 +1939,8 @@ public sealed class FrmReadOnline : Form
             {
                 this.form.CenterPicture(this.picture);
                 this.form.pages.Add(this.picture);
-                this.form.method_3(this.form.method_2() + 1);
-                if (this.form.viewMode == GEnum5.const_0)
+                this.form.TotalPages(this.form.TotalPages() + 1);
+                if (this.form.viewMode == ViewMode.AllPages)
                 {
                     this.form.pnlMain.Controls.Add(this.picture);
                     // Two controls means picLoading plus this first page, which becomes the
@@ -1948,7 +1948,7 @@ public sealed class FrmReadOnline : Form
                     // later boxes are stacked 10 px under the previous page.
                     if (this.form.pnlMain.Controls.Count == 2)
                     {
-                        this.form.method_1(1);
+                        this.form.CurrentPage(1);
                         this.form.UpdateHorizontalScrollBar();
                     }
                     else
@@ -1958,14 +1958,14 @@ public sealed class FrmReadOnline : Form
                             this.form.firstVisibleIndex = 0;
                             this.form.lastVisibleIndex = 1;
                         }
-                        this.picture.Top = (this.form.pages[this.form.method_2() - 2].Top + this.form.pages[this.form.method_2() - 2].Height) + 10;
+                        this.picture.Top = (this.form.pages[this.form.TotalPages() - 2].Top + this.form.pages[this.form.TotalPages() - 2].Height) + 10;
                     }
-                    this.form.picLoading.Top = (this.form.pages[this.form.method_2() - 1].Top + this.form.pages[this.form.method_2() - 1].Height) + 10;
+                    this.form.picLoading.Top = (this.form.pages[this.form.TotalPages() - 1].Top + this.form.pages[this.form.TotalPages() - 1].Height) + 10;
                     this.form.UpdateVerticalScrollBar();
                 }
                 else if (this.form.pnlMain.Controls.Contains(this.form.picLoading))
                 {
-                    this.form.method_1(1);
+                    this.form.CurrentPage(1);
                     this.form.pnlMain.Controls.Remove(this.form.picLoading);
                     this.form.pnlMain.Controls.Add(this.picture);
                     this.form.UpdateHorizontalScrollBar();
@@ -1975,9 +1975,9 @@ public sealed class FrmReadOnline : Form
         }
     }
 
-    private enum GEnum5
+    private enum ViewMode
     {
-        const_0,
-        const_1
+        AllPages,
+        OnePage
     }
 }
