@@ -32,7 +32,7 @@ public sealed class AboutForm : Form {
 	public AboutForm(){
 		InitializeComponent();
 
-		label_JalreLioInc.Text += Constants.Setting20;
+		label_JalreLioInc.Text += Constants.ProgramVersion;
 
 		this.CreateHandle();
 		Thread thread = new Thread(CheckVersion);
@@ -220,7 +220,7 @@ public sealed class AboutForm : Form {
 			string version;
 			string[] versionInfo;
 
-			version = HttpFetcher.DownloadPage(Constants.Setting29, null, SiteSettings.Proxy, false, false);
+			version = HttpFetcher.DownloadPage(Constants.UpdateCheckUrl, null, SiteSettings.Proxy, false, false);
 
 			if((version == string.Empty)||(version.Contains("<h1>Not implemented</h1>"))){
 				version = "Check Latest Version page: - Web Access Problem -\n(http://www.software-maker.example/#downloads_new)";
@@ -228,7 +228,7 @@ public sealed class AboutForm : Form {
 			else{
 				versionInfo = AppHelpers.SplitLines(version);
 				if(versionInfo != null){
-					if(versionInfo[versionInfo.Length - 1] != Constants.Setting20){
+					if(versionInfo[versionInfo.Length - 1] != Constants.ProgramVersion){
 						this.ResultHandler.Invoke(versionInfo);
 					}
 					version = versionInfo[versionInfo.Length - 1];

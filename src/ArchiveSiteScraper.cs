@@ -80,7 +80,7 @@ public sealed class ArchiveSiteScraper : SiteScraper3
 		//no details available
 		try
 		{
-			mangaInfo.CoverUrl(Constants.Setting28);
+			mangaInfo.CoverUrl(Constants.DefaultCoverUrl);
 			mangaInfo.Chapters(BuildEntries(html, mangaInfo.Url()));
 			mangaInfo.ChapterCount(mangaInfo.Chapters().Count.ToString());
 		}	

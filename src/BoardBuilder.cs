@@ -33,7 +33,7 @@ public static class BoardBuilder
         {
             return;
         }
-        job.GetState().set_status(Constants.Setting21);
+        job.GetState().set_status(Constants.RunningStatus);
         Thread worker = job.GetWorker();
         if (worker == null || (worker.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped | ThreadState.Aborted)) != 0)
         {
@@ -57,7 +57,7 @@ public static class BoardBuilder
         {
             return;
         }
-        job.GetState().set_status(Constants.Setting22);
+        job.GetState().set_status(Constants.StoppedStatus);
         Thread worker = job.GetWorker();
         if (worker != null && (worker.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped | ThreadState.Aborted | ThreadState.Suspended | ThreadState.SuspendRequested)) == 0)
         {
@@ -124,7 +124,7 @@ public static class BoardBuilder
         int running = 0;
         foreach (DownloadJob job in queued)
         {
-            if (job.GetState().get_status() == Constants.Setting21)
+            if (job.GetState().get_status() == Constants.RunningStatus)
             {
                 running++;
             }
@@ -135,7 +135,7 @@ public static class BoardBuilder
             {
                 break;
             }
-            if (job.GetState().get_status() != Constants.Setting21 && job.GetState().get_currentMessage() != Constants.Setting23)
+            if (job.GetState().get_status() != Constants.RunningStatus && job.GetState().get_currentMessage() != Constants.CompletedMessage)
             {
                 Resume(jobs, job.GetState().get_jobId());
                 running++;
@@ -147,7 +147,7 @@ public static class BoardBuilder
     {
         foreach (DownloadJob job in QueuedJobs(jobs))
         {
-            if (job.GetState().get_status() == Constants.Setting21)
+            if (job.GetState().get_status() == Constants.RunningStatus)
             {
                 Stop(jobs, job.GetState().get_jobId());
             }

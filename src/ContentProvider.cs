@@ -124,7 +124,7 @@ public sealed class ContentProvider : SiteScraper3
 				link.Title(HttpUtility.HtmlDecode(match.Groups[2].Value).Trim());
 				chapter.Chapters().Add(link);
 			}
-			chapter.CoverUrl(Constants.Setting28);
+			chapter.CoverUrl(Constants.DefaultCoverUrl);
 			chapter.ChapterCount(chapter.Chapters().Count.ToString());
 		}
 		catch

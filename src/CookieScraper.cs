@@ -116,7 +116,7 @@ public sealed class CookieScraper : SiteScraper3
             chapter.Genres(string.Empty);
             chapter.Summary(string.Empty);
             chapter.Status(string.Empty);
-            chapter.CoverUrl(Constants.Setting28);
+            chapter.CoverUrl(Constants.DefaultCoverUrl);
             chapter.Chapters(GetChapterLinks(chapter));
             chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }

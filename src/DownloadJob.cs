@@ -165,13 +165,13 @@ public sealed class DownloadJob
 
             if (GetState().get_manga_map().Count == 0)
             {
-                GetState().set_currentMessage(Constants.Setting23);
+                GetState().set_currentMessage(Constants.CompletedMessage);
             }
             else
             {
-                GetState().set_currentMessage(Constants.Setting24);
+                GetState().set_currentMessage(Constants.IncompleteMessage);
             }
-            GetState().set_status(Constants.Setting22);
+            GetState().set_status(Constants.StoppedStatus);
             Updated(this);
             Completed(this);
 

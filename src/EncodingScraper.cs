@@ -125,7 +125,7 @@ public sealed class EncodingScraper : SiteScraper3
             if (flag)
             {
                 text4 = chapter.Url();
-                chapter.CoverUrl(Constants.Setting28);
+                chapter.CoverUrl(Constants.DefaultCoverUrl);
             }
             else
             {

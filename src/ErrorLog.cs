@@ -16,21 +16,21 @@ public static class ErrorLog
 
 	public static void LogError(string logText)
 	{
-		FileHelper.AppendFile(Constants.Setting02, logText + StringResolver.GetString(-128702765));
+		FileHelper.AppendFile(Constants.ErrorLogFile, logText + StringResolver.GetString(-128702765));
 	}
 
 	public static void LogWarning(string logText)
 	{
-		FileHelper.AppendFile(Constants.Setting03, logText + StringResolver.GetString(-128702765));
+		FileHelper.AppendFile(Constants.WarningLogFile, logText + StringResolver.GetString(-128702765));
 	}
 
 	public static string ReadErrorLog()
 	{
-		return FileHelper.ReadFile(Constants.Setting02);
+		return FileHelper.ReadFile(Constants.ErrorLogFile);
 	}
 
 	public static void ClearErrorLog()
 	{
-		FileHelper.WriteFile(Constants.Setting02, string.Empty);
+		FileHelper.WriteFile(Constants.ErrorLogFile, string.Empty);
 	}
 }

@@ -74,7 +74,7 @@ public sealed class ExportSplitForm : Form
         this.autoStart = autoStart;
         this.autoStartAdvanced = autoStartAdvanced;
         IntPtr handle = this.Handle;
-        downloadedLog = FileHelper.ReadFile(Constants.Setting18);
+        downloadedLog = FileHelper.ReadFile(Constants.DownloadedLinksFile);
         CheckRepository();
         StartLoading();
         RegisterEscapeKey();
@@ -236,7 +236,7 @@ public sealed class ExportSplitForm : Form
             if (chapter.CoverUrl() != string.Empty)
                 coverPictureBox.Image = HttpFetcher.DownloadImage(chapter.CoverUrl(), SiteSettings.Proxy, scraper.BaseUrl);
             else
-                coverPictureBox.Image = HttpFetcher.DownloadImage(Constants.Setting28, SiteSettings.Proxy, string.Empty);
+                coverPictureBox.Image = HttpFetcher.DownloadImage(Constants.DefaultCoverUrl, SiteSettings.Proxy, string.Empty);
         }
         catch { }
     }
@@ -261,10 +261,10 @@ public sealed class ExportSplitForm : Form
             }
 
 
-            string settingKey = Constants.Setting21;
+            string settingKey = Constants.RunningStatus;
             if (advanced)
             {
-                settingKey = Constants.Setting22;
+                settingKey = Constants.StoppedStatus;
             }
             string folder = folderTextBox.Text.Trim();
             if (folder[folder.Length - 1] == '\\')
@@ -283,7 +283,7 @@ public sealed class ExportSplitForm : Form
                 links.Add(link);
                 if (!downloadedLog.Contains(link.Url() + StringResolver.GetString(-128702765)))
                 {
-                    FileHelper.AppendFile(Constants.Setting18, link.Url() + StringResolver.GetString(-128702765));
+                    FileHelper.AppendFile(Constants.DownloadedLinksFile, link.Url() + StringResolver.GetString(-128702765));
                 }
             }
             chapter.Chapters(links);

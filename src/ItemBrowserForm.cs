@@ -38,7 +38,7 @@ public sealed class ItemBrowserForm : Form
     {
         InitializeComponent();
 
-        comboBoxSite.Items.Add( Constants.Setting25 );
+        comboBoxSite.Items.Add( Constants.AllSitesEntry );
         List<SiteScraper3> scrapers = AppHelpers.GetScrapers();
         foreach( SiteScraper3 scraper in scrapers )
         {
@@ -365,7 +365,7 @@ public sealed class ItemBrowserForm : Form
             return null;
         }
 
-        if( comboBoxSite.Text == Constants.Setting25 )
+        if( comboBoxSite.Text == Constants.AllSitesEntry )
         {
             chapter = ChapterIndex.Find( listBoxItems.SelectedItem.ToString() );
         }

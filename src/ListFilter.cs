@@ -8,7 +8,7 @@ public enum MatchMode
 
 public sealed class ListFilter
 {
-    private string name = Constants.Setting31;
+    private string name = Constants.DefaultProfileName;
     private string title = string.Empty;
     private string author = string.Empty;
     private string artist = string.Empty;

@@ -50,7 +50,7 @@ public sealed class NewChaptersForm : Form
 			}
 			string jobId = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + AppHelpers.GetRandom(0, 10000) + " (" + i + ")";
 			string name = chapter.Title() + string.Format(" ({0} - {1})", links[0].Title(), links[links.Count - 1].Title());
-			jobs.Add(new ScrapeJob(jobId, name, AppHelpers.FindScraper(chapter.Url()), folder, string.Empty, 0, links, Constants.Setting21, 0));
+			jobs.Add(new ScrapeJob(jobId, name, AppHelpers.FindScraper(chapter.Url()), folder, string.Empty, 0, links, Constants.RunningStatus, 0));
 		}
 		if (TasksQueued != null && jobs.Count > 0)
 		{

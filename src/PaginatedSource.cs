@@ -92,7 +92,7 @@ public sealed class PaginatedSource : SiteScraper3
             chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700192), StringResolver.GetString(-128700286)))).Trim());
             chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.RemoveTags(TextExtractor.NormalizeSeparators(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128700198))))).Trim());
             chapter.Status(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128700099), StringResolver.GetString(-128700286)).Trim());
-            chapter.CoverUrl(Constants.Setting28);
+            chapter.CoverUrl(Constants.DefaultCoverUrl);
             chapter.Chapters(this.NormalizeUrl(source));
             chapter.ChapterCount(chapter.Chapters().Count.ToString());
             return chapter;

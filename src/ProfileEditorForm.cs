@@ -107,7 +107,7 @@ public sealed class ProfileEditorForm : Form
 
         foreach (ListFilter profile in profiles)
         {
-            if (profile.Name() != Constants.Setting31)
+            if (profile.Name() != Constants.DefaultProfileName)
             {
                 profileComboBox.Items.Add(profile.Name());
             }
@@ -254,7 +254,7 @@ public sealed class ProfileEditorForm : Form
     {
         ReadFilter();
 
-        if (currentFilter.Name() == Constants.Setting31)
+        if (currentFilter.Name() == Constants.DefaultProfileName)
         {
             configStore.RemoveProfile(currentFilter.Name());
             configStore.SaveProfile(currentFilter);
@@ -329,7 +329,7 @@ public sealed class ProfileEditorForm : Form
     {
         if (filter != null)
         {
-            if (filter.Name() != Constants.Setting31)
+            if (filter.Name() != Constants.DefaultProfileName)
             {
                 for (int index = 1; index < profileComboBox.Items.Count; index++)
                 {

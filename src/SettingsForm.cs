@@ -35,27 +35,27 @@ public sealed class SettingsForm : System.Windows.Forms.Form
 
             if (chkStockDownloads.Checked)
             {
-                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting08));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.BookmarksFile));
             }
 
             if (chkMangaInfo.Checked)
             {
-                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting04));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.SettingsFile));
             }
 
             if (chkMangaChapters.Checked)
             {
-                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting18));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.DownloadedLinksFile));
             }
 
             if (chkFoundChapters.Checked)
             {
-                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting12));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.FilterProfilesFile));
             }
 
             if (chkConfiguration.Checked)
             {
-                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.Setting06));
+                lst1.Add(Path.Combine(Environment.CurrentDirectory, Constants.DownloadsFile));
             }
 
             if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)

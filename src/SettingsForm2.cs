@@ -2438,7 +2438,7 @@ public sealed class SettingsForm2 : Form
 
     private void LoadSettings()
     {
-        FileInfo info = new FileInfo(Path.Combine(Application.StartupPath, Constants.Setting10));
+        FileInfo info = new FileInfo(Path.Combine(Application.StartupPath, Constants.NewEntriesFile));
         if (info.Exists && (info.Length > 512000L))
         {
             logGroup.Height += 22;
@@ -3280,7 +3280,7 @@ public sealed class SettingsForm2 : Form
 
     private void deleteLogButton_Click(object sender, EventArgs eventArgs)
     {
-        FileInfo info = new FileInfo(Path.Combine(Application.StartupPath, Constants.Setting10));
+        FileInfo info = new FileInfo(Path.Combine(Application.StartupPath, Constants.NewEntriesFile));
         if (info.Exists)
         {
             info.Delete();

@@ -132,7 +132,7 @@ public sealed class ShopScraper : SiteScraper3
         try
         {
             // we set the synopsis
-            serie.CoverUrl(Constants.Setting28);
+            serie.CoverUrl(Constants.DefaultCoverUrl);
 
             // we extract the chapters list for the selected manga
             serie.Chapters(ParseLinksWithPrefix(tocdl, serie.Url()));

@@ -96,7 +96,7 @@ public sealed class SiteScraperOne : SiteScraper3
 
         try
         {
-            chapter.CoverUrl(Constants.Setting28);
+            chapter.CoverUrl(Constants.DefaultCoverUrl);
             chapter.Chapters(this.ParseChapters(page, chapter));
             chapter.ChapterCount(chapter.Chapters().Count.ToString());
         }

@@ -131,7 +131,7 @@ public class MainWindowTests : IDisposable
 			Assert.True(form.Visible);
 			Assert.Equal(AppHelpers.GetScrapers().Count, sites.Items.Count);
 			Assert.Equal(FirstSite().SiteName, sites.Text);
-			Assert.Equal(Constants.Setting20 + " - Service Not activated", form.Text);
+			Assert.Equal(Constants.ProgramVersion + " - Service Not activated", form.Text);
 			Assert.False(Find<SplitContainer>(form, "splitContainer4").Panel2Collapsed); // Shown opened the unlicensed pane
 			Assert.Single(dialogs); // the empty list offers an update; No keeps it offline
 			Close(form);
@@ -247,7 +247,7 @@ public class MainWindowTests : IDisposable
 				Field<ToolStrip>(form, "toolStrip1").Items["clearTempFolderToolStripButton"].PerformClick();
 				Application.DoEvents();
 				Assert.False(LicenseManager.IsUnlocked);
-				Assert.Equal(Constants.Setting20 + " - Service Not activated", form.Text);
+				Assert.Equal(Constants.ProgramVersion + " - Service Not activated", form.Text);
 			} finally {
 				LicenseManager.IsUnlocked = false;
 			}
@@ -262,7 +262,7 @@ public class MainWindowTests : IDisposable
 	public void BackupToHwrAndRestoreBringTheBookmarksBack()
 	{
 		string hwr = Path.Combine(dir, "saved.hwr");
-		ConfigStore bookmarks = new ConfigStore(Constants.Setting08, Constants.Setting09);
+		ConfigStore bookmarks = new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot);
 		PostSummary bookmark = new PostSummary();
 		bookmark.Url("http://example.invalid/manga/1");
 		bookmark.Title("Kept");
@@ -397,8 +397,8 @@ public class MainWindowTests : IDisposable
 		chapter.Title("Issue 1");
 		chapter.set_imagelocation(new List<string> { "http://readcomiconline.li/i/1.png" });
 		Directory.CreateDirectory(Path.Combine(dir, "out"));
-		ScrapeJob failed = new ScrapeJob("job1", "Title 0", Comics(), Path.Combine(dir, "out"), Constants.Setting24, 0, new List<LinkItem> { chapter }, Constants.Setting22, 0);
-		new ConfigStore(Constants.Setting06, Constants.Setting07).SaveJob(failed);
+		ScrapeJob failed = new ScrapeJob("job1", "Title 0", Comics(), Path.Combine(dir, "out"), Constants.IncompleteMessage, 0, new List<LinkItem> { chapter }, Constants.StoppedStatus, 0);
+		new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot).SaveJob(failed);
 	}
 
 	// A right click on the task's row, which enables the task menu's items that fit its state.

@@ -19,7 +19,7 @@ public class QueueTests : IDisposable
 		{
 			// Made here: FileHelper.EnsureDirectory splits at a backslash and would show a message box on '/'.
 			Directory.CreateDirectory(Path.Combine(folder, id));
-			ScrapeJob state = new ScrapeJob(id, "Manga " + id, AppHelpers.GetScrapers()[0], Path.Combine(folder, id), string.Empty, 0, new List<LinkItem>(), Constants.Setting22, 0);
+			ScrapeJob state = new ScrapeJob(id, "Manga " + id, AppHelpers.GetScrapers()[0], Path.Combine(folder, id), string.Empty, 0, new List<LinkItem>(), Constants.StoppedStatus, 0);
 			DownloadJob job = new DownloadJob(state);
 			job.Updated = delegate (DownloadJob j) { };
 			job.Completed = delegate (DownloadJob j) { lock (done) { done.Add(j.GetState().get_jobId()); Monitor.PulseAll(done); } };
@@ -92,14 +92,14 @@ public class QueueTests : IDisposable
 			BoardBuilder.AddToQueue(downloads, id);
 		}
 		// "a" is already running, so with a max of 2 only "b" may start.
-		BoardBuilder.FindByName(downloads, "a").GetState().set_status(Constants.Setting21);
+		BoardBuilder.FindByName(downloads, "a").GetState().set_status(Constants.RunningStatus);
 
 		BoardBuilder.StartQueue(downloads, 2);
 		WaitDone(1);
 		Assert.Equal(new[] { "b" }, done);
 		DownloadJob c = BoardBuilder.FindByName(downloads, "c");
 		Assert.Equal(ThreadState.Unstarted, c.GetWorker().ThreadState);
-		Assert.Equal(Constants.Setting23, BoardBuilder.FindByName(downloads, "b").GetState().get_currentMessage());
+		Assert.Equal(Constants.CompletedMessage, BoardBuilder.FindByName(downloads, "b").GetState().get_currentMessage());
 
 		// As MainForm does when a queued job completes: drop it, renumber, start the queue again.
 		DownloadJob b = BoardBuilder.FindByName(downloads, "b");
@@ -110,7 +110,7 @@ public class QueueTests : IDisposable
 		BoardBuilder.StartQueue(downloads, 2);
 		WaitDone(2);
 		Assert.Equal(new[] { "b", "c" }, done);
-		Assert.Equal(Constants.Setting22, c.GetState().get_status());
+		Assert.Equal(Constants.StoppedStatus, c.GetState().get_status());
 		Assert.Equal(0, Queue("d"));
 	}
 }

@@ -88,12 +88,12 @@ public class StoreTests : IDisposable
         SiteScraper3 site = AppHelpers.GetScrapers().Find(s => s is ChapterSource);
         Chapter chapter = MakeChapter(site.ReferrerUrl + "Comic/One", "One");
         chapter.ChapterCount("7");
-        ConfigStore repository = new ConfigStore(Constants.Setting08, Constants.Setting09);
+        ConfigStore repository = new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot);
 
         repository.RenameBookmark(new PostSummary(chapter));
         Assert.Null(repository.FindBookmark(chapter.Url()));
         repository.SaveBookmark(new PostSummary(chapter));
-        Assert.NotNull(new ConfigStore(Constants.Setting08, Constants.Setting09).FindBookmark(chapter.Url()));
+        Assert.NotNull(new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot).FindBookmark(chapter.Url()));
 
         chapter.Title("Two");
         repository.RenameBookmark(new PostSummary(chapter));
@@ -109,9 +109,9 @@ public class StoreTests : IDisposable
     [Fact]
     public void OpeningAStoreCreatesItsEmptyFile()
     {
-        new ConfigStore(Constants.Setting06, Constants.Setting07);
-        Assert.True(File.Exists(Constants.Setting06));
-        Assert.Empty(new ConfigStore(Constants.Setting06, Constants.Setting07).LoadJobs());
+        new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
+        Assert.True(File.Exists(Constants.DownloadsFile));
+        Assert.Empty(new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot).LoadJobs());
     }
 
     // The bookmarks manager removes the entry a row's text stands for: the one entry the text alone fits, else none.
@@ -143,17 +143,17 @@ public class StoreTests : IDisposable
         LinkItem link = new LinkItem();
         link.Url("http://site.test/a/1");
         link.set_imagelocation(new List<string> { "http://site.test/1.jpg" });
-        ScrapeJob job = new ScrapeJob("id1", "A 1-1", AppHelpers.GetSiteFolder(site.SiteName), "out", string.Empty, -1, new List<LinkItem> { link }, Constants.Setting21, 1);
-        ConfigStore downloads = new ConfigStore(Constants.Setting06, Constants.Setting07);
+        ScrapeJob job = new ScrapeJob("id1", "A 1-1", AppHelpers.GetSiteFolder(site.SiteName), "out", string.Empty, -1, new List<LinkItem> { link }, Constants.RunningStatus, 1);
+        ConfigStore downloads = new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
         downloads.SaveJob(job);
         job.set_mangaComplete(50.5);
         downloads.SaveJob(job);
 
-        ConfigStore reloaded = new ConfigStore(Constants.Setting06, Constants.Setting07);
+        ConfigStore reloaded = new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
         Assert.Single(reloaded.LoadJobs());
         ScrapeJob found = reloaded.FindJob("id1");
         Assert.Same(site, found.get_mangaEngine());
-        Assert.Equal(new object[] { "A 1-1", "out", 50.5, Constants.Setting21, 1 },
+        Assert.Equal(new object[] { "A 1-1", "out", 50.5, Constants.RunningStatus, 1 },
             new object[] { found.get_manga_name(), found.get_manga_location(), found.get_mangaComplete(), found.get_status(), found.get_queue() });
         Assert.Equal("http://site.test/1.jpg", found.get_manga_map()[0].get_imagelocation()[0]);
         Assert.Null(reloaded.FindJob("other"));
@@ -175,10 +175,10 @@ public class StoreTests : IDisposable
         }
         LastFilter.SaveLastFilter(filter.Name());
 
-        string saved = new ConfigStore(Constants.Setting04, Constants.Setting05).GetValue("DownloadsClicked").Trim();
+        string saved = new ConfigStore(Constants.SettingsFile, Constants.SettingsRoot).GetValue("DownloadsClicked").Trim();
         ListFilter loaded = LastFilter.LoadLastFilter(saved);
         Assert.Single(AppDefaults.FilterProfiles.LoadProfiles());
-        Assert.Equal(new object[] { Constants.Setting31, "Someone", MatchMode.ContainsAny, "Action", "Drama", true, false },
+        Assert.Equal(new object[] { Constants.DefaultProfileName, "Someone", MatchMode.ContainsAny, "Action", "Drama", true, false },
             new object[] { loaded.Name(), loaded.Author(), loaded.Mode(), loaded.IncludedGenres()[0], loaded.ExcludedGenres()[0], loaded.BookmarkedOnly(), loaded.AllSites() });
         Assert.Null(LastFilter.LoadLastFilter("Other"));
     }

@@ -120,7 +120,7 @@ namespace JalreLio_Manga_Downloader
 		private List<DownloadJob> downloads = new List<DownloadJob>();
 		private LayoutStore layoutStore = new LayoutStore();
 		private JalreLioServices.Service service = new JalreLioServices.Service();
-		private ConfigStore downloadStore = new ConfigStore(Constants.Setting06, Constants.Setting07);
+		private ConfigStore downloadStore = new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
 		#region for main app search
 		private BusyState busyState = new BusyState();
 		private int letterSearchIndex = -1;
@@ -131,8 +131,8 @@ namespace JalreLio_Manga_Downloader
 		private string lastKeyword = string.Empty;
 		private bool askOnClose = true;
 		private int randomIndex = -1;
-		public static ConfigStore Repository = new ConfigStore(Constants.Setting08, Constants.Setting09);
-		public static ConfigStore HitRepository = new ConfigStore(Constants.Setting10, Constants.Setting11);
+		public static ConfigStore Repository = new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot);
+		public static ConfigStore HitRepository = new ConfigStore(Constants.NewEntriesFile, Constants.NewEntriesRoot);
 		public static bool NeedsRefresh = false;
 
 		public MainForm()
@@ -244,8 +244,8 @@ namespace JalreLio_Manga_Downloader
 				job = new DownloadJob(item);
 				job.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 				job.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
-				if (item.get_currentMessage() != Constants.Setting23) {
-					if (item.get_status() == Constants.Setting21) {
+				if (item.get_currentMessage() != Constants.CompletedMessage) {
+					if (item.get_status() == Constants.RunningStatus) {
 						job.Begin();
 					} else {
 						job.CreateWorker();
@@ -512,7 +512,7 @@ namespace JalreLio_Manga_Downloader
 			try {
 				if (e.Button == MouseButtons.Right) {
 					#region all sites selected, disable copy url
-					if (siteComboBox.Text == Constants.Setting25) {
+					if (siteComboBox.Text == Constants.AllSitesEntry) {
 						copyUrlMenuItem.Enabled = false;
 					} else {
 						copyUrlMenuItem.Enabled = true;
@@ -552,7 +552,7 @@ namespace JalreLio_Manga_Downloader
 		#region Changed Selection
 		private void siteComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (siteComboBox.SelectedText != Constants.Setting25 && addingAllSitesEntry == false) {
+			if (siteComboBox.SelectedText != Constants.AllSitesEntry && addingAllSitesEntry == false) {
 				List<SiteScraper3> sites = AppHelpers.GetScrapers();
 				foreach (SiteScraper3 site in sites) {
 					if (siteComboBox.Text == site.SiteName) {
@@ -560,7 +560,7 @@ namespace JalreLio_Manga_Downloader
 						break;
 					}
 				}
-				if (siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25) {
+				if (siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.AllSitesEntry) {
 					siteComboBox.Items.RemoveAt(siteComboBox.Items.Count - 1);
 					activeFilter.AllSites(false);
 				}
@@ -622,7 +622,7 @@ namespace JalreLio_Manga_Downloader
 					#endregion
 					item.ToolTipText = TextExtractor.NormalizeSeparators(chapter.Summary());
 					//bookmarked entries
-					bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25;
+					bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.AllSitesEntry;
 					foreach (PostSummary bookmark in bookmarks) {
 						if (bookmark.Author() != String.Empty) {
 							if (isAll == false) {
@@ -836,17 +836,17 @@ namespace JalreLio_Manga_Downloader
 			filterStatusLabel.Text = "Filtering search results";
 			filterStatusLabel.ForeColor = Color.Red;
 			List<Chapter> filtered = new List<Chapter>();
-			ConfigStore bookmarkFilter = new ConfigStore(Constants.Setting08, Constants.Setting09);
-			ConfigStore hitFilter = new ConfigStore(Constants.Setting10, Constants.Setting11);
+			ConfigStore bookmarkFilter = new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot);
+			ConfigStore hitFilter = new ConfigStore(Constants.NewEntriesFile, Constants.NewEntriesRoot);
 			foreach (Chapter chapter in chapters) {
 				if (MatchesFilter(chapter, filter, bookmarkFilter, hitFilter)) {
 					filtered.Add(chapter);
 				}
 			}
 			#region a filter over all sites adds the all sites entry
-			if (filter.AllSites() && siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() != Constants.Setting25) {
+			if (filter.AllSites() && siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() != Constants.AllSitesEntry) {
 				addingAllSitesEntry = true;
-				siteComboBox.Items.Add(Constants.Setting25);
+				siteComboBox.Items.Add(Constants.AllSitesEntry);
 				siteComboBox.SelectedIndex = siteComboBox.Items.Count - 1;
 				addingAllSitesEntry = false;
 			}
@@ -917,7 +917,7 @@ namespace JalreLio_Manga_Downloader
 			activeFilter = null;
 			filterStatusLabel.Text = "Searching thru list";
 			filterStatusLabel.ForeColor = Color.RoyalBlue;
-			if (siteComboBox.Text == Constants.Setting25) {
+			if (siteComboBox.Text == Constants.AllSitesEntry) {
 				siteComboBox.Items.RemoveAt(siteComboBox.Items.Count - 1);
 				siteComboBox.SelectedIndex = 0;
 			} else {
@@ -1061,7 +1061,7 @@ namespace JalreLio_Manga_Downloader
 			DownloadJob download = new DownloadJob(job);
 			download.Updated = new DownloadJob.UpdateHandler(UpdateDownload);
 			download.Completed = new DownloadJob.DoneHandler(OnDownloadDone);
-			if (job.get_status() == Constants.Setting21) {
+			if (job.get_status() == Constants.RunningStatus) {
 				download.Begin();
 			} else {
 				download.CreateWorker();
@@ -1132,7 +1132,7 @@ namespace JalreLio_Manga_Downloader
 			if (SiteSettings.ShutdownWhenDone != ShutdownMode.NoShutdown) {
 				this.BeginInvoke(new MethodInvoker(RestoreFromTray));
 				foreach (DownloadJob other in downloads) {
-					if (other.GetState().get_currentMessage() != Constants.Setting23) {
+					if (other.GetState().get_currentMessage() != Constants.CompletedMessage) {
 						return;
 					}
 				}
@@ -1343,17 +1343,17 @@ namespace JalreLio_Manga_Downloader
 				fileViewerOpenClipboardMenuItem.Enabled = true;
 				string status = queueGrid.SelectedRows[0].Cells["status"].Value.ToString();
 				string state = queueGrid.SelectedRows[0].Cells["destinationfolder"].Value.ToString();
-				if (state == Constants.Setting23) {
+				if (state == Constants.CompletedMessage) {
 					//cant move it up or down
 					clearMenuItem.Enabled = false;
 					startMenuItem.Enabled = false;
 					confirmRemove = false;
-				} else if (status == Constants.Setting21) {
+				} else if (status == Constants.RunningStatus) {
 					//currently dispatching
 					clearMenuItem.Enabled = false;
 					startMenuItem.Enabled = true;
 					confirmRemove = true;
-				} else if (status == Constants.Setting22) {
+				} else if (status == Constants.StoppedStatus) {
 					//done, cant force to start
 					clearMenuItem.Enabled = true;
 					startMenuItem.Enabled = false;
@@ -1367,7 +1367,7 @@ namespace JalreLio_Manga_Downloader
 					unselectMenuItem.Enabled = false;
 					selectAllMenuItem.Enabled = true;
 				}
-				if (state == Constants.Setting24) {
+				if (state == Constants.IncompleteMessage) {
 					showInFolderMenuItem.Enabled = true;
 					return;
 				}
@@ -1413,7 +1413,7 @@ namespace JalreLio_Manga_Downloader
 				if (job != null) {
 					//stop only the downloads that are still going
 					if (job.GetWorker() != null) {
-						if (row.Cells["status"].Value.ToString() == Constants.Setting22) {
+						if (row.Cells["status"].Value.ToString() == Constants.StoppedStatus) {
 							ResumeIfSuspended(job.GetWorker());
 						}
 						job.Updated = new DownloadJob.UpdateHandler(StopDownload);
@@ -1444,7 +1444,7 @@ namespace JalreLio_Manga_Downloader
 		private void startMenuItem_Click(object sender, EventArgs e)
 		{
 			for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
-				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.Setting22) {
+				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.StoppedStatus) {
 					string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
 					BoardBuilder.Stop(downloads, key);
 				}
@@ -1453,7 +1453,7 @@ namespace JalreLio_Manga_Downloader
 		//restart the selected downloads
 		private void clearMenuItem_Click(object sender, EventArgs e)
 		{
-			if (queueGrid.SelectedRows.Count == 1 && queueGrid.SelectedRows[0].Cells["destinationfolder"].Value.ToString() == Constants.Setting24) {
+			if (queueGrid.SelectedRows.Count == 1 && queueGrid.SelectedRows[0].Cells["destinationfolder"].Value.ToString() == Constants.IncompleteMessage) {
 				string key = queueGrid.SelectedRows[0].Cells["randomval"].Value.ToString();
 				ScrapeJob state = downloadStore.FindJob(key);
 				DownloadJob job = new DownloadJob(state);
@@ -1465,7 +1465,7 @@ namespace JalreLio_Manga_Downloader
 				return;
 			}
 			for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
-				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.Setting21 && queueGrid.SelectedRows[i].Cells["destinationfolder"].Value.ToString() != Constants.Setting23) {
+				if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() != Constants.RunningStatus && queueGrid.SelectedRows[i].Cells["destinationfolder"].Value.ToString() != Constants.CompletedMessage) {
 					string key = queueGrid.SelectedRows[i].Cells["randomval"].Value.ToString();
 					BoardBuilder.Resume(downloads, key);
 				}
@@ -1511,7 +1511,7 @@ namespace JalreLio_Manga_Downloader
 		{
 			string key = String.Empty;
 			for (int i = 0; i < queueGrid.Rows.Count; i++) {
-				if (queueGrid.Rows[i].Cells["destinationfolder"].Value.ToString() == Constants.Setting23) {
+				if (queueGrid.Rows[i].Cells["destinationfolder"].Value.ToString() == Constants.CompletedMessage) {
 					key = queueGrid.Rows[i].Cells["randomval"].Value.ToString();
 					DownloadJob job = BoardBuilder.FindByName(downloads, key);
 					downloads.Remove(job);
@@ -1568,7 +1568,7 @@ namespace JalreLio_Manga_Downloader
 		private void ShutDown()
 		{
 			#region clear temporary values
-			FileHelper.WriteFile(Constants.Setting02, string.Empty);
+			FileHelper.WriteFile(Constants.ErrorLogFile, string.Empty);
 			this.WindowState = FormWindowState.Normal;
 			#endregion
 			layoutStore.Save(this, queueGrid, siteComboBox, splitContainer1, splitContainer2);
@@ -1625,18 +1625,18 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void CheckAnnouncements()
 		{
-			string response = HttpFetcher.DownloadPage(Constants.Setting29, null, SiteSettings.Proxy, false, false);
+			string response = HttpFetcher.DownloadPage(Constants.UpdateCheckUrl, null, SiteSettings.Proxy, false, false);
 			if (response != string.Empty && !response.Contains("Timeout while reaching API")) {
 				string[] entries = AppHelpers.SplitLines(response);
 				//version details are always last
-				if (entries != null && entries[entries.Length - 1] != Constants.Setting20) {
+				if (entries != null && entries[entries.Length - 1] != Constants.ProgramVersion) {
 					ShowUpdateNotice(entries);
 				}
 			}
 		}
 		private void ShowUpdateNotice(string[] entries)
 		{
-			int index = TextExtractor.IndexOfValue(entries, Constants.Setting20, true);
+			int index = TextExtractor.IndexOfValue(entries, Constants.ProgramVersion, true);
 			if (index == -1) {
 				return;
 			}
@@ -1649,7 +1649,7 @@ namespace JalreLio_Manga_Downloader
 			}
 			//save the downloaded values to the html file
 			FileHelper.WriteFile(Application.StartupPath + "\\EModal.html", changes);
-			string monthlyChanges = HttpFetcher.DownloadPage(string.Format("http://{0}/applications/main/monthlyupdates/{0}.html", Constants.Setting20), null, SiteSettings.Proxy, false, false);
+			string monthlyChanges = HttpFetcher.DownloadPage(string.Format("http://{0}/applications/main/monthlyupdates/{0}.html", Constants.ProgramVersion), null, SiteSettings.Proxy, false, false);
 			string message = string.Format("A new version {0} is available.", entries[entries.Length - 1]);
 			if (monthlyChanges != String.Empty && !monthlyChanges.Contains("Timeout while reaching API")) {
 				message += @"#CurMonthChangesLinkModal";
@@ -1678,7 +1678,7 @@ namespace JalreLio_Manga_Downloader
 		private void DownloadUpdater()
 		{
 			try {
-				HttpFetcher.SaveFile(Application.StartupPath + "\\FormMaster.exe", Constants.Setting30, SiteSettings.Proxy, false, string.Empty);
+				HttpFetcher.SaveFile(Application.StartupPath + "\\FormMaster.exe", Constants.UpdaterUrl, SiteSettings.Proxy, false, string.Empty);
 			} catch (Exception ex) {
 				MessageBox.Show(string.Format("Failed verifying auto-updater. {0}", ex.Message), "Errors", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -1814,7 +1814,7 @@ namespace JalreLio_Manga_Downloader
 					if (site != null && fetched != null && fetched.Chapters().Count > 0) {
 						int newCount = 0;
 						if (site.SiteName == "MangaReader" || site.SiteName == "MangaPanda") {
-							string readLinks = FileHelper.ReadFile(Constants.Setting18);
+							string readLinks = FileHelper.ReadFile(Constants.DownloadedLinksFile);
 							foreach (LinkItem link in fetched.Chapters()) {
 								if (!readLinks.Contains(link.Url())) {
 									newCount++;
@@ -1989,7 +1989,7 @@ namespace JalreLio_Manga_Downloader
 			} else {
 				e.Graphics.FillRectangle(Brushes.White, e.Bounds);
 			}
-			bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.Setting25;
+			bool isAll = siteComboBox.Items[siteComboBox.Items.Count - 1].ToString() == Constants.AllSitesEntry;
 			foreach (PostSummary bookmark in bookmarks) {
 				string site = AppHelpers.GetSiteName(bookmark.Url()); //get first the specific site
 				if (site != string.Empty) {
@@ -2060,7 +2060,7 @@ namespace JalreLio_Manga_Downloader
 		{
 			lock (queueGrid) {
 				for (int i = 0; i < queueGrid.SelectedRows.Count; i++) {
-					if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() == Constants.Setting22) {
+					if (queueGrid.SelectedRows[i].Cells["status"].Value.ToString() == Constants.StoppedStatus) {
 						DataGridViewRow row = queueGrid.SelectedRows[i];
 						Thread worker = new Thread(new ParameterizedThreadStart(ConvertRow));
 						worker.IsBackground = true;
@@ -2194,7 +2194,7 @@ namespace JalreLio_Manga_Downloader
 					List<ScrapeJob> savedDownloads = downloadStore.LoadJobs();
 					if (savedDownloads.Count > 0) {
 						//save it as a backup
-						FileHelper.CopyFile(Constants.Setting06, Constants.Setting06 + ".bak");
+						FileHelper.CopyFile(Constants.DownloadsFile, Constants.DownloadsFile + ".bak");
 					}
 				}
 			}
@@ -2209,8 +2209,8 @@ namespace JalreLio_Manga_Downloader
 		{
 			if (MessageBox.Show(this, "Sign downloads will resynchronize all download favorites and re-include all new sites that is forcibly left behind. Are you sure to do it?", "Sign download", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes) {
 				lock (downloadStore) {
-					FileHelper.CopyFile(Constants.Setting06 + ".bak", Constants.Setting06);
-					downloadStore = new ConfigStore(Constants.Setting06, Constants.Setting07);
+					FileHelper.CopyFile(Constants.DownloadsFile + ".bak", Constants.DownloadsFile);
+					downloadStore = new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
 				}
 				lock (downloads) {
 					//wipe away current downloads
@@ -2280,7 +2280,7 @@ namespace JalreLio_Manga_Downloader
 		private void ResetAll()
 		{
 			lock (downloadStore) {
-				downloadStore = new ConfigStore(Constants.Setting06, Constants.Setting07);
+				downloadStore = new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot);
 			}
 			lock (downloads) {
 				//also stop the running downloads
@@ -2288,14 +2288,14 @@ namespace JalreLio_Manga_Downloader
 			}
 			LoadDownloads();
 			lock (Repository) {
-				Repository = new ConfigStore(Constants.Setting08, Constants.Setting09);
+				Repository = new ConfigStore(Constants.BookmarksFile, Constants.BookmarksRoot);
 			}
 			lock (bookmarks) {
 				bookmarks = Repository.LoadBookmarks(); //update the Bookmarks menu
 			}
 			chapterList.Invalidate();
 			lock (AppDefaults.Config) {
-				AppDefaults.Config = new ConfigStore(Constants.Setting04, Constants.Setting05);
+				AppDefaults.Config = new ConfigStore(Constants.SettingsFile, Constants.SettingsRoot);
 			}
 			SiteSettings.ReloadSettings(); //auto reload the settings
 			ReloadSites(false);
@@ -3439,11 +3439,11 @@ namespace JalreLio_Manga_Downloader
 		}
 		private void ShowUnlicensedTitle()
 		{
-			this.Text = string.Format("{0} - Service {1}", Constants.Setting20, "Not activated");
+			this.Text = string.Format("{0} - Service {1}", Constants.ProgramVersion, "Not activated");
 		}
 		private void ShowLicensedTitle()
 		{
-			this.Text = string.Format("{0} - Service {1}", Constants.Setting20, "Activated");
+			this.Text = string.Format("{0} - Service {1}", Constants.ProgramVersion, "Activated");
 			if (LicenseManager.IsTimeLimited) {
 				this.Text += string.Format(" | Time left {0} days", LicenseManager.RemainingDays);
 			} else {
