@@ -44,7 +44,7 @@ public sealed class ChapterSource : SiteScraper3
             //Parssing other pages
             for (int i = 2; i <= nbrOfPages; i++)
             {
-                strHtmlCode = HttpFetcher.DownloadPage(string.Format(@"http://readcomiconline.li/ComicList?page={0}&order={1}", i - 1, i), Cookies, SiteSettings.Proxy, false, SaveCookies);
+                strHtmlCode = HttpFetcher.DownloadPage(string.Format(@"http://readcomiconline.li/ComicList?page={0}&order={1}", i, i), Cookies, SiteSettings.Proxy, false, SaveCookies);
 
                 if (strHtmlCode != string.Empty)
                 {
