@@ -76,9 +76,8 @@ public sealed class DirectListingSource : SiteScraper3
             chapter.Author(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703629))).Trim());
             chapter.Artist(HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703673))).Trim());
             chapter.Summary(HttpUtility.HtmlDecode(TextExtractor.NormalizeSeparators(TextExtractor.ExtractBetween(source, StringResolver.GetString(-128703589), StringResolver.GetString(-128703500)))).Trim());
-            string artist = HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703519))).Trim();
-            chapter.Artist(artist);
-            chapter.Status(artist);
+            string status = HttpUtility.HtmlDecode(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703519))).Trim();
+            chapter.Status(status);
             chapter.CoverUrl(TextExtractor.MatchFirstGroup(source, StringResolver.GetString(-128703435)));
             chapter.Chapters(this.NormalizeUrl(source));
             chapter.ChapterCount(chapter.Chapters().Count.ToString());
