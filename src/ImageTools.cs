@@ -201,7 +201,7 @@ public sealed class ImageTools
         objP.StartInfo = objPSInf;
         objP.Exited += delegate(object sender, EventArgs e)
         {
-            FileInfo fi2 = new FileInfo(strPath);
+            FileInfo fi2 = new FileInfo(strNewFile);
 
             if (fi2.Exists)
             {
