@@ -39,7 +39,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 
 		try{
 			foreach(string directoryUrl in directoryUrls){
-				string html = HttpFetcher.DownloadPage(string.Format("{0}/?view=list", directoryUrl), null, SiteSettings.Proxy, false, SaveCookies);
+				string html = HttpFetcher.DownloadPage(string.Format("{0}&view=list", directoryUrl), null, SiteSettings.Proxy, false, SaveCookies);
 
 				if(html == string.Empty){
 					ErrorLog.ShowMessage("Error( Open " + SiteName + " site ): - Web Access Problem -");
@@ -52,7 +52,7 @@ public sealed class MirrorListingProvider : SiteScraper3 {
 				ParseDirectoryPage(html, comicJobList);
 
 				for(int page=2; page<=pageCount; page++){
-					html = HttpFetcher.DownloadPage(string.Format("{0}/{1}/?view=list", directoryUrl, page.ToString()), null, SiteSettings.Proxy, false, SaveCookies);
+					html = HttpFetcher.DownloadPage(string.Format("{0}&view=list", directoryUrl.Replace("/?", "/" + page.ToString() + "/?")), null, SiteSettings.Proxy, false, SaveCookies);
 
 					if(html != string.Empty){
 						ParseDirectoryPage(html, comicJobList);

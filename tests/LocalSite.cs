@@ -8,7 +8,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-// A local web server standing in for a site: it answers each path from its table (404 otherwise) and a small PNG for a
+// A local web server standing in for a site: it answers each path and query, or else each path, from its table (404 otherwise) and a small PNG for a
 // path ending in ".png". Reached directly at Root, or as SiteSettings.Proxy, so that pages keep the site's own addresses.
 sealed class LocalSite : IDisposable
 {
@@ -33,7 +33,7 @@ sealed class LocalSite : IDisposable
 					HttpListenerContext context = listener.GetContext();
 					string path = context.Request.Url.AbsolutePath, body;
 					lock (Requested) Requested.Add(path);
-					byte[] data = path.EndsWith(".png") ? png.ToArray() : Encoding.UTF8.GetBytes(pages.TryGetValue(path, out body) ? body : string.Empty);
+					byte[] data = path.EndsWith(".png") ? png.ToArray() : Encoding.UTF8.GetBytes((pages.TryGetValue(context.Request.Url.PathAndQuery, out body) || pages.TryGetValue(path, out body)) ? body : string.Empty);
 					context.Response.StatusCode = data.Length > 0 ? 200 : 404;
 					context.Response.OutputStream.Write(data, 0, data.Length);
 					context.Response.Close();

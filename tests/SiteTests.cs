@@ -88,6 +88,44 @@ public class SiteTests
         }
     }
 
+    [Fact]
+    public void AltChapterSourceReadsTheNameAndTheAlternativeNameUpToTheirOwnEnds()
+    {
+        using (LocalSite site = new LocalSite(new Dictionary<string, string> { { "/book", "<title>Ab - Reader</title><h1>Ab</h1><h4>Status</h4><h3>Ongoing</h3>" } }))
+        {
+            Chapter book = new Chapter();
+            book.Url(site.Root + "/book");
+            book = new AltChapterSource().FillDetails(book, false);
+            Assert.Equal("Ab|Ab - Reader", book.Author() + "|" + book.Artist());
+        }
+    }
+
+    [Fact]
+    public void GetItemsReadsEachListPageOnce()
+    {
+        Dictionary<string, string> pages = new Dictionary<string, string>
+        {
+            { "/ComicList", "<li class=\"next\">2\"<td><a href=\"/Comic/A\" title=\"x\">A</a></td>" },
+            { "/ComicList?page=2&order=2", "<td><a href=\"/Comic/B\" title=\"x\">B</a></td>" },
+            { "/directory/", "<a href=\"#\" class=\"last\">2</a><li> <b> <a class=\"tips\" title=\"\" rel=\"\" href=\"http://mangafox.me/manga/a/\">A</a>" },
+            { "/directory/2/", "<li> <b> <a class=\"tips\" title=\"\" rel=\"\" href=\"http://mangafox.me/manga/b/\">B</a>" },
+        };
+        System.Net.WebProxy proxy = SiteSettings.Proxy;
+        using (LocalSite site = new LocalSite(pages))
+        {
+            SiteSettings.Proxy = new System.Net.WebProxy(site.Root);
+            try
+            {
+                Assert.Equal("A;B", string.Join(";", new ChapterSource().GetItems().Select(c => c.Title())));
+                Assert.Equal(27, new MirrorListingProvider().GetItems().Count(c => c.Title() == "B")); // page 2 of each letter
+            }
+            finally
+            {
+                SiteSettings.Proxy = proxy;
+            }
+        }
+    }
+
     private static LinkItem Link(string url)
     {
         LinkItem link = new LinkItem();
