@@ -430,10 +430,9 @@ public sealed class HttpFetcher
 	}
 
 	/// <summary>
-	/// Makes one request without following redirects and reads the fourth response header by
-	/// position, so the result depends on the order in which the server sends headers. It returns
-	/// the text between two resolved markers, or empty on any failure, including fewer than four
-	/// headers.
+	/// Makes one request without following redirects and reads the redirect's location header by
+	/// name, as FollowRedirects does. It returns the text between two resolved markers, or empty on
+	/// any failure.
 	/// </summary>
 	public static string GetRedirectLocation(string url, CookieContainer cookies, WebProxy proxy, NetworkCredential credentials)
 	{
@@ -447,7 +446,7 @@ public sealed class HttpFetcher
 			request.Credentials = credentials;
 			HttpWebResponse response = (request.GetResponse() as HttpWebResponse);
 			response.Close();
-			string header = response.Headers[3];
+			string header = response.Headers[StringResolver.GetString(-128620229)];
 			return TextExtractor.ExtractBetween(header, StringResolver.GetString(-128620246), StringResolver.GetString(-128686981));
 		}
 		catch
