@@ -623,15 +623,15 @@ public sealed class FrmReadOnline : Form
                 this.AddPage(pageUrl);
                 progress.imageNumber++;
             }
-            this.BeginInvoke(new MethodInvoker(this.FinishLoading));
+            this.BeginInvoke(new Action<Thread>(this.FinishLoading), Thread.CurrentThread);
         }
     }
 
     /// <summary>
     /// Creates a thread for LoadPageList and queues PrefetchStarter.Start on the UI thread, which
     /// decides whether to start it. Trace for index 3: Start looks at item 4. If item 4's list is
-    /// missing, the thread loads it and calls PrefetchChapter(3) again. Now item 4 has a list, so
-    /// Start calls PrefetchChapter(4), which looks at item 5, and so on to the last chapter.
+    /// missing, the thread loads it and calls PrefetchChapter(4), found or not; if item 4 has a list,
+    /// Start calls PrefetchChapter(4) itself. That looks at item 5, and so on to the last chapter.
     /// </summary>
     private void PrefetchChapter(int chapterIndex)
     {
@@ -654,8 +654,8 @@ public sealed class FrmReadOnline : Form
 
     /// <summary>
     /// Receives { chapter, chapterIndex } from PrefetchStarter.Start, where chapterIndex is the
-    /// entry before this chapter. The closing PrefetchChapter call re-checks the same entry, finds
-    /// it filled and steps past it. The fetch runs outside the lock; only the store is locked on
+    /// entry before this chapter. The closing PrefetchChapter call steps past this chapter, even when
+    /// its list could not be fetched. The fetch runs outside the lock; only the store is locked on
     /// the chapter.
     /// </summary>
     private void LoadPageList(object state)
@@ -671,7 +671,7 @@ public sealed class FrmReadOnline : Form
                 chapter.set_imagelocation(pageUrls);
             }
         }
-        this.PrefetchChapter(chapterIndex);
+        this.PrefetchChapter(chapterIndex + 1);
     }
 
     /// <summary>
@@ -720,6 +720,7 @@ public sealed class FrmReadOnline : Form
         {
             PageAppender appender = new PageAppender();
             appender.form = this;
+            appender.loader = Thread.CurrentThread;
             appender.picture = new PictureBox();
             appender.picture.SizeMode = PictureBoxSizeMode.StretchImage;
             appender.picture.Image = ImageResources.GetBitmap38();
@@ -1556,7 +1557,7 @@ public sealed class FrmReadOnline : Form
 
     /// <summary>
     /// Clamps the request to 1 here and to totalPages in CurrentPage(int), then lays the pages out so the
-    /// chosen page sits at the top. offset is the scroll value for that: the heights above it plus
+    /// chosen page sits at the top, or as near it as the end of the scroll range allows. offset is the scroll value for that: the heights above it plus
     /// 10 px per gap, so page 3 after pages of 1000 and 1100 gives 2120.
     /// </summary>
     private void GoToPage(int page)
@@ -1578,13 +1579,15 @@ public sealed class FrmReadOnline : Form
                         offset += this.pages[i].Height;
                     }
                     // The last page may not reach the top before the range ends. If offset exceeds
-                    // Maximum it goes to offset − (Maximum − LargeChange), its position with the
-                    // bar at the end, and the window becomes the last two pages.
+                    // the reachable end, Maximum − LargeChange but not below 0, it goes to
+                    // offset − end, its position with the bar at the end, and the window becomes
+                    // the last two pages.
+                    int end = Math.Max(0, this.vScrollBar.Maximum - this.vScrollBar.LargeChange);
                     if ((this.CurrentPage() == this.pages.Count) && (this.CurrentPage() > 1))
                     {
-                        if (offset > this.vScrollBar.Maximum)
+                        if (offset > end)
                         {
-                            this.pages[this.CurrentPage() - 1].Top = (offset - this.vScrollBar.Maximum) + this.vScrollBar.LargeChange;
+                            this.pages[this.CurrentPage() - 1].Top = offset - end;
                         }
                         else
                         {
@@ -1600,15 +1603,16 @@ public sealed class FrmReadOnline : Form
                     }
                     else
                     {
-                        // Otherwise the chosen page goes to Top 0, the pages below are stacked
-                        // from it, and the window becomes that page and the next one. With a
-                        // single page the window is left as it was.
+                        // Otherwise the chosen page goes to Top 0, or as far below it as the end
+                        // of the range leaves it, the pages below are stacked from it, and the
+                        // window becomes that page and the next one. With a single page the
+                        // window is left as it was.
                         int laidOut = 0;
                         for (int i = this.CurrentPage() - 1; i < this.pages.Count; i++)
                         {
                             if (i == (this.CurrentPage() - 1))
                             {
-                                this.pages[i].Top = 0;
+                                this.pages[i].Top = Math.Max(0, offset - end);
                             }
                             else
                             {
@@ -1628,8 +1632,8 @@ public sealed class FrmReadOnline : Form
                             control.Top = (this.pages[i + 1].Top - control.Height) - 10;
                         }
                     }
-                    // Value becomes offset, or the end of the range when offset is past Maximum.
-                    this.vScrollBar.Value = (offset > this.vScrollBar.Maximum) ? (this.vScrollBar.Maximum - this.vScrollBar.LargeChange) : offset;
+                    // Value becomes offset, or the end of the range when offset is past it.
+                    this.vScrollBar.Value = (offset > end) ? end : offset;
                     if (this.picLoading.Visible)
                     {
                         this.picLoading.Top = (this.pages[this.TotalPages() - 1].Top + this.pages[this.TotalPages() - 1].Height) + 10;
@@ -1865,13 +1869,20 @@ public sealed class FrmReadOnline : Form
 
     /// <summary>
     /// Hiding the loading picture takes its height and 10 px gap off the range that
-    /// UpdateVerticalScrollBar included while it was shown.
+    /// UpdateVerticalScrollBar included while it was shown, which it does in all-pages mode only.
     /// </summary>
-    private void FinishLoading()
+    private void FinishLoading(Thread loader)
     {
+        if (loader != this.loadThread)
+        {
+            return;
+        }
         this.lblStatus.Text = string.Empty;
         this.picLoading.Visible = false;
-        this.vScrollBar.Maximum -= 10 + this.picLoading.Height;
+        if (this.viewMode == ViewMode.AllPages)
+        {
+            this.vScrollBar.Maximum -= 10 + this.picLoading.Height;
+        }
     }
 
     /// <summary>
@@ -1926,15 +1937,21 @@ public sealed class FrmReadOnline : Form
 
     /// <summary>
     /// UI-thread half of AddPage: centres and registers the box, raises totalPages by one and
-    /// places it according to the current view mode.
+    /// places it according to the current view mode. A box from a loader that a chapter switch has
+    /// replaced is dropped, as FinishLoading drops that loader's finish.
     /// </summary>
     private sealed class PageAppender
     {
         public PictureBox picture;
         public FrmReadOnline form;
+        public Thread loader;
 
         public void Append()
         {
+            if (this.loader != this.form.loadThread)
+            {
+                return;
+            }
             lock (this.form.pnlMain)
             {
                 this.form.CenterPicture(this.picture);

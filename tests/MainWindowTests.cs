@@ -380,13 +380,45 @@ public class MainWindowTests : IDisposable
 			Find<ListView>(form, "bookmarkslist").ContextMenuStrip.Items["filterToolStripMenuItem"].PerformClick();
 			FrmReadOnline reader = null;
 			WaitFor(() => (reader = Application.OpenForms.OfType<FrmReadOnline>().FirstOrDefault()) != null);
-			Field<ToolStripComboBox>(reader, "cbbChapters").SelectedIndex = 1; // the chapter, after "--"
+			ToolStripComboBox chapters = Field<ToolStripComboBox>(reader, "cbbChapters");
+			chapters.SelectedIndex = 1; // the chapter, after "--"
+			// Going back to "--" while the pages are on their way: the window stays empty.
+			DateTime end = DateTime.Now.AddSeconds(30);
+			while (!server.Requested.Contains("/i/2.png")) { Assert.True(DateTime.Now < end); Thread.Sleep(20); }
+			Thread.Sleep(500);
+			chapters.SelectedIndex = 0;
+			for (int i = 0; i < 50; i++) { Application.DoEvents(); Thread.Sleep(20); }
+			Assert.Equal("0", Field<ToolStripLabel>(reader, "lbTotalPages").Text);
+			chapters.SelectedIndex = 1;
 			WaitFor(() => Field<Panel>(reader, "pnlMain").Controls.OfType<PictureBox>().Count(p => p.Image != null && p.Image.Width == 4) == 2);
 			Assert.Equal("2", Field<ToolStripLabel>(reader, "lbTotalPages").Text);
+			// Pages that fit leave nothing to scroll: going to page 2 keeps both in place.
+			WaitFor(() => Field<ToolStripLabel>(reader, "lblStatus").Text == string.Empty);
+			typeof(FrmReadOnline).GetMethod("GoToPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(reader, new object[] { 2 });
+			Assert.Equal(0, Field<VScrollBar>(reader, "vScrollBar").Value);
 			reader.Dispose();
 			Close(form);
 		});
 		Assert.Contains("/i/2.png", server.Requested);
+	}
+
+	[Fact]
+	public void ReaderInOnePageModeScrollsToThePageEndAndPrefetchStepsPastAChapterWithoutPages()
+	{
+		ServeComics(0);
+		Chapter manga = new Chapter();
+		manga.Chapters(new[] { "0", "9", "1" }.Select(i => { LinkItem c = new LinkItem(); c.Url(ComicsRoot + i + "/Page-0"); c.Title("Issue " + i); return c; }).ToList());
+		OnUiThread(() => {
+			FrmReadOnline reader = new FrmReadOnline(Comics(), manga);
+			reader.Show();
+			Field<ToolStripComboBox>(reader, "cbbViewState").SelectedIndex = 1; // one page
+			typeof(FrmReadOnline).GetField("zoom", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reader, 500.0); // pages of 2000 px
+			Field<ToolStripComboBox>(reader, "cbbChapters").SelectedIndex = 1;
+			WaitFor(() => Field<ToolStripLabel>(reader, "lblStatus").Text == string.Empty && manga.Chapters()[2].get_imagelocation() != null);
+			VScrollBar bar = Field<VScrollBar>(reader, "vScrollBar");
+			Assert.Equal(2000 - Field<Panel>(reader, "pnlMain").Height + 10, bar.Maximum - bar.LargeChange);
+			reader.Dispose();
+		});
 	}
 
 	// A task whose one chapter page failed, as the task store keeps it.
