@@ -331,9 +331,16 @@ public class MainWindowTests : IDisposable
 			MainForm form = OpenComics();
 			ListView list = Find<ListView>(form, "bookmarkslist");
 			Assert.Equal(2, dialogs.Count); // both empty lists offered an update; answered No
-			((ToolStripSplitButton)Field<ToolStrip>(form, "toolStrip1").Items["toolStripDropDownButton1"]).PerformButtonClick();
+			ToolStripSplitButton update = (ToolStripSplitButton)Field<ToolStrip>(form, "toolStrip1").Items["toolStripDropDownButton1"];
+			StatusStrip status = Find<StatusStrip>(form, "statusStrip1");
+			ToolStripStatusLabel running = new ToolStripStatusLabel("Checking for [ " + Comics().SiteName + " ] latest chapters");
+			status.Items.Add(running); // as a running update of this site shows it
+			update.PerformButtonClick();
+			Assert.Equal(3, dialogs.Count); // "locked until the ongoing searches have finished"
+			status.Items.Remove(running);
+			update.PerformButtonClick();
 			WaitFor(() => list.VirtualListSize == 11);
-			Assert.Equal(3, dialogs.Count); // "list successful"
+			Assert.Equal(4, dialogs.Count); // "list successful"
 			Assert.Equal("Title 10 ()", list.Items[10].Text);
 			Close(form);
 		});

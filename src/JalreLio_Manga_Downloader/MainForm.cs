@@ -396,7 +396,7 @@ namespace JalreLio_Manga_Downloader
 			bool running = false;
 			lock (statusStrip1) {
 				for (int i = 0; i < statusStrip1.Items.Count; i++) {
-					if (statusStrip1.Items[i].Text.Contains(currentSite.SiteName + " Searching for")) {
+					if (statusStrip1.Items[i].Text.Contains("Checking for [ " + currentSite.SiteName + " ]")) {
 						running = true;
 					}
 				}
