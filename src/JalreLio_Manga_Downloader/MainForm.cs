@@ -2076,8 +2076,8 @@ namespace JalreLio_Manga_Downloader
 			DataGridViewRow row = (DataGridViewRow)args[1];
 			string previousValue = string.Empty;
 			string folder = string.Empty;
-			lock (queueGrid) {
-				queueGrid.Invoke(new MethodInvoker(delegate () {
+			queueGrid.Invoke(new MethodInvoker(delegate () {
+				lock (queueGrid) {
 					folder = row.Cells["downloadURL"].Value.ToString();
 					previousValue = row.Cells["destinationfolder"].Value.ToString();
 					if (format == OutputFormat.ZIP) {
@@ -2087,8 +2087,8 @@ namespace JalreLio_Manga_Downloader
 					} else if (format == OutputFormat.PDF) {
 						row.Cells["destinationfolder"].Value = "Converting to pdf";
 					}
-				}));
-			}
+				}
+			}));
 			//open the download folder
 			DirectoryInfo directory = new DirectoryInfo(folder);
 			if (!directory.Exists) {
@@ -2107,11 +2107,11 @@ namespace JalreLio_Manga_Downloader
 				}
 				FileHelper.DeleteDirectory(chapterFolder.FullName);
 			}
-			lock (queueGrid) {
-				queueGrid.Invoke(new MethodInvoker(delegate () {
+			queueGrid.Invoke(new MethodInvoker(delegate () {
+				lock (queueGrid) {
 					row.Cells["destinationfolder"].Value = previousValue;
-				}));
-			}
+				}
+			}));
 		}
 		#endregion
 		//looks for the selected manga on the other sites
