@@ -450,6 +450,21 @@ public class MainWindowTests : IDisposable
 	}
 
 	[Fact]
+	public void RemoveTakesTheTaskOutOfTheGridAndTheStore()
+	{
+		SaveFailedTask();
+		OnUiThread(() => {
+			MainForm form = Open();
+			DataGridView grid = Descendants(form).OfType<DataGridView>().Single();
+			grid.Rows[0].Selected = true;
+			RightClickTask(form).Items["removeToolStripMenuItem"].PerformClick(); // ConfirmDialog: Yes
+			WaitFor(() => grid.Rows.Count == 0);
+			Close(form);
+		});
+		Assert.Empty(new ConfigStore(Constants.DownloadsFile, Constants.DownloadsRoot).LoadJobs());
+	}
+
+	[Fact]
 	public void FailedTaskShowsItsErrorsAndIsRetried()
 	{
 		ServeComics(0);

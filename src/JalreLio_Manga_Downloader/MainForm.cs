@@ -1404,7 +1404,7 @@ namespace JalreLio_Manga_Downloader
 
 		private void RemoveSelected()
 		{
-			DataGridViewSelectedRowCollection selectedRows = queueGrid.SelectedRows;
+			DataGridViewSelectedRowCollection selectedRows = (DataGridViewSelectedRowCollection)queueGrid.Invoke(new Func<object>(() => queueGrid.SelectedRows));
 			string key = string.Empty;
 			foreach (DataGridViewRow row in selectedRows) {
 				key = row.Cells["randomval"].Value.ToString();
@@ -1418,7 +1418,9 @@ namespace JalreLio_Manga_Downloader
 						}
 						job.Updated = new DownloadJob.UpdateHandler(StopDownload);
 					}
-					downloads.Remove(job);
+					lock (downloads) {
+						downloads.Remove(job);
+					}
 				}
 			}
 			//rearrange the priority numbers now
