@@ -2574,8 +2574,8 @@ namespace JalreLio_Manga_Downloader
 			this.addDownloadsMenuItem.Image = ImageResources.GetBitmap66();
 			this.addDownloadsMenuItem.Name = "addDownloadsToolStripMenuItem";
 			this.addDownloadsMenuItem.Size = new Size(152, 22);
-			this.addDownloadsMenuItem.Text = "Queue";
-			this.addDownloadsMenuItem.ToolTipText = "Adds the selected rows to the downloads table for custom downloading";
+			this.addDownloadsMenuItem.Text = "Unbookmark";
+			this.addDownloadsMenuItem.ToolTipText = "Unbookmark selected manga (Ctrl + U)";
 			this.addDownloadsMenuItem.Click += new EventHandler(this.RemoveBookmarks_Click);
 			// 
 			// showInViewMenuItem
