@@ -89,14 +89,14 @@ public class SiteTests
     }
 
     [Fact]
-    public void AltChapterSourceReadsTheNameAndTheAlternativeNameUpToTheirOwnEnds()
+    public void AltChapterSourceReadsTheNameTheAlternativeNameAndTheStatusOfABookPage()
     {
         using (LocalSite site = new LocalSite(new Dictionary<string, string> { { "/book", "<title>Ab - Reader</title><h1>Ab</h1><h4>Status</h4><h3>Ongoing</h3>" } }))
         {
             Chapter book = new Chapter();
             book.Url(site.Root + "/book");
             book = new AltChapterSource().FillDetails(book, false);
-            Assert.Equal("Ab|Ab - Reader", book.Author() + "|" + book.Artist());
+            Assert.Equal("Ab|Ab - Reader|Ongoing", book.Author() + "|" + book.Artist() + "|" + book.Status());
         }
     }
 
