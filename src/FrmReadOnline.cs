@@ -1557,8 +1557,9 @@ public sealed class FrmReadOnline : Form
 
     /// <summary>
     /// Clamps the request to 1 here and to totalPages in CurrentPage(int), then lays the pages out so the
-    /// chosen page sits at the top, or as near it as the end of the scroll range allows. offset is the scroll value for that: the heights above it plus
-    /// 10 px per gap, so page 3 after pages of 1000 and 1100 gives 2120.
+    /// chosen page sits at the top, or as near it as the end of the scroll range allows. offset is
+    /// the scroll value for that: the heights above it plus 10 px per gap, so page 3 after pages of
+    /// 1000 and 1100 gives 2120.
     /// </summary>
     private void GoToPage(int page)
     {

@@ -8,8 +8,9 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-// A local web server standing in for a site: it answers each path and query, or else each path, from its table (404 otherwise) and a small PNG for a
-// path ending in ".png". Reached directly at Root, or as SiteSettings.Proxy, so that pages keep the site's own addresses.
+// A local web server standing in for a site: it answers each path and query, or else each path, from its table (404
+// otherwise) and a small PNG for a path ending in ".png". Reached directly at Root, or as SiteSettings.Proxy, so that pages
+// keep the site's own addresses.
 sealed class LocalSite : IDisposable
 {
 	readonly HttpListener listener = new HttpListener();
